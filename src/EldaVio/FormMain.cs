@@ -1,0 +1,95 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using EldaVio.Classi;
+using PDTLibrary.Model;
+
+namespace EldaVio
+{
+    /// <summary>
+    /// The main window: the site-section tree and one button for each back-office form.
+    /// </summary>
+    public class FormMain : Form
+    {
+        private readonly string[] m_Args;
+        private TreeView tvSections;
+        private FlowLayoutPanel pnlButtons;
+
+        public FormMain(string[] args)
+        {
+            m_Args = args;
+            InitializeComponent();
+            LoadSections();
+        }
+
+        #region --- Layout ---
+        private void InitializeComponent()
+        {
+            this.Text = CMDCommon.Getkey("ApplicationNameInfo");
+            this.Size = new Size(1024, 700);
+            this.StartPosition = FormStartPosition.CenterScreen;
+
+            FlowLayoutPanel pnlTitle = new FlowLayoutPanel();
+            pnlTitle.Dock = DockStyle.Top;
+            pnlTitle.Height = 70;
+            string logo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logo.png");
+            pnlTitle.Controls.Add(MyImage.Set(File.Exists(logo) ? logo : null));
+            pnlTitle.Controls.Add(MyLabel.Set(CMDCommon.Getkey("ApplicationName")));
+
+            pnlButtons = new FlowLayoutPanel();
+            pnlButtons.Dock = DockStyle.Top;
+            pnlButtons.AutoSize = true;
+
+            tvSections = new TreeView();
+            tvSections.Dock = DockStyle.Left;
+            tvSections.Width = 320;
+            tvSections.HideSelection = false;
+
+            this.Controls.Add(tvSections);
+            this.Controls.Add(pnlButtons);
+            this.Controls.Add(pnlTitle);
+        }
+
+        /// <summary>Adds a button that opens the form made by open.</summary>
+        private void AddButton(string text, Func<Form> open)
+        {
+            Button b = MyButton.Set(text, 220, 40, new Font("Calibri", 11));
+            b.Click += (s, e) =>
+            {
+                using (Form f = open())
+                    f.ShowDialog(this);
+            };
+            pnlButtons.Controls.Add(b);
+        }
+        #endregion
+
+        #region --- Sezioni del sito ---
+        /// <summary>Each section goes under its parent; a section whose parent is not found is a root.</summary>
+        private void LoadSections()
+        {
+            MyTreeView finder = new MyTreeView();
+            TreeNode root = new TreeNode();
+            foreach (DataRow row in CMDCommon.TreeViewGet().Rows)
+            {
+                TreeNode node = new TreeNode(row["NODE_NAME"].ToString());
+                node.Tag = row["NODE_PK"].ToString();
+                node.ToolTipText = row["NODE_DESC"].ToString();
+                TreeNode parent = finder.FromID(row["PARENT_PK"].ToString(), root);
+                (parent ?? root).Nodes.Add(node);
+            }
+            tvSections.BeginUpdate();
+            tvSections.Nodes.Clear();
+            while (root.Nodes.Count > 0)
+            {
+                TreeNode node = root.Nodes[0];
+                root.Nodes.RemoveAt(0);
+                tvSections.Nodes.Add(node);
+            }
+            tvSections.ExpandAll();
+            tvSections.EndUpdate();
+        }
+        #endregion
+    }
+}
