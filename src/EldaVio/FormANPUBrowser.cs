@@ -14,7 +14,6 @@ using PDTLibrary.Model;
 using PDTLibrary.PDTWS;
 using PDTLibrary.Data;
 using System.Data.Sql;
-using TCS.Lib.Interfaces;
 using PDTLibrary.Data.Sql;
 using System.Drawing;
 using EldaVio.Code;

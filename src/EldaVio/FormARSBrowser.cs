@@ -4,14 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using TCS.Lib.Data.Mapper;
 
-using TCS.Desk.Lib.Utility;
 using TCS.Desk.Code.Controls;
 using TCS.Desk.Code.Controls.EventsArgs;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.Code.Utils;
-using TCS.Desk.Business.Controllers;
 using TCS.Desk.UI.Forms;
 using PDTLibrary;
 using PDTLibrary.Model;

@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using OBDAVIO.Desk.Code.Controls;
 using PDTLibrary.PDTWS;
-using EldaVio.UI.Forms;
 using System.Collections.Generic;
 using EldaVio.Code;
 

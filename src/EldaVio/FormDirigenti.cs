@@ -11,9 +11,7 @@ using PDTLibrary.Model;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.Code.Utils;
 using TCS.Desk.Data;
-using TCS.Desk.Main;
 using TCS.Desk.UI.Forms;
-using TCS.Pdf.Library;
 
 namespace EldaVio
 {

@@ -9,12 +9,10 @@ using TCS.Desk.Code.Utils;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.UI.Forms;
 using PDTLibrary.Model;
-using TCS.Data.Util;
 using TCS.Desk.Data;
 using EldaVio.Classi;
 using PDTLibrary.Model.Types;
 using TCS.Desk.UI.Controls;
-using EldaVio.ACS;
 
 namespace EldaVio
 {

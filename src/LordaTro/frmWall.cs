@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using TCS.Desk.Code.Utils;
 using TCS.Desk.Code.Enums;
-using TCS.Desk.Code.Model;
 using TCS.Desk.UI.Forms;
 using Microsoft.Office.Interop.PowerPoint;
 using PowerPT = Microsoft.Office.Interop.PowerPoint;
