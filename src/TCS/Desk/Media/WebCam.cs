@@ -34,11 +34,16 @@ namespace TCS.Desk.Media
             if (IsRecording)
                 return;
 
-            FilterInfoCollection devices = new FilterInfoCollection(FilterCategory.VideoInputDevice);
-            if (devices.Count == 0)
+            string moniker = null;
+            foreach (FilterInfo device in new FilterInfoCollection(FilterCategory.VideoInputDevice))
+            {
+                moniker = device.MonikerString;
+                break;
+            }
+            if (moniker == null)
                 return;
 
-            m_Device = new VideoCaptureDevice(devices[0].MonikerString);
+            m_Device = new VideoCaptureDevice(moniker);
             m_Device.NewFrame += new NewFrameEventHandler(Device_NewFrame);
             m_Device.Start();
         }
