@@ -52,3 +52,211 @@ INSERT OR IGNORE INTO ATI_STATOISCRIZIONE VALUES ('1', 'Iscritto');
 INSERT OR IGNORE INTO ATI_STATOISCRIZIONE VALUES ('2', 'Annullato');
 INSERT OR IGNORE INTO ATI_STATOISCRIZIONE VALUES ('3', 'Confermato');
 INSERT OR IGNORE INTO ATI_STATOISCRIZIONE VALUES ('4', 'Presente');
+
+-- site content
+-- Sections with records of a fixed type (type = section id + 1000).
+INSERT OR IGNORE INTO A_TREVIEW VALUES ('59', '2', 'Affidamenti BDNCP', 'Affidamenti pubblicati sulla BDNCP', 3);
+INSERT OR IGNORE INTO A_TREVIEW VALUES ('62', '2', 'Avvisi e Bandi', 'Atti di affidamento, avvisi e bandi', 3);
+
+-- Message types: Code is the TypeCode of the messages; the flags say what their card shows.
+CREATE TABLE IF NOT EXISTS CMDENUMessageType (
+    Code INT PRIMARY KEY,
+    Caption NVARCHAR(200) NOT NULL,
+    Description NVARCHAR(400) NOT NULL,
+    WebVisibile BIT NOT NULL,
+    EmailNotification BIT NOT NULL,
+    isExpirable BIT NOT NULL,
+    isYearEnable BIT NOT NULL,
+    isAuthorEnable BIT NOT NULL,
+    isSubjectEnable BIT NOT NULL,
+    portaInPrimaPagina BIT NOT NULL,
+    Media BIT NOT NULL,
+    photogallery BIT NOT NULL
+);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (999, 'Anteprima', 'Copia di anteprima', 0, 0, 0, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1001, 'Amministrazione Trasparente', 'Amministrazione Trasparente', 1, 0, 0, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1002, 'Bandi di gara e contratti', 'Bandi di gara e contratti', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1003, 'PROCEDURE', 'Procedure fino al 31 Dicembre 2023', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1004, 'Procedure a partire dal 1 Gennaio 2024', 'Procedure a partire dal 1 Gennaio 2024', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1005, 'Affidamenti Diretti', 'Affidamenti Diretti', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1006, 'Procedure di Gara', 'Procedure di Gara', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1007, 'Personale', 'Personale', 1, 0, 0, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1008, 'Dirigenti', 'Incarichi dirigenziali', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1009, 'Pagamenti', 'Dati sui pagamenti', 1, 0, 0, 1, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1010, 'Notizie', 'Notizie del sito', 1, 1, 1, 0, 1, 1, 1, 1, 1);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1059, 'Affidamenti BDNCP', 'Affidamenti pubblicati sulla BDNCP', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1062, 'Avvisi e Bandi', 'Atti di affidamento, avvisi e bandi', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1113, 'Dati ANAC', 'Comunicazione dati L.190/2012', 1, 0, 0, 1, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1127, 'Riepilogo Contratti', 'Riepilogo annuale dei contratti', 1, 0, 0, 1, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1140, 'Report Affidamenti', 'Report degli affidamenti (EDA)', 1, 0, 0, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1999, 'Bozze', 'Schede da pubblicare', 0, 0, 1, 0, 0, 1, 0, 0, 0);
+
+-- The records of the site (the messages).
+CREATE TABLE IF NOT EXISTS CMDDATMessageSpooler (
+    Id INT PRIMARY KEY,
+    Description NVARCHAR(400) NOT NULL DEFAULT '',
+    UserCode INT NOT NULL DEFAULT 0,
+    UserTypeCode NVARCHAR(50) NOT NULL DEFAULT '',
+    TypeCode NVARCHAR(10) NOT NULL DEFAULT '',
+    AncId INT NOT NULL DEFAULT 0,
+    Subject NVARCHAR(1000) NOT NULL DEFAULT '',
+    Body TEXT NOT NULL DEFAULT '',
+    PictureName TEXT NOT NULL DEFAULT '',
+    InsertDate DATETIME,
+    ExpireDate DATETIME,
+    Author NVARCHAR(200) NOT NULL DEFAULT '',
+    Categoria NVARCHAR(10) NOT NULL DEFAULT '',
+    MSDId INT NOT NULL DEFAULT 0,
+    OperatorCode NVARCHAR(100) NOT NULL DEFAULT '',
+    FatherId INT NOT NULL DEFAULT 0,
+    CaricamentoDate DATETIME,
+    DataAnteClone NVARCHAR(40)
+);
+
+-- Attachments of the messages: AllPath is a file under AttachmentSpoolRoot, or a URL when
+-- AllEnuAllegatoType is LINK; AllMessageDetailId is the tender row (T_MSDGARE.id).
+CREATE TABLE IF NOT EXISTS CMDDATAllegati (
+    Id INT PRIMARY KEY,
+    AllMessageSpoolerId INT NOT NULL,
+    AllMessageDetailId INT NOT NULL DEFAULT 0,
+    AllEnuAllegatoType NVARCHAR(20) NOT NULL,
+    AllDescription NVARCHAR(400) NOT NULL DEFAULT '',
+    AllPath NVARCHAR(1000) NOT NULL,
+    AllPubblicationDate DATETIME NOT NULL,
+    AllOperatorCode NVARCHAR(100) NOT NULL DEFAULT ''
+);
+
+-- The file linked to any other record (course, session, user card, first-page message ...).
+CREATE TABLE IF NOT EXISTS CMDATTAttachment (
+    Id INT PRIMARY KEY,
+    TypeCode INT NOT NULL,
+    ReferenceTypeCode INT NOT NULL,
+    ReferenceCode NVARCHAR(50) NOT NULL,
+    FileName NVARCHAR(400) NOT NULL,
+    Description NVARCHAR(400) NOT NULL DEFAULT '',
+    IdCorso NVARCHAR(20) NOT NULL DEFAULT '',
+    InsertDate DATETIME
+);
+
+-- The file archive (photo galleries, videos, course material).
+CREATE TABLE IF NOT EXISTS CMDENUFileType (
+    Id INT PRIMARY KEY,
+    Caption NVARCHAR(100) NOT NULL,
+    Description NVARCHAR(200) NOT NULL
+);
+INSERT OR IGNORE INTO CMDENUFileType VALUES (1, 'Foto Notizie', 'Galleria fotografica delle notizie');
+INSERT OR IGNORE INTO CMDENUFileType VALUES (2, 'Foto Facebook', 'Galleria fotografica per Facebook');
+INSERT OR IGNORE INTO CMDENUFileType VALUES (3, 'Video Notizie', 'Video delle notizie');
+INSERT OR IGNORE INTO CMDENUFileType VALUES (4, 'Foto Aula', 'Foto delle aule dei corsi');
+INSERT OR IGNORE INTO CMDENUFileType VALUES (5, 'Video Corso', 'Video dei corsi');
+INSERT OR IGNORE INTO CMDENUFileType VALUES (8, 'Materiale Didattico', 'Materiale didattico dei corsi');
+CREATE TABLE IF NOT EXISTS CMDFile (
+    Id INT PRIMARY KEY,
+    FilePath NVARCHAR(400) NOT NULL,
+    FileType INT NOT NULL,
+    Name NVARCHAR(200) NOT NULL DEFAULT '',
+    Description NVARCHAR(400) NOT NULL DEFAULT '',
+    ReferenceDate DATETIME,
+    IsPublic BIT NOT NULL,
+    ItemId INT NOT NULL DEFAULT 0,
+    Author NVARCHAR(200) NOT NULL DEFAULT '',
+    Subject NVARCHAR(400) NOT NULL DEFAULT ''
+);
+
+-- Messages on the first page of the site.
+CREATE TABLE IF NOT EXISTS CMDFirstMessage (
+    Id INT PRIMARY KEY,
+    MessageSpoolerId INT NOT NULL,
+    VisualizationType INT NOT NULL,
+    MessageImage NVARCHAR(400) NOT NULL DEFAULT '',
+    InsertDate DATETIME
+);
+
+-- PEC mailbox requests and their statuses.
+CREATE TABLE IF NOT EXISTS CMDENUPecRequestStatus (
+    Id INT PRIMARY KEY,
+    Caption NVARCHAR(100) NOT NULL,
+    Description NVARCHAR(200) NOT NULL
+);
+INSERT OR IGNORE INTO CMDENUPecRequestStatus VALUES (1, 'Inserita', 'Richiesta inserita');
+INSERT OR IGNORE INTO CMDENUPecRequestStatus VALUES (2, 'Annullata', 'Richiesta annullata');
+INSERT OR IGNORE INTO CMDENUPecRequestStatus VALUES (3, 'In lavorazione', 'Richiesta in lavorazione');
+INSERT OR IGNORE INTO CMDENUPecRequestStatus VALUES (4, 'Confermata', 'Casella PEC attivata');
+CREATE TABLE IF NOT EXISTS CMDDATUserPECRequest (
+    Id INT PRIMARY KEY,
+    UserId INT NOT NULL DEFAULT 0,
+    Nome NVARCHAR(100) NOT NULL DEFAULT '',
+    Cognome NVARCHAR(100) NOT NULL DEFAULT '',
+    CodiceFiscale NVARCHAR(16) NOT NULL DEFAULT '',
+    RagioneSociale NVARCHAR(200) NOT NULL DEFAULT '',
+    PartitaIVA NVARCHAR(11) NOT NULL DEFAULT '',
+    Indirizzo NVARCHAR(200) NOT NULL DEFAULT '',
+    Comune NVARCHAR(100) NOT NULL DEFAULT '',
+    Provincia NVARCHAR(2) NOT NULL DEFAULT '',
+    CAP NVARCHAR(5) NOT NULL DEFAULT '',
+    Email NVARCHAR(200) NOT NULL DEFAULT '',
+    Telefono NVARCHAR(50) NOT NULL DEFAULT '',
+    CasellaEmailPEC NVARCHAR(200) NOT NULL DEFAULT '',
+    DominioCasellaPEC NVARCHAR(200) NOT NULL DEFAULT '',
+    PasswordCasellaPEC NVARCHAR(100) NOT NULL DEFAULT '',
+    RequestStatusId INT NOT NULL
+);
+
+-- Grants of the operators on the sections (Grant_node: may change the section's records).
+CREATE TABLE IF NOT EXISTS CMDDATTreeviewGrant (
+    UserName NVARCHAR(100) NOT NULL,
+    Node INT NOT NULL,
+    Grant_node BIT NOT NULL,
+    PRIMARY KEY (UserName, Node)
+);
+INSERT OR IGNORE INTO CMDDATTreeviewGrant SELECT 'operatore', CAST(NODE_PK AS INT), 1 FROM A_TREVIEW;
+
+-- The tender rows of the tender records (MSDId of a message).
+CREATE TABLE IF NOT EXISTS T_MSDGARE (
+    id INT PRIMARY KEY,
+    messagespoolerid INT NOT NULL,
+    CIG NVARCHAR(50) NOT NULL DEFAULT '',
+    CUP NVARCHAR(50) NOT NULL DEFAULT '',
+    StrutturaProponente NVARCHAR(200) NOT NULL DEFAULT '',
+    CFStrutturaProponente NVARCHAR(16) NOT NULL DEFAULT '',
+    OggettoBando NVARCHAR(1000) NOT NULL DEFAULT '',
+    ProceduraScelta NVARCHAR(200) NOT NULL DEFAULT '',
+    ImportoAggiudicazione DECIMAL(18,2) NOT NULL DEFAULT 0,
+    ImportoLiquidato DECIMAL(18,2) NOT NULL DEFAULT 0,
+    ImportoExtra DECIMAL(18,2) NOT NULL DEFAULT 0,
+    ImportoBaseAsta DECIMAL(18,2) NOT NULL DEFAULT 0,
+    tipoatto NVARCHAR(100) NOT NULL DEFAULT '',
+    fonte NVARCHAR(100) NOT NULL DEFAULT '',
+    InizioEffettivo DATETIME,
+    DataUltimazione DATETIME,
+    OperatorCode NVARCHAR(100) NOT NULL DEFAULT '',
+    NotaAggiudicazione NVARCHAR(1000) NOT NULL DEFAULT '',
+    id_det_temis INT,
+    id_albo INT,
+    RUP NVARCHAR(200) NOT NULL DEFAULT '',
+    codiceunico NVARCHAR(100) NOT NULL DEFAULT '',
+    noteEDA NVARCHAR(1000) NOT NULL DEFAULT '',
+    DataProvvedimento DATETIME,
+    StatoProcedura NVARCHAR(100) NOT NULL DEFAULT ''
+);
+
+-- The mail queue: template mails and free mails, with the attachment kept under
+-- AttachmentSpoolRoot (AttachmentPath).
+CREATE TABLE IF NOT EXISTS CMDDATMailBox (
+    Id INT PRIMARY KEY,
+    Status INT NOT NULL,
+    MailFrom NVARCHAR(200) NOT NULL DEFAULT '',
+    MailTo NVARCHAR(400) NOT NULL,
+    MailCc NVARCHAR(400) NOT NULL DEFAULT '',
+    MailBcc NVARCHAR(400) NOT NULL DEFAULT '',
+    Subject NVARCHAR(400) NOT NULL DEFAULT '',
+    Body TEXT NOT NULL DEFAULT '',
+    Template NVARCHAR(200) NOT NULL DEFAULT '',
+    TemplateParams TEXT NOT NULL DEFAULT '',
+    Hold INT NOT NULL DEFAULT 0,
+    IsHtml BIT NOT NULL,
+    IsPec BIT NOT NULL,
+    AttachmentName NVARCHAR(400) NOT NULL DEFAULT '',
+    AttachmentPath NVARCHAR(400) NOT NULL DEFAULT '',
+    InsertDate DATETIME
+);
