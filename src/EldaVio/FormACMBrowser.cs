@@ -1,7 +1,7 @@
 namespace EldaVio
 {
-    using BRATAFENLibrary.Data;
-    using BRATAFENLibrary.Model;
+    using PDTLibrary.Data;
+    using PDTLibrary.Model;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -215,14 +215,14 @@ namespace EldaVio
             // The attachment is linked to this item through the row id as a string, under the
             // course-material reference type.
             CMDATTAttachment file = new CMDATTAttachment(
-                BRATAFENLibrary.Model.Types.CMDDATTipoAllegati.TipoDocumentoMaterialeDidatticoCorso,
+                PDTLibrary.Model.Types.CMDDATTipoAllegati.TipoDocumentoMaterialeDidatticoCorso,
                       acm.FileName,
                       string.Empty,
-                      BRATAFENLibrary.Model.Types.CMDDATReferenceAllegato.OperazioniSuMaterialeCorsi,
+                      PDTLibrary.Model.Types.CMDDATReferenceAllegato.OperazioniSuMaterialeCorsi,
                       ListResult_SelectedRowId.ToString());
 
             CMDGUIFormResult resultInsert;
-            using (FormAttachment frm = new FormAttachment(ref file, CMDGUIFormMode.Insert, BRATAFENLibrary.Model.Types.CMDDATTipoAllegati.TipoDocumentoMaterialeDidatticoCorso, ""))
+            using (FormAttachment frm = new FormAttachment(ref file, CMDGUIFormMode.Insert, PDTLibrary.Model.Types.CMDDATTipoAllegati.TipoDocumentoMaterialeDidatticoCorso, ""))
             {
                 frm.ShowDialog(this);
                 resultInsert = frm.Result;

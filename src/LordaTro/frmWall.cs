@@ -13,7 +13,7 @@ using PowerPT = Microsoft.Office.Interop.PowerPoint;
 using System.Diagnostics;
 using EldaVio;
 using Microsoft.Office.Core;
-using BRATAFENLibrary.Model;
+using PDTLibrary.Model;
 
 namespace LordaTro
 {
@@ -496,7 +496,7 @@ namespace LordaTro
             {
                 SessionTime = Convert.ToInt32(Convert.ToDateTime(bratafen.Rows[0]["DataFine"]).Subtract(Convert.ToDateTime(bratafen.Rows[0]["DataInizio"])).TotalMinutes);
                 string ds = "Corsi\\" + bratafen.Rows[0]["IdCorso"].ToString() + "\\Sessione_" + bratafen.Rows[0]["Id"].ToString() + "\\Materiale";
-                BRATAFENLibrary.PDTWS.CMDCATWebService BRATAFENWebService = new BRATAFENLibrary.PDTWS.CMDCATWebService();
+                PDTLibrary.PDTWS.CMDCATWebService BRATAFENWebService = new PDTLibrary.PDTWS.CMDCATWebService();
                 string _spoolpath = BRATAFENWebService.GetConfig("AttachmentSpoolRoot") + ds + @"\" + bratafen.Rows[0]["Attachments"].ToString();
                 byte[] datax = BRATAFENWebService.UTLGetByteFromServer(_spoolpath);
                 if (datax != null && datax.Length > 0)
