@@ -79,6 +79,7 @@ namespace EldaVio.Tests
             DataTable inOnda = CMDCommon.ACSGet(-1, corso.Id, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 1, -1);
             Assert.Single(inOnda.Rows);
             Assert.Equal(ids[1], (int)inOnda.Rows[0]["ID"]);
+            Assert.Equal(DBNull.Value, inOnda.Rows[0]["Attachments"]); // no material: the wall opens nothing
             Assert.Equal(2, CMDCommon.ACSGet(-1, corso.Id, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 0, -1).Rows.Count);
 
             DataTable sessioni = CMDCommon.ACSGet(corso.Id);

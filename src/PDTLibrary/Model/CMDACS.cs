@@ -21,7 +21,7 @@ namespace PDTLibrary.Model
         public string Indirizzo { get; set; }
         public int NumeroOverbooking { get; set; }
         public int IsOnAir { get; set; }
-        /// <summary>Il file del materiale della sessione (vuoto se non c'è).</summary>
+        /// <summary>Il file del materiale della sessione (vuoto se non c'è: NULL in ACS, come legge il wall).</summary>
         public string Attachments { get; set; }
         #endregion
 
@@ -77,7 +77,7 @@ namespace PDTLibrary.Model
                     LastError = "La sessione non appartiene a nessun corso.";
                     return false;
                 }
-                object[] valori = { IdCorso, Descrizione, DataInizio, DataFine, NumeroPartecipanti, Selezionabile, Sede, Indirizzo, NumeroOverbooking, IsOnAir, Attachments, Id };
+                object[] valori = { IdCorso, Descrizione, DataInizio, DataFine, NumeroPartecipanti, Selezionabile, Sede, Indirizzo, NumeroOverbooking, IsOnAir, string.IsNullOrEmpty(Attachments) ? null : Attachments, Id };
                 if (Id == 0)
                 {
                     valori[11] = Convert.ToInt32(DbHelper.Scalar("SELECT COALESCE(MAX(Id),0)+1 FROM ACS"));
