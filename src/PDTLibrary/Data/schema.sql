@@ -259,6 +259,8 @@ CREATE TABLE IF NOT EXISTS CMDDATMailBox (
     AttachmentName NVARCHAR(400) NOT NULL DEFAULT '',
     AttachmentPath NVARCHAR(400) NOT NULL DEFAULT '',
     InsertDate DATETIME
+);
+
 -- courses
 -- Course statuses (StatoCorsoGet): 10 is the active course, 30 "in fiscalizzazione".
 CREATE TABLE IF NOT EXISTS T_STATOCORSO (
