@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib"
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev"
 
 install_packages() {
   local missing=""
@@ -17,6 +17,15 @@ install_packages() {
   fi
 }
 
+# The native stand-in for the user32.dll calls (App.config maps user32.dll to it), beside
+# EldaVio.exe in the program's and the tests' output folders.
+native() {
+  for d in src/EldaVio/bin/Debug/net48 tests/EldaVio.Tests/bin/Debug/net48; do
+    mkdir -p "$d"
+    gcc -shared -fPIC -o "$d/libuser32stub.so" stubs/Native/user32.c
+  done
+}
+
 build() {
   dotnet build src/EldaVio/EldaVio.csproj -c Debug -nologo -v q
 }
@@ -24,12 +33,16 @@ build() {
 case "${1:-}" in
   test)
     install_packages
+    native
     export MONO_IOMAP=all
+    # The test runner shadow-copies EldaVio.exe elsewhere: the native stand-in is found by this path.
+    export LD_LIBRARY_PATH="$PWD/tests/EldaVio.Tests/bin/Debug/net48${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
     xvfb-run -a dotnet test tests/EldaVio.Tests/EldaVio.Tests.csproj -nologo -v q --logger "console;verbosity=normal"
     ;;
   start)
     install_packages
     build
+    native
     export MONO_IOMAP=all
     cd src/EldaVio/bin/Debug/net48
     if [ -z "${DISPLAY:-}" ]; then
