@@ -39,41 +39,6 @@ namespace PDTLibrary.PDTCrystalService
             }
         }
 
-        /// <summary>L'attestato ECM del partecipante (ANP) al suo corso, con i crediti del corso.</summary>
-        public byte[] GetBytesOfANPAttestato(int idAnp, ref string error)
-        {
-            return AttestatoPartecipante(idAnp, "ATTESTATO ECM", "ha partecipato al corso", true, ref error);
-        }
-
-        /// <summary>L'attestato di partecipazione (frequenza) del partecipante (ANP) al suo corso.</summary>
-        public byte[] GetBytesOfANPAttestatoFrequenza(int idAnp, ref string error)
-        {
-            return AttestatoPartecipante(idAnp, "ATTESTATO DI PARTECIPAZIONE", "ha frequentato il corso", false, ref error);
-        }
-
-        private byte[] AttestatoPartecipante(int idAnp, string titolo, string frase, bool conCrediti, ref string error)
-        {
-            try
-            {
-                DataTable dt = DbHelper.GetTable(
-                    "SELECT ANP.Nome, ANP.Cognome, ANC.Crediti, ANC.Titolo, ANC.Sede, ANC.DataInizio, ANC.DataFine " +
-                    "FROM ANP JOIN ANC ON ANC.Id = ANP.IdCorso WHERE ANP.Id = @p0", idAnp);
-                if (dt.Rows.Count == 0)
-                {
-                    error = "Partecipante non trovato: " + idAnp;
-                    return null;
-                }
-                DataRow r = dt.Rows[0];
-                error = string.Empty;
-                return Attestato(titolo, r, frase, conCrediti ? Convert.ToDecimal(r["Crediti"]) : 0);
-            }
-            catch (Exception ex)
-            {
-                error = ex.Message;
-                return null;
-            }
-        }
-
         /// <summary>Una pagina: titolo, nome e cognome, la frase, il corso con luogo e date, i crediti.</summary>
         private byte[] Attestato(string titolo, DataRow r, string frase, decimal crediti)
         {

@@ -19,7 +19,7 @@ namespace PDTLibrary.Model
         public static bool SendMailAttestatoSessione(int idCorso, int idSessione, int idAnp)
         {
             DataTable partecipanti = DbHelper.GetTable(
-                "SELECT Id FROM ANP WHERE IdCorso = @p0 AND (@p1 <= 0 OR IdSessioneCorso = @p1) AND (@p2 < 0 OR Id = @p2) " +
+                "SELECT Id FROM CMDANP WHERE IdCorso = @p0 AND (@p1 <= 0 OR IdSessioneCorso = @p1) AND (@p2 < 0 OR Id = @p2) " +
                 "AND TipoStatoIscrizione <> 2 AND COALESCE(Mail, '') <> '' ORDER BY Id",
                 idCorso, idSessione, idAnp);
             bool tutti = true;
