@@ -260,3 +260,47 @@ CREATE TABLE IF NOT EXISTS CMDDATMailBox (
     AttachmentPath NVARCHAR(400) NOT NULL DEFAULT '',
     InsertDate DATETIME
 );
+
+-- register (IA)
+-- The register of the members, imported from the register's XML file (FormIAMImport): one table
+-- per element of the file, named IAxx_<element>. IAID_IdentificazioneIscritto holds the members
+-- (a member gone from the register keeps its row, with DeletedOn set); the other tables hold
+-- their data, tied to the member by IdIscritto. PosizioneIncongruente is set by the
+-- post-processing (a member with no register number). TipoAlbo: 'M' Medici, 'O' Odontoiatri;
+-- CausaleCancellazione '00' or null means not cancelled.
+CREATE TABLE IF NOT EXISTS IAID_IdentificazioneIscritto (
+    IdIscritto INT PRIMARY KEY,
+    CodiceFiscaleAttuale NVARCHAR(16),
+    CodiceFiscaleVariato NVARCHAR(16),
+    CodiceAlrarex NVARCHAR(50),
+    CAT NVARCHAR(50),
+    PosizioneIncongruente BIT,
+    DeletedOn DATETIME
+);
+CREATE TABLE IF NOT EXISTS IADA_DatiAnagrafici (
+    Id INT PRIMARY KEY,
+    IdIscritto INT,
+    Cognome NVARCHAR(100),
+    Nome NVARCHAR(100),
+    Titolo NVARCHAR(20),
+    Sesso NVARCHAR(1),
+    DataNascita DATETIME,
+    LuogoNascita NVARCHAR(100)
+);
+CREATE TABLE IF NOT EXISTS IARE_Residenza (
+    Id INT PRIMARY KEY,
+    IdIscritto INT,
+    IndirizzoResidenza NVARCHAR(200),
+    CAP NVARCHAR(5),
+    LuogoResidenza NVARCHAR(100),
+    Provincia NVARCHAR(2)
+);
+CREATE TABLE IF NOT EXISTS IAIA_IscrizioneAlbo (
+    Id INT PRIMARY KEY,
+    IdIscritto INT,
+    TipoAlbo NVARCHAR(1),
+    NumeroIscrizione NVARCHAR(20),
+    DataIscrizione DATETIME,
+    CausaleCancellazione NVARCHAR(2),
+    DataCancellazione DATETIME
+);
