@@ -267,40 +267,41 @@ CREATE TABLE IF NOT EXISTS CMDDATMailBox (
 -- (a member gone from the register keeps its row, with DeletedOn set); the other tables hold
 -- their data, tied to the member by IdIscritto. PosizioneIncongruente is set by the
 -- post-processing (a member with no register number). TipoAlbo: 'M' Medici, 'O' Odontoiatri;
--- CausaleCancellazione '00' or null means not cancelled.
+-- CausaleCancellazione '00' or null means not cancelled. Texts carry no size: the file's values
+-- are taken as they come (a size would bind the DataTables read back).
 CREATE TABLE IF NOT EXISTS IAID_IdentificazioneIscritto (
     IdIscritto INT PRIMARY KEY,
-    CodiceFiscaleAttuale NVARCHAR(16),
-    CodiceFiscaleVariato NVARCHAR(16),
-    CodiceAlrarex NVARCHAR(50),
-    CAT NVARCHAR(50),
+    CodiceFiscaleAttuale NVARCHAR,
+    CodiceFiscaleVariato NVARCHAR,
+    CodiceAlrarex NVARCHAR,
+    CAT NVARCHAR,
     PosizioneIncongruente BIT,
     DeletedOn DATETIME
 );
 CREATE TABLE IF NOT EXISTS IADA_DatiAnagrafici (
     Id INT PRIMARY KEY,
     IdIscritto INT,
-    Cognome NVARCHAR(100),
-    Nome NVARCHAR(100),
-    Titolo NVARCHAR(20),
-    Sesso NVARCHAR(1),
+    Cognome NVARCHAR,
+    Nome NVARCHAR,
+    Titolo NVARCHAR,
+    Sesso NVARCHAR,
     DataNascita DATETIME,
-    LuogoNascita NVARCHAR(100)
+    LuogoNascita NVARCHAR
 );
 CREATE TABLE IF NOT EXISTS IARE_Residenza (
     Id INT PRIMARY KEY,
     IdIscritto INT,
-    IndirizzoResidenza NVARCHAR(200),
-    CAP NVARCHAR(5),
-    LuogoResidenza NVARCHAR(100),
-    Provincia NVARCHAR(2)
+    IndirizzoResidenza NVARCHAR,
+    CAP NVARCHAR,
+    LuogoResidenza NVARCHAR,
+    Provincia NVARCHAR
 );
 CREATE TABLE IF NOT EXISTS IAIA_IscrizioneAlbo (
     Id INT PRIMARY KEY,
     IdIscritto INT,
-    TipoAlbo NVARCHAR(1),
-    NumeroIscrizione NVARCHAR(20),
+    TipoAlbo NVARCHAR,
+    NumeroIscrizione NVARCHAR,
     DataIscrizione DATETIME,
-    CausaleCancellazione NVARCHAR(2),
+    CausaleCancellazione NVARCHAR,
     DataCancellazione DATETIME
 );
