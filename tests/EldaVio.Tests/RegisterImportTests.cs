@@ -57,6 +57,10 @@ namespace EldaVio.Tests
             DataRow deletedBefore = AddRow(db, "IdIscritto", 4, "CodiceFiscaleAttuale", "GNOGNO60A01A662B", "DeletedOn", new DateTime(2020, 1, 1));
             db.AcceptChanges();
 
+            // A file without the members' table changes nothing.
+            Assert.NotEqual("", DataSetUtils.UpdateDataSet(db, new DataSet().Tables["IdentificazioneIscritto"], "CodiceFiscaleAttuale", "CodiceFiscaleVariato", "DeletedOn"));
+            Assert.Null(db.GetChanges());
+
             string message = DataSetUtils.UpdateDataSet(db, ReadRegister().Tables["IdentificazioneIscritto"], "CodiceFiscaleAttuale", "CodiceFiscaleVariato", "DeletedOn");
 
             Assert.Equal("", message);

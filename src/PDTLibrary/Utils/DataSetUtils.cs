@@ -20,10 +20,13 @@ namespace PDTLibrary.Utils
         /// Marks the rows of toUpdate against imported, matching them by compareColumn; an imported
         /// row whose compareOldColumn holds the value of a database row takes that row over (the
         /// key has changed). The other columns the two tables share are copied. A deleted row
-        /// matched again comes back; a database row the import does not hold is deleted.
+        /// matched again comes back; a database row the import does not hold is deleted. With no
+        /// imported table (a file that is not the expected one) nothing is marked.
         /// </summary>
         public static string UpdateDataSet(DataTable toUpdate, DataTable imported, string compareColumn, string compareOldColumn, string deletedOnColumn)
         {
+            if (imported == null || !imported.Columns.Contains(compareColumn))
+                return string.Format("Tabella importata mancante o senza {0}: nessuna modifica.", compareColumn);
             StringBuilder message = new StringBuilder();
             List<DataColumn> columns = SharedColumns(toUpdate, imported, deletedOnColumn);
             Dictionary<string, DataRow> active = new Dictionary<string, DataRow>();
