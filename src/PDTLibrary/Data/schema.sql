@@ -523,3 +523,48 @@ CREATE TABLE IF NOT EXISTS CMDDATUserCertificates (
     IsFullCertificate BIT NOT NULL DEFAULT 1,
     Sent BIT NOT NULL DEFAULT 0
 );
+
+-- register (IA)
+-- The register of the members, imported from the register's XML file (FormIAMImport): one table
+-- per element of the file, named IAxx_<element>. IAID_IdentificazioneIscritto holds the members
+-- (a member gone from the register keeps its row, with DeletedOn set); the other tables hold
+-- their data, tied to the member by IdIscritto. PosizioneIncongruente is set by the
+-- post-processing (a member with no register number). TipoAlbo: 'M' Medici, 'O' Odontoiatri;
+-- CausaleCancellazione '00' or null means not cancelled. Texts carry no size: the file's values
+-- are taken as they come (a size would bind the DataTables read back).
+CREATE TABLE IF NOT EXISTS IAID_IdentificazioneIscritto (
+    IdIscritto INT PRIMARY KEY,
+    CodiceFiscaleAttuale NVARCHAR,
+    CodiceFiscaleVariato NVARCHAR,
+    CodiceAlrarex NVARCHAR,
+    CAT NVARCHAR,
+    PosizioneIncongruente BIT,
+    DeletedOn DATETIME
+);
+CREATE TABLE IF NOT EXISTS IADA_DatiAnagrafici (
+    Id INT PRIMARY KEY,
+    IdIscritto INT,
+    Cognome NVARCHAR,
+    Nome NVARCHAR,
+    Titolo NVARCHAR,
+    Sesso NVARCHAR,
+    DataNascita DATETIME,
+    LuogoNascita NVARCHAR
+);
+CREATE TABLE IF NOT EXISTS IARE_Residenza (
+    Id INT PRIMARY KEY,
+    IdIscritto INT,
+    IndirizzoResidenza NVARCHAR,
+    CAP NVARCHAR,
+    LuogoResidenza NVARCHAR,
+    Provincia NVARCHAR
+);
+CREATE TABLE IF NOT EXISTS IAIA_IscrizioneAlbo (
+    Id INT PRIMARY KEY,
+    IdIscritto INT,
+    TipoAlbo NVARCHAR,
+    NumeroIscrizione NVARCHAR,
+    DataIscrizione DATETIME,
+    CausaleCancellazione NVARCHAR,
+    DataCancellazione DATETIME
+);
