@@ -8,7 +8,6 @@ using TCS.Lib.Data.Mapper;
 
 using TCS.Desk.Lib.Utility;
 using TCS.Desk.Code.Controls;
-using TCS.Desk.Code.Controls.EventsArgs;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.Code.Utils;
 using TCS.Desk.Business.Controllers;

@@ -36,7 +36,7 @@ namespace EldaVio
             this.tsbDelete = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator13 = new System.Windows.Forms.ToolStripSeparator();
             this.tsbExit = new System.Windows.Forms.ToolStripButton();
-            this.lvResult = new OBDAVIO.Desk.UI.Controls.OBDAVIOListView();
+            this.lvResult = new TCS.Desk.UI.Controls.TCSListView();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.fileMaterialeDidatticoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.allegaLinkYouTubeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -272,7 +272,7 @@ namespace EldaVio
         private System.Windows.Forms.ToolStripButton tsbDelete;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator13;
         private System.Windows.Forms.ToolStripButton tsbExit;
-        private OBDAVIO.Desk.UI.Controls.OBDAVIOListView lvResult;
+        private TCS.Desk.UI.Controls.TCSListView lvResult;
         private System.Windows.Forms.ColumnHeader colId;
         private System.Windows.Forms.ColumnHeader colFilePath;
         private System.Windows.Forms.ColumnHeader colFileType;

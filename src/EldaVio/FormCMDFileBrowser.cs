@@ -4,7 +4,7 @@ using System.Collections;
 using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
-using OBDAVIO.Desk.Code.Controls;
+using TCS.Desk.Code.Controls;
 using PDTLibrary.PDTWS;
 using EldaVio.UI.Forms;
 using System.Collections.Generic;
@@ -13,7 +13,7 @@ using EldaVio.Code;
 
 namespace EldaVio
 {
-    public partial class FormCMDFileBrowser : OBDAVIO.Desk.UI.Forms.FormBrowser
+    public partial class FormCMDFileBrowser : TCS.Desk.UI.Forms.FormBrowser
     {
         private int m_SelectedId;
 
@@ -30,13 +30,13 @@ namespace EldaVio
 
         #region Descrizione Binding Liste
         IEnumerable<ListViewColumnBinder> _ListColumns = null;
-        IEnumerable<OBDAVIO.Desk.Data.CMDENUGenericCode> listaTipoFile;
+        IEnumerable<TCS.Desk.Data.CMDENUGenericCode> listaTipoFile;
         #endregion
 
         private ENUFileType? fileType;
 
         #region Costruttore
-        public FormCMDFileBrowser(ENUFileType? _fileType, int id, OBDAVIO.Desk.Code.Enums.CMDGUIFormMode mode)
+        public FormCMDFileBrowser(ENUFileType? _fileType, int id, TCS.Desk.Code.Enums.CMDGUIFormMode mode)
             : base(mode)
         {
             // Setting cbFileType.SelectedIndex below raises cbFileType_SelectedIndexChanged, which
@@ -62,16 +62,16 @@ namespace EldaVio
 
             // The first entry has code "0" and means all types. Index 0 therefore sends FileType 0
             // to the query.
-            cbFileType.Items.Add(new OBDAVIO.Desk.Data.CMDENUGenericCode("0", "Tutti", "Tutti"));
+            cbFileType.Items.Add(new TCS.Desk.Data.CMDENUGenericCode("0", "Tutti", "Tutti"));
             foreach (DataRow dr in tavolaFileType.Rows)
             {
-                cbFileType.Items.Add(new OBDAVIO.Desk.Data.CMDENUGenericCode(dr["Id"].ToString(), dr["Caption"].ToString(), dr["Description"].ToString()));
+                cbFileType.Items.Add(new TCS.Desk.Data.CMDENUGenericCode(dr["Id"].ToString(), dr["Caption"].ToString(), dr["Description"].ToString()));
             }
 
             if (fileType != null)
             {
                 // Selects the entry whose code matches the fixed file type's numeric value.
-                cbFileType.SelectedIndex = OBDAVIO.Desk.Data.CMDENUGenericCode.Bindings.FindIndexByCode(cbFileType.Items, ((int)fileType).ToString());
+                cbFileType.SelectedIndex = TCS.Desk.Data.CMDENUGenericCode.Bindings.FindIndexByCode(cbFileType.Items, ((int)fileType).ToString());
             }
             else
                 cbFileType.SelectedIndex = 0;
@@ -80,10 +80,10 @@ namespace EldaVio
             // This is a lazy view over cbFileType.Items, not a copy. The FileType column binder
             // resolves codes to captions through it, so it sees any later change to the combo
             // items.
-            listaTipoFile = cbFileType.Items.Cast<OBDAVIO.Desk.Data.CMDENUGenericCode>();
+            listaTipoFile = cbFileType.Items.Cast<TCS.Desk.Data.CMDENUGenericCode>();
 
             // Preparo la ricerca
-            m_lastSearch = new PDTLibrary.Model.CMDFile(0, string.Empty, ((OBDAVIO.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((OBDAVIO.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()),
+            m_lastSearch = new PDTLibrary.Model.CMDFile(0, string.Empty, ((TCS.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((TCS.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()),
                 string.Empty, string.Empty, DateTime.MinValue, -1, m_ItemId, string.Empty, string.Empty);
 
             isInternalChange = false;
@@ -94,7 +94,7 @@ namespace EldaVio
         }
 
         // Costruttore che viene chiamato per fare navigazione nel materiale didattico
-        public FormCMDFileBrowser(int id, OBDAVIO.Desk.Code.Enums.CMDGUIFormMode mode)
+        public FormCMDFileBrowser(int id, TCS.Desk.Code.Enums.CMDGUIFormMode mode)
             : this(null, id, mode)
         {
         }
@@ -102,7 +102,7 @@ namespace EldaVio
         #endregion
 
         #region Proprietà Pubbliche
-        public override OBDAVIO.Desk.UI.Controls.OBDAVIOListView ListResult
+        public override TCS.Desk.UI.Controls.TCSListView ListResult
         {
             get
             {
@@ -132,7 +132,7 @@ namespace EldaVio
                     // parse.
                     _ListColumns = new List<ListViewColumnBinder>(){ new ListViewColumnBinder("ID"),
                                                                      new ListViewColumnBinder("FilePath"),
-                                                                     new ListViewColumnBinder("FileType", delegate(object dSetValue) { return ((OBDAVIO.Desk.Data.CMDENUGeneric)OBDAVIO.Desk.Data.CMDENUGenericCode.Bindings.FindByCode(listaTipoFile, dSetValue.ToString())).Caption; }),
+                                                                     new ListViewColumnBinder("FileType", delegate(object dSetValue) { return ((TCS.Desk.Data.CMDENUGeneric)TCS.Desk.Data.CMDENUGenericCode.Bindings.FindByCode(listaTipoFile, dSetValue.ToString())).Caption; }),
                                                                      new ListViewColumnBinder("Name"),
                                                                      new ListViewColumnBinder("Description"),
                                                                      new ListViewColumnBinder("ReferenceDate", "Data Riferimento", "{0: dd/MM/yyyy}"),
@@ -161,11 +161,11 @@ namespace EldaVio
 
             // Item is passed by ref and edited inside the dialog. It is saved only when the dialog
             // ends with Ok.
-            using (FormCMDFile frm = new FormCMDFile(ref Item, OBDAVIO.Desk.Code.Enums.CMDGUIFormMode.Update, ListResult_SelectedRowId, this.fileType))
+            using (FormCMDFile frm = new FormCMDFile(ref Item, TCS.Desk.Code.Enums.CMDGUIFormMode.Update, ListResult_SelectedRowId, this.fileType))
             {
                 frm.ShowDialog(this);
 
-                if (frm.Result != OBDAVIO.Desk.Code.Enums.CMDGUIFormResult.Ok)
+                if (frm.Result != TCS.Desk.Code.Enums.CMDGUIFormResult.Ok)
                     return;
             }
 
@@ -196,7 +196,7 @@ namespace EldaVio
         {
             // The selected id is exposed through SelectedId once the form closes with Result Ok.
             this.m_SelectedId = int.Parse(this.lvResult.SelectedItems[0].SubItems[0].Text);
-            Result = OBDAVIO.Desk.Code.Enums.CMDGUIFormResult.Ok;
+            Result = TCS.Desk.Code.Enums.CMDGUIFormResult.Ok;
             Close();
         }
 
@@ -233,11 +233,11 @@ namespace EldaVio
             if (this.m_ItemId > 0)
                 Item.ItemId = this.m_ItemId;
 
-            using (FormCMDFile frm = new FormCMDFile(ref Item, OBDAVIO.Desk.Code.Enums.CMDGUIFormMode.Insert, 0, this.fileType))
+            using (FormCMDFile frm = new FormCMDFile(ref Item, TCS.Desk.Code.Enums.CMDGUIFormMode.Insert, 0, this.fileType))
             {
                 frm.ShowDialog(this);
 
-                if (frm.Result != OBDAVIO.Desk.Code.Enums.CMDGUIFormResult.Ok)
+                if (frm.Result != TCS.Desk.Code.Enums.CMDGUIFormResult.Ok)
                     return;
             }
 
@@ -259,15 +259,15 @@ namespace EldaVio
 
             // When the selected type code is 8, the attachment also carries the file's ItemId as
             // IdCorso. Convert.ToInt32 throws if the code is not numeric.
-            if (Convert.ToInt32(((OBDAVIO.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()) == 8)
+            if (Convert.ToInt32(((TCS.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()) == 8)
                 oldAttachment.IdCorso = myFile.ItemId.ToString();
 
-            FormAttachment frmAttach = new FormAttachment(ref oldAttachment, OBDAVIO.Desk.Code.Enums.CMDGUIFormMode.Insert, PDTLibrary.Model.Types.CMDDATTipoAllegati.EsercitazioneViaggio, "");
+            FormAttachment frmAttach = new FormAttachment(ref oldAttachment, TCS.Desk.Code.Enums.CMDGUIFormMode.Insert, PDTLibrary.Model.Types.CMDDATTipoAllegati.EsercitazioneViaggio, "");
             frmAttach.ShowDialog(this);
             // The result is read before the dialog is disposed.
-            OBDAVIO.Desk.Code.Enums.CMDGUIFormResult attachResult = frmAttach.Result;
+            TCS.Desk.Code.Enums.CMDGUIFormResult attachResult = frmAttach.Result;
             frmAttach.Dispose();
-            if (attachResult != OBDAVIO.Desk.Code.Enums.CMDGUIFormResult.Ok)
+            if (attachResult != TCS.Desk.Code.Enums.CMDGUIFormResult.Ok)
             {
                 return;
             }
@@ -324,7 +324,7 @@ namespace EldaVio
                     if (fileType != null)
                         m_lastSearch = new PDTLibrary.Model.CMDFile(0, string.Empty, (int)fileType, string.Empty, string.Empty, DateTime.MinValue, -1, m_ItemId, string.Empty, string.Empty);
                     else
-                        m_lastSearch = new PDTLibrary.Model.CMDFile(0, string.Empty, ((OBDAVIO.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((OBDAVIO.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()),
+                        m_lastSearch = new PDTLibrary.Model.CMDFile(0, string.Empty, ((TCS.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((TCS.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()),
                             string.Empty, string.Empty, DateTime.MinValue, -1, m_ItemId, string.Empty, string.Empty);
                 }
 
@@ -352,7 +352,7 @@ namespace EldaVio
             {
                 // Errors are only logged. The list keeps whatever was bound before the failure, or
                 // stays empty if the failure came after the clear.
-                OBDAVIO.Desk.Code.Utils.LogUtils.Instance.ReportError(ex);
+                TCS.Desk.Code.Utils.LogUtils.Instance.ReportError(ex);
             }
         }
 

@@ -14,7 +14,6 @@ namespace EldaVio
     using System.IO;
     using PDTLibrary.Model;
     using TCS.Desk.Data;
-    using TCS.Desk.Code.Enums.Filter;
     using PDTLibrary.PDTWS;
     using EldaVio.Properties;
     using TCS.Desk.Code.Extensions;

@@ -18,7 +18,6 @@ using PDTLibrary.PDTWS;
 using EldaVio.Code;
 using PDTLibrary.Data;
 using System.Configuration;
-using TCS.Desk.Code.Controls.Events;
 using TCS.Desk.Code.Utils;
 using TCS.Desk.Data;
 using TCS.Lib.Utils;
