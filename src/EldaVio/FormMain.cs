@@ -21,6 +21,7 @@ namespace EldaVio
         {
             m_Args = args;
             InitializeComponent();
+            AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
             LoadSections();
         }
 
