@@ -30,8 +30,6 @@ namespace EldaVio
         internal Button buttonOk;
         internal Button buttonCancel;
         private Label lblId;
-        private TableLayoutPanel tlpFields;
-        private FlowLayoutPanel pnlButtons;
         #endregion
 
         #region Properties
@@ -102,41 +100,39 @@ namespace EldaVio
         #endregion
 
         #region Layout
+        private int m_NextRowTop = 12;
+
         private TextBox AddField(string caption)
         {
             TextBox box = new TextBox();
-            box.Dock = DockStyle.Fill;
+            box.Size = new Size(340, 21);
             AddRow(caption, box);
             return box;
         }
 
+        // Each field goes on its own row: the caption on the left, the control beside it.
         private void AddRow(string caption, Control control)
         {
             Label label = new Label();
             label.Text = caption;
             label.AutoSize = true;
-            label.Anchor = AnchorStyles.Left;
-            tlpFields.Controls.Add(label);
-            tlpFields.Controls.Add(control);
+            label.Location = new Point(12, m_NextRowTop + 3);
+            control.Location = new Point(160, m_NextRowTop);
+            this.Controls.Add(label);
+            this.Controls.Add(control);
+            m_NextRowTop += 27;
         }
 
         private void InitializeComponent()
         {
-            this.tlpFields = new TableLayoutPanel();
-            this.pnlButtons = new FlowLayoutPanel();
             this.buttonOk = new Button();
             this.buttonCancel = new Button();
             this.lblId = new Label();
             this.chkFaxVisibile = new CheckBox();
             this.SuspendLayout();
             // 
-            // tlpFields
+            // fields
             // 
-            this.tlpFields.ColumnCount = 2;
-            this.tlpFields.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 150F));
-            this.tlpFields.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-            this.tlpFields.Dock = DockStyle.Fill;
-            this.tlpFields.Padding = new Padding(8);
             this.lblId.AutoSize = true;
             this.AddRow("Id", this.lblId);
             this.txtDescrizione = this.AddField("Descrizione");
@@ -153,23 +149,20 @@ namespace EldaVio
             this.txtTelContatto = this.AddField("Telefono contatto");
             this.txtEmailContatto = this.AddField("Email contatto");
             // 
-            // pnlButtons
+            // buttonOk, buttonCancel
             // 
             this.buttonOk.Text = "OK";
+            this.buttonOk.Location = new Point(344, m_NextRowTop + 12);
             this.buttonCancel.Text = "Annulla";
-            this.pnlButtons.FlowDirection = FlowDirection.RightToLeft;
-            this.pnlButtons.Dock = DockStyle.Bottom;
-            this.pnlButtons.Height = 36;
-            this.pnlButtons.Controls.Add(this.buttonCancel);
-            this.pnlButtons.Controls.Add(this.buttonOk);
+            this.buttonCancel.Location = new Point(425, m_NextRowTop + 12);
+            this.Controls.Add(this.buttonOk);
+            this.Controls.Add(this.buttonCancel);
             // 
             // FormASO
             // 
             this.AcceptButton = this.buttonOk;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(520, 400);
-            this.Controls.Add(this.tlpFields);
-            this.Controls.Add(this.pnlButtons);
+            this.ClientSize = new Size(520, m_NextRowTop + 48);
             this.Font = new Font("Tahoma", 8.25F);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

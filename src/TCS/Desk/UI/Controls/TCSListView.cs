@@ -11,6 +11,8 @@ namespace TCS.Desk.UI.Controls
     /// </summary>
     public class TCSListView : ListView
     {
+        private bool m_HadSelection;
+
         #region Properties
         /// <summary>When false a column cannot be narrowed to nothing, so none can be hidden.</summary>
         public bool CanDisableColumns { get; set; }
@@ -26,9 +28,26 @@ namespace TCS.Desk.UI.Controls
                 buffer.AppendLine(string.Join("\t", item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
             return buffer.ToString();
         }
+
+        /// <summary>
+        /// Raises SelectedIndexChanged when the selected rows were removed with the items (Windows
+        /// raises it while the items are cleared, Mono does not), so that the forms disable what
+        /// needs a selection.
+        /// </summary>
+        internal void NotifyItemsReplaced()
+        {
+            if (m_HadSelection && SelectedItems.Count == 0)
+                OnSelectedIndexChanged(System.EventArgs.Empty);
+        }
         #endregion
 
         #region Overrides
+        protected override void OnSelectedIndexChanged(System.EventArgs e)
+        {
+            m_HadSelection = SelectedItems.Count > 0;
+            base.OnSelectedIndexChanged(e);
+        }
+
         protected override void OnColumnWidthChanging(ColumnWidthChangingEventArgs e)
         {
             if (!CanDisableColumns && e.NewWidth <= 0)

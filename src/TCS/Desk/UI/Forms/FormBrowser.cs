@@ -173,6 +173,7 @@ namespace TCS.Desk.UI.Forms
             {
                 lv.EndUpdate();
             }
+            lv.NotifyItemsReplaced();
         }
 
         /// <summary>One binder for each column of the table, titled with the column name.</summary>
