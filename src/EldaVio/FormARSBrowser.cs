@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 
 using TCS.Desk.Code.Controls;
-using TCS.Desk.Code.Controls.EventsArgs;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.Code.Utils;
 using TCS.Desk.UI.Forms;

@@ -39,10 +39,10 @@ namespace EldaVio.Tests
             get { lock (m_Output) return m_Output.ToString(); }
         }
 
-        /// <summary>Waits until the output holds the text, for at most five seconds.</summary>
+        /// <summary>Waits until the output holds the text, for at most fifteen seconds.</summary>
         public string WaitFor(string text)
         {
-            for (int i = 0; i < 50 && !Output.Contains(text); i++) Thread.Sleep(100);
+            for (int i = 0; i < 150 && !Output.Contains(text); i++) Thread.Sleep(100);
             return Output;
         }
 

@@ -568,3 +568,19 @@ CREATE TABLE IF NOT EXISTS IAIA_IscrizioneAlbo (
     CausaleCancellazione NVARCHAR,
     DataCancellazione DATETIME
 );
+
+-- Segreterie organizzative (CMDASO)
+CREATE TABLE IF NOT EXISTS T_ASO (
+    ASO_ID INT PRIMARY KEY,
+    ASO_Descrizione NVARCHAR(200) NOT NULL,
+    ASO_URL NVARCHAR(400),
+    ASO_Indirizzo NVARCHAR(400),
+    ASO_Tel NVARCHAR(50),
+    ASO_Fax NVARCHAR(50),
+    ASO_FAX_VISIBLE INT NOT NULL DEFAULT 0,
+    ASO_EMAIL NVARCHAR(200),
+    ASO_NomeContatto NVARCHAR(100),
+    ASO_CognomeContatto NVARCHAR(100),
+    ASO_TelContatto NVARCHAR(50),
+    ASO_EmailContatto NVARCHAR(200)
+);
