@@ -221,7 +221,7 @@ namespace PDTLibrary.PDTWS
         #endregion
 
         /// <summary>An answer holding one row with the given "id".</summary>
-        private static CMDWSXResponse IdResponse(int id)
+        internal static CMDWSXResponse IdResponse(int id)
         {
             DataTable table = new DataTable();
             table.Columns.Add("id", typeof(int));

@@ -260,3 +260,110 @@ CREATE TABLE IF NOT EXISTS CMDDATMailBox (
     AttachmentPath NVARCHAR(400) NOT NULL DEFAULT '',
     InsertDate DATETIME
 );
+
+-- tenders, executives, payments
+-- Sections the tender cards publish into: the ceased executives (CessatiSet moves a card there),
+-- the expressions of interest and the awards below 10.000 euro (found by name).
+INSERT OR IGNORE INTO A_TREVIEW VALUES ('81', '7', 'Dirigenti cessati dal rapporto di lavoro (documentazione da pubblicare sul sito web)', 'Dirigenti cessati', 3);
+INSERT OR IGNORE INTO A_TREVIEW VALUES ('82', '2', 'Manifestazioni di interesse', 'Avvisi di manifestazione di interesse', 3);
+INSERT OR IGNORE INTO A_TREVIEW VALUES ('83', '2', 'Affidamenti inferiori a 10.000 euro', 'Affidamenti di importo inferiore a 10.000 euro', 3);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1081, 'Dirigenti cessati', 'Dirigenti cessati dal rapporto di lavoro', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1082, 'Manifestazioni di interesse', 'Avvisi di manifestazione di interesse', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (1083, 'Affidamenti inferiori a 10.000 euro', 'Affidamenti di importo inferiore a 10.000 euro', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDENUMessageType VALUES (2020, 'Bandi di gara', 'Bandi di gara del profilo del committente', 1, 0, 1, 0, 0, 1, 0, 0, 0);
+INSERT OR IGNORE INTO CMDDATTreeviewGrant SELECT 'operatore', CAST(NODE_PK AS INT), 1 FROM A_TREVIEW;
+
+-- Grants: 2 publishes every card (CMDGDOGrantType.CMDPubblicaTuttiMessaggi), 3 publishes the
+-- executives' cards (CMDGrantType.InsertMSNPRG).
+INSERT OR IGNORE INTO CMDDATOperatorGrant VALUES ('operatore', 3);
+
+-- Look-up lists of the combo boxes (Tabella/Campo name the list); comboid is the ANAC code of
+-- a procedure (legge 190/2012, sceltaContraente).
+CREATE TABLE IF NOT EXISTS T_ENUCOMBOTYPE (
+    Id INT PRIMARY KEY,
+    Tabella NVARCHAR(50) NOT NULL,
+    Campo NVARCHAR(50) NOT NULL,
+    comboid NVARCHAR(10) NOT NULL DEFAULT '',
+    Descrizione NVARCHAR(200) NOT NULL
+);
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (1, 'gare', 'procedura_scelta', '01', 'PROCEDURA APERTA');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (2, 'gare', 'procedura_scelta', '02', 'PROCEDURA RISTRETTA');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (3, 'gare', 'procedura_scelta', '03', 'PROCEDURA NEGOZIATA PREVIA PUBBLICAZIONE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (4, 'gare', 'procedura_scelta', '04', 'PROCEDURA NEGOZIATA SENZA PREVIA PUBBLICAZIONE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (5, 'gare', 'procedura_scelta', '05', 'DIALOGO COMPETITIVO');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (6, 'gare', 'procedura_scelta', '07', 'SISTEMA DINAMICO DI ACQUISIZIONE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (7, 'gare', 'procedura_scelta', '08', 'AFFIDAMENTO IN ECONOMIA - COTTIMO FIDUCIARIO');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (8, 'gare', 'procedura_scelta', '23', 'AFFIDAMENTO DIRETTO');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (9, 'gare', 'procedura_scelta', '24', 'AFFIDAMENTO DIRETTO A SOCIETA'' IN HOUSE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (10, 'gare', 'procedura_scelta', '26', 'AFFIDAMENTO DIRETTO IN ADESIONE AD ACCORDO QUADRO/CONVENZIONE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (11, 'gare', 'procedura_scelta', '27', 'CONFRONTO COMPETITIVO IN ADESIONE AD ACCORDO QUADRO/CONVENZIONE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (12, 'gare', 'procedura_scelta', '32', 'AFFIDAMENTO RISERVATO');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (13, 'gare', 'procedura_scelta', '33', 'PROCEDURA NEGOZIATA PER AFFIDAMENTI SOTTO SOGLIA');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (14, 'gare', 'procedura_scelta', '37', 'PROCEDURA COMPETITIVA CON NEGOZIAZIONE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (15, 'gare', 'procedura_scelta', '', 'MANIFESTAZIONE DI INTERESSE');
+INSERT OR IGNORE INTO T_ENUCOMBOTYPE VALUES (16, 'gare', 'procedura_scelta', '', 'INDAGINE DI MERCATO');
+
+-- The participants of a tender (msdid = T_MSDGARE.id); aggiudicatario 1 marks a winner, ruolo
+-- and gruppo a member of a group (MANDATARIA/MANDANTE).
+CREATE TABLE IF NOT EXISTS T_MSDDETTAGLI (
+    id INT PRIMARY KEY,
+    msdid INT NOT NULL,
+    ragionesociale NVARCHAR(400) NOT NULL DEFAULT '',
+    cfpiva NVARCHAR(50) NOT NULL DEFAULT '',
+    ruolo NVARCHAR(50) NOT NULL DEFAULT '',
+    gruppo NVARCHAR(200) NOT NULL DEFAULT '',
+    identificativofiscaleestero INT NOT NULL DEFAULT 0,
+    partecipazioneingruppo INT NOT NULL DEFAULT 0,
+    aggiudicatario INT NOT NULL DEFAULT 0,
+    Partecipante INT NOT NULL DEFAULT 0
+);
+
+-- The payments: of a tender (MessageSpoolerId = T_MSDGARE.id, as the tender card writes it) or
+-- of a payment card (MessageSpoolerId = its message, whose MSDId is then the payment's id).
+CREATE TABLE IF NOT EXISTS t_pagamenti (
+    id INT PRIMARY KEY,
+    MessageSpoolerId INT NOT NULL,
+    descrizione NVARCHAR(400) NOT NULL DEFAULT '',
+    importo DECIMAL(18,2) NOT NULL DEFAULT 0,
+    PubblicationDate DATETIME NOT NULL,
+    OperatorCode NVARCHAR(100) NOT NULL DEFAULT '',
+    beneficiario NVARCHAR(400) NOT NULL DEFAULT '',
+    tipologia NVARCHAR(400) NOT NULL DEFAULT '',
+    datapagamento DATETIME
+);
+
+-- The executives' cards (MSDId of a message of the executives' sections).
+CREATE TABLE IF NOT EXISTS T_MSDDIRIGENTI (
+    id INT PRIMARY KEY,
+    messagespoolerid INT NOT NULL,
+    Nome NVARCHAR(100) NOT NULL DEFAULT '',
+    Cognome NVARCHAR(100) NOT NULL DEFAULT '',
+    Incarico NVARCHAR(400) NOT NULL DEFAULT '',
+    CompensoFisso NVARCHAR(50) NOT NULL DEFAULT '',
+    CompensoVariabile DECIMAL(18,2) NOT NULL DEFAULT 0,
+    ImportiViaggio DECIMAL(18,2) NOT NULL DEFAULT 0,
+    AmmontareEmonumentiPubblici DECIMAL(18,2) NOT NULL DEFAULT 0,
+    DatiAltreCariche TEXT NOT NULL DEFAULT '',
+    DataFineIncarico DATETIME NOT NULL,
+    CompensiAltreCariche DECIMAL(18,2) NOT NULL DEFAULT 0,
+    altriincarichi TEXT NOT NULL DEFAULT '',
+    CompensiAltriIncarichi NVARCHAR(50) NOT NULL DEFAULT '',
+    competenza NVARCHAR(400) NOT NULL DEFAULT '',
+    NotaImporto NVARCHAR(1000) NOT NULL DEFAULT '',
+    OperatorCode NVARCHAR(100) NOT NULL DEFAULT ''
+);
+
+-- The history of the cards: the record as it was when an operator saved it again.
+CREATE TABLE IF NOT EXISTS CMDDATMessageSpoolerHistory (
+    Id INT PRIMARY KEY,
+    MessageSpoolerId INT NOT NULL,
+    OperatorCode NVARCHAR(100) NOT NULL DEFAULT '',
+    HistoryDate DATETIME NOT NULL,
+    TypeCode NVARCHAR(10) NOT NULL DEFAULT '',
+    Categoria NVARCHAR(10) NOT NULL DEFAULT '',
+    Description NVARCHAR(400) NOT NULL DEFAULT '',
+    Subject NVARCHAR(1000) NOT NULL DEFAULT '',
+    Body TEXT NOT NULL DEFAULT '',
+    MSDId INT NOT NULL DEFAULT 0,
+    FatherId INT NOT NULL DEFAULT 0
+);

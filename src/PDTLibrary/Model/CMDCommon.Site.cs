@@ -129,7 +129,7 @@ namespace PDTLibrary.Model
         #endregion
 
         /// <summary>The day as yyyy-MM-dd, or "" for DateTime.MinValue (no filter).</summary>
-        private static string Day(DateTime value)
+        internal static string Day(DateTime value)
         {
             return value == DateTime.MinValue ? string.Empty : value.ToString("yyyy-MM-dd");
         }

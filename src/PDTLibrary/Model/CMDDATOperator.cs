@@ -25,5 +25,15 @@ namespace PDTLibrary.Model
                 "SELECT COUNT(*) FROM CMDDATOperatorGrant WHERE UserName = @p0 AND GrantId = @p1",
                 UserName, grant)) > 0;
         }
+
+        public bool HasSomeGrant(CMDGrantType grant)
+        {
+            return HasSomeGrant((int)grant);
+        }
+
+        public bool HasSomeGrant(CMDGDOGrantType grant)
+        {
+            return HasSomeGrant((int)grant);
+        }
     }
 }
