@@ -131,6 +131,16 @@ namespace PDTLibrary.Data
             }
         }
 
+        public CMDWSXResponse MessageSpoolerDuplicateGet(int id, string description, string typeCode, string subject, string body, string categoria)
+        {
+            return m_Service.MessageSpoolerDuplicateGet(id, description, typeCode, subject, body, categoria);
+        }
+
+        public string Temis_URLSchedaGet(string pageParams, int messageSpoolerId)
+        {
+            return m_Service.Temis_URLSchedaGet(pageParams, messageSpoolerId);
+        }
+
         /// <summary>Puts the new CIG in place of the old one on the tender rows and in the cards' descriptions; the answer tells how many.</summary>
         public string Temis_CIGChange(string oldCig, string newCig, string operatorCode)
         {
