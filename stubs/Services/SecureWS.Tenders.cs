@@ -20,6 +20,13 @@ namespace PDTLibrary.Data
         /// <summary>The EDA report lists the awards below this amount, as the tender card's rule for the 10.000 euro sections.</summary>
         private const int m_SogliaEda = 10001;
 
+        /// <summary>
+        /// A new detail id (MSDId) of a card: tender rows, executives and payments share one
+        /// series, so that an MSDId names one detail row, which msdDelete removes.
+        /// </summary>
+        private const string m_NuovoMsdId =
+            "SELECT COALESCE(MAX(m), 0) + 1 FROM (SELECT MAX(id) AS m FROM T_MSDGARE UNION ALL SELECT MAX(id) FROM T_MSDDIRIGENTI UNION ALL SELECT MAX(id) FROM t_pagamenti)";
+
         #region Gare
         public CMDWSXResponse MSDGareGet(int msdId, int messageSpoolerId, string cig, string cup, string strutturaProponente, string cfStrutturaProponente,
             string oggettoBando, string proceduraScelta, decimal importoAggiudicazione, decimal importoLiquidato, string tipoAtto, string fonte,
@@ -67,7 +74,7 @@ namespace PDTLibrary.Data
                     "InizioEffettivo = @p14, DataUltimazione = @p15, OperatorCode = @p16, NotaAggiudicazione = @p17, " +
                     "id_det_temis = CASE WHEN @p20 = 1 THEN @p18 ELSE id_det_temis END, id_albo = @p19 WHERE id = @p0", values) == 0)
                 {
-                    id = Convert.ToInt32(DbHelper.Scalar("SELECT COALESCE(MAX(id),0)+1 FROM T_MSDGARE"));
+                    id = Convert.ToInt32(DbHelper.Scalar(m_NuovoMsdId));
                     values[0] = id;
                     DbHelper.Execute(
                         "INSERT INTO T_MSDGARE (id, messagespoolerid, CIG, CUP, StrutturaProponente, CFStrutturaProponente, OggettoBando, ProceduraScelta, ImportoAggiudicazione, " +
@@ -193,7 +200,7 @@ namespace PDTLibrary.Data
             try
             {
                 if (id == 0)
-                    id = Convert.ToInt32(DbHelper.Scalar("SELECT COALESCE(MAX(id),0)+1 FROM t_pagamenti"));
+                    id = Convert.ToInt32(DbHelper.Scalar(m_NuovoMsdId));
                 DbHelper.Execute(
                     "INSERT OR REPLACE INTO t_pagamenti (id, MessageSpoolerId, descrizione, importo, PubblicationDate, OperatorCode, beneficiario, tipologia, datapagamento) " +
                     "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8)",
@@ -228,7 +235,7 @@ namespace PDTLibrary.Data
             try
             {
                 if (msdId == 0)
-                    msdId = Convert.ToInt32(DbHelper.Scalar("SELECT COALESCE(MAX(id),0)+1 FROM T_MSDDIRIGENTI"));
+                    msdId = Convert.ToInt32(DbHelper.Scalar(m_NuovoMsdId));
                 DbHelper.Execute(
                     "INSERT OR REPLACE INTO T_MSDDIRIGENTI (id, messagespoolerid, Nome, Cognome, Incarico, CompensoFisso, CompensoVariabile, ImportiViaggio, AmmontareEmonumentiPubblici, " +
                     "DatiAltreCariche, DataFineIncarico, CompensiAltreCariche, altriincarichi, CompensiAltriIncarichi, competenza, NotaImporto, OperatorCode) " +

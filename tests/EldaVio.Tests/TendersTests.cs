@@ -10,6 +10,10 @@ using PDTLibrary.Model;
 using PDTLibrary.PDTWS;
 using Xunit;
 
+// The tests share one SQLite file whose new ids are MAX(Id)+1, read and then inserted: test
+// classes run one after the other, so that two of them never take the same id.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EldaVio.Tests
 {
     public class TendersTests
@@ -228,6 +232,14 @@ namespace EldaVio.Tests
             Assert.Contains("spostata", ws.CessatiSet(message.Id.ToString(), "Dirigenti cessati dal rapporto di lavoro (documentazione da pubblicare sul sito web)"));
             message.Load(message.Id);
             Assert.Equal("1081", message.TypeCode);
+
+            // Tender rows and executives' cards take their ids from one series: deleting the
+            // executive's detail (as Pubblica does with the father's) leaves every tender row.
+            CMDDATMessageSpooler tender = NewTender("1005", NewCig(), DateTime.Now, 100m, ws);
+            Assert.True(CMDCommon.msdDelete(id));
+            Assert.Empty(ws.MSDDirigentiGet(id, "", "", "", "", 0, 0, "", "", DateTime.MinValue, "", "", "", 0).DataSet.Tables[0].Rows);
+            Assert.True(CMDCommon.msdDelete(tender.MSDId));
+            Assert.Empty(ws.MSDGareGet(tender.MSDId, 0, "", "", "", "", "", "", 0, 0, "", "", DateTime.MinValue, DateTime.MinValue).DataSet.Tables[0].Rows);
         }
     }
 }

@@ -66,10 +66,14 @@ namespace PDTLibrary.Model
             return DbHelper.GetTable("SELECT UserName, Node, Grant_node FROM CMDDATTreeviewGrant WHERE UserName = @p0 AND Node = @p1", userName, node);
         }
 
-        /// <summary>Deletes the tender row (T_MSDGARE) of a record.</summary>
+        /// <summary>
+        /// Deletes the detail row (MSDId) of a record: its tender row, executive's card or
+        /// payment, whose ids are one series.
+        /// </summary>
         public static bool msdDelete(int msdId)
         {
-            return DbHelper.Execute("DELETE FROM T_MSDGARE WHERE id = @p0", msdId) > 0;
+            return DbHelper.Execute("DELETE FROM T_MSDGARE WHERE id = @p0", msdId) + DbHelper.Execute("DELETE FROM T_MSDDIRIGENTI WHERE id = @p0", msdId)
+                + DbHelper.Execute("DELETE FROM t_pagamenti WHERE id = @p0", msdId) > 0;
         }
         #endregion
 
