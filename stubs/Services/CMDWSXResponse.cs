@@ -11,6 +11,12 @@ namespace PDTLibrary.PDTWS
         public int ErrorCode { get; set; }
         public string ErrorDescription { get; set; }
 
+        /// <summary>True when the call succeeded.</summary>
+        public bool Result
+        {
+            get { return ErrorCode == 0; }
+        }
+
         public CMDWSXResponse()
         {
             DataSet = new DataSet();
