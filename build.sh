@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev"
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev cups printer-driver-cups-pdf"
 
 install_packages() {
   local missing=""
@@ -26,6 +26,19 @@ native() {
   done
 }
 
+# The default printer: CUPS with a PDF printer whose pages land as PDF files in $HOME/PDF.
+printer() {
+  if ! lpstat -r 2>/dev/null | grep -q "is running"; then
+    cupsd
+    for _ in $(seq 1 50); do
+      lpstat -r 2>/dev/null | grep -q "is running" && break
+      sleep 0.2
+    done
+  fi
+  lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
+  lpstat -d 2>/dev/null | grep -q ": PDF$" || lpadmin -d PDF
+}
+
 build() {
   dotnet build src/EldaVio/EldaVio.csproj -c Debug -nologo -v q
 }
@@ -34,6 +47,7 @@ case "${1:-}" in
   test)
     install_packages
     native
+    printer
     export MONO_IOMAP=all
     # The test runner shadow-copies EldaVio.exe elsewhere: the native stand-in is found by this path.
     export LD_LIBRARY_PATH="$PWD/tests/EldaVio.Tests/bin/Debug/net48${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
@@ -43,6 +57,7 @@ case "${1:-}" in
     install_packages
     build
     native
+    printer
     export MONO_IOMAP=all
     cd src/EldaVio/bin/Debug/net48
     if [ -z "${DISPLAY:-}" ]; then

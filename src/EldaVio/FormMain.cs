@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using EldaVio.Classi;
 using PDTLibrary.Model;
+using TCS.Desk.Code.Enums;
 
 namespace EldaVio
 {
@@ -16,12 +18,17 @@ namespace EldaVio
         private readonly string[] m_Args;
         private TreeView tvSections;
         private FlowLayoutPanel pnlButtons;
+        private ComboBox cbSmartCard;
 
         public FormMain(string[] args)
         {
             m_Args = args;
             InitializeComponent();
             AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Gestione utenti", () => new FormUserManager(0, CMDGUIFormMode.Edit));
+            AddButton("Nuova SmartCard", () => { CMDDATUserCard card = new CMDDATUserCard(); return new FormUserCard(ref card, CMDGUIFormMode.Insert, 0); });
+            pnlButtons.Controls.Add(cbSmartCard);
+            AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
             LoadSections();
         }
 
@@ -48,6 +55,14 @@ namespace EldaVio
             tvSections.Width = 320;
             tvSections.HideSelection = false;
 
+            // The cards of CMDDATUserCardGet, read again each time the list is opened.
+            cbSmartCard = new ComboBox();
+            cbSmartCard.DropDownStyle = ComboBoxStyle.DropDownList;
+            cbSmartCard.Width = 300;
+            cbSmartCard.DisplayMember = "Value";
+            cbSmartCard.Margin = new Padding(3, 12, 3, 3);
+            cbSmartCard.DropDown += (s, e) => LoadCards();
+
             this.Controls.Add(tvSections);
             this.Controls.Add(pnlButtons);
             this.Controls.Add(pnlTitle);
@@ -60,9 +75,40 @@ namespace EldaVio
             b.Click += (s, e) =>
             {
                 using (Form f = open())
-                    f.ShowDialog(this);
+                    if (f != null)
+                        f.ShowDialog(this);
             };
             pnlButtons.Controls.Add(b);
+        }
+        #endregion
+
+        #region --- SmartCard ---
+        private void LoadCards()
+        {
+            object chosen = cbSmartCard.SelectedItem;
+            cbSmartCard.Items.Clear();
+            foreach (DataRow row in CMDCommon.CMDDATUserCardGet(0, 0, 0, 0, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue,
+                DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, "", "", DateTime.MinValue, DateTime.MinValue, "", "", "",
+                DateTime.MinValue, DateTime.MinValue, "", DateTime.MinValue, DateTime.MinValue, "", "", "", -1, -1).Rows)
+            {
+                int index = cbSmartCard.Items.Add(new KeyValuePair<int, string>((int)row["Id"],
+                    string.Format("{0} {1} - {2}", row["Cognome"], row["Nome"], row["CodiceFiscale"])));
+                if (chosen != null && ((KeyValuePair<int, string>)chosen).Key == (int)row["Id"])
+                    cbSmartCard.SelectedIndex = index;
+            }
+        }
+
+        /// <summary>The card chosen in the list, loaded; null (and a message) when none is chosen.</summary>
+        private CMDDATUserCard SelectedCard()
+        {
+            if (cbSmartCard.SelectedItem == null)
+            {
+                MessageBox.Show("Selezionare una SmartCard dall'elenco.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return null;
+            }
+            CMDDATUserCard card = new CMDDATUserCard();
+            card.Load(((KeyValuePair<int, string>)cbSmartCard.SelectedItem).Key);
+            return card;
         }
         #endregion
 
