@@ -3,6 +3,8 @@
 #          ./build.sh start  builds and starts the program
 set -euo pipefail
 cd "$(dirname "$0")"
+# The stand-ins of the programs the program starts (stubs/Bin) come first on the PATH.
+export PATH="$PWD/stubs/Bin:$PATH"
 
 PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev cups printer-driver-cups-pdf"
 

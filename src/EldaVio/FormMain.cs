@@ -29,6 +29,7 @@ namespace EldaVio
             AddButton("Nuova SmartCard", () => { CMDDATUserCard card = new CMDDATUserCard(); return new FormUserCard(ref card, CMDGUIFormMode.Insert, 0); });
             pnlButtons.Controls.Add(cbSmartCard);
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
+            AddButton("Certificati ECM", () => new FormECMCertificates());
             LoadSections();
         }
 

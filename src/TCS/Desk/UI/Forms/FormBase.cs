@@ -29,7 +29,11 @@ namespace TCS.Desk.UI.Forms
         {
             string path = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmssfff}.pdf", Name, DateTime.Now));
             File.WriteAllBytes(path, pdf);
-            Process.Start(path);
+            // Mono cannot hand a document to the program of its type: on Linux the desktop's opener opens it.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                Process.Start(path);
         }
         #endregion
     }
