@@ -556,8 +556,8 @@ namespace EldaVio
 
                 // A user with confirmed registration but not active is still mailed. Any other
                 // non-active status blocks sending and is counted in invalidUserRegister. When no
-                // user was found, u keeps its default status.
-                if (u.Status != PDTLibrary.PDTWS.ENUUserStatus.ATTIVO)
+                // user was found, the page is counted in invalidUser only.
+                if (dt.Rows.Count == 1 && u.Status != PDTLibrary.PDTWS.ENUUserStatus.ATTIVO)
                 {
                     if (u.Status == PDTLibrary.PDTWS.ENUUserStatus.REGISTRAZIONECONFERMATA)
                         label2.Text = label2.Text;
