@@ -30,6 +30,7 @@ namespace EldaVio
             pnlButtons.Controls.Add(cbSmartCard);
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
             LoadSections();
+            LoadCards();
         }
 
         #region --- Layout ---
@@ -55,13 +56,12 @@ namespace EldaVio
             tvSections.Width = 320;
             tvSections.HideSelection = false;
 
-            // The cards of CMDDATUserCardGet, read again each time the list is opened.
+            // The cards of CMDDATUserCardGet, read again after each form closes.
             cbSmartCard = new ComboBox();
             cbSmartCard.DropDownStyle = ComboBoxStyle.DropDownList;
             cbSmartCard.Width = 300;
             cbSmartCard.DisplayMember = "Value";
             cbSmartCard.Margin = new Padding(3, 12, 3, 3);
-            cbSmartCard.DropDown += (s, e) => LoadCards();
 
             this.Controls.Add(tvSections);
             this.Controls.Add(pnlButtons);
@@ -77,6 +77,7 @@ namespace EldaVio
                 using (Form f = open())
                     if (f != null)
                         f.ShowDialog(this);
+                LoadCards();
             };
             pnlButtons.Controls.Add(b);
         }

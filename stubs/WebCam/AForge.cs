@@ -76,7 +76,7 @@ namespace AForge.Video.DirectShow
         #region Campi
 
         private string m_Moniker;
-        private VideoCapabilities[] m_Capabilities = { new VideoCapabilities(new Size(640, 480)), new VideoCapabilities(new Size(1280, 720)) };
+        private VideoCapabilities[] m_Capabilities = { new VideoCapabilities(new Size(320, 240)), new VideoCapabilities(new Size(640, 480)), new VideoCapabilities(new Size(1280, 720)) };
         private Thread m_Thread;
         private ManualResetEvent m_Stop;
 

@@ -44,6 +44,10 @@ namespace TCS.Desk.Media
                 return;
 
             m_Device = new VideoCaptureDevice(moniker);
+            // The box takes the device's smallest picture, as a capture window does (320x240).
+            foreach (VideoCapabilities capability in m_Device.VideoCapabilities)
+                if (m_Device.VideoResolution == null || capability.FrameSize.Width < m_Device.VideoResolution.FrameSize.Width)
+                    m_Device.VideoResolution = capability;
             m_Device.NewFrame += new NewFrameEventHandler(Device_NewFrame);
             m_Device.Start();
         }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TCS.Desk.Code.IO
@@ -29,12 +31,14 @@ namespace TCS.Desk.Code.IO
                     // Screen pixels are drawn as hundredths of an inch (96 dpi), scaled.
                     float width = (float)(bmp.Width * 100.0 / 96.0 * scale);
                     float height = (float)(bmp.Height * 100.0 / 96.0 * scale);
-                    float x = e.MarginBounds.Left;
-                    float y = e.MarginBounds.Top;
+                    Rectangle page = Sideways(e.PageBounds, landscape);
+                    Rectangle margins = Sideways(e.MarginBounds, landscape);
+                    float x = margins.Left;
+                    float y = margins.Top;
                     if (center)
                     {
-                        x = e.PageBounds.Left + (e.PageBounds.Width - width) / 2;
-                        y = e.PageBounds.Top + (e.PageBounds.Height - height) / 2;
+                        x = page.Left + (page.Width - width) / 2;
+                        y = page.Top + (page.Height - height) / 2;
                     }
                     e.Graphics.DrawImage(bmp, x, y, width, height);
                     e.HasMorePages = false;
@@ -65,11 +69,53 @@ namespace TCS.Desk.Code.IO
         #endregion
 
         #region Metodi privati
+        private static readonly MethodInfo m_OnPaintBackground = typeof(Control).GetMethod("OnPaintBackground", BindingFlags.Instance | BindingFlags.NonPublic);
+        private static readonly MethodInfo m_OnPaint = typeof(Control).GetMethod("OnPaint", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// The bounds of a page turned sideways: wider than high (Mono gives them upright while
+        /// it prints the page turned).
+        /// </summary>
+        private static Rectangle Sideways(Rectangle bounds, bool landscape)
+        {
+            if (!landscape || bounds.Width >= bounds.Height)
+                return bounds;
+            return new Rectangle(bounds.Top, bounds.Left, bounds.Height, bounds.Width);
+        }
+
         private static Bitmap DrawControl(Control control)
         {
             Bitmap bmp = new Bitmap(control.Width, control.Height);
-            control.DrawToBitmap(bmp, new Rectangle(0, 0, control.Width, control.Height));
+            using (Graphics g = Graphics.FromImage(bmp))
+                PaintTree(control, g);
             return bmp;
+        }
+
+        /// <summary>
+        /// Paints the control and, over it, its visible children as the screen shows them (the
+        /// first of Controls lies on top). Mono's DrawToBitmap paints the control alone.
+        /// </summary>
+        private static void PaintTree(Control control, Graphics g)
+        {
+            Rectangle bounds = new Rectangle(Point.Empty, control.Size);
+            GraphicsState state = g.Save();
+            g.IntersectClip(bounds);
+            using (PaintEventArgs e = new PaintEventArgs(g, bounds))
+            {
+                m_OnPaintBackground.Invoke(control, new object[] { e });
+                m_OnPaint.Invoke(control, new object[] { e });
+            }
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (!child.Visible)
+                    continue;
+                GraphicsState childState = g.Save();
+                g.TranslateTransform(child.Left, child.Top);
+                PaintTree(child, g);
+                g.Restore(childState);
+            }
+            g.Restore(state);
         }
 
         private static string ExtensionOf(ImageFormat format)
