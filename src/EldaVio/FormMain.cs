@@ -31,6 +31,7 @@ namespace EldaVio
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
             AddButton("Certificati ECM", () => new FormECMCertificates());
             LoadSections();
+            LoadCards();
         }
 
         #region --- Layout ---
@@ -56,13 +57,12 @@ namespace EldaVio
             tvSections.Width = 320;
             tvSections.HideSelection = false;
 
-            // The cards of CMDDATUserCardGet, read again each time the list is opened.
+            // The cards of CMDDATUserCardGet, read again after each form closes.
             cbSmartCard = new ComboBox();
             cbSmartCard.DropDownStyle = ComboBoxStyle.DropDownList;
             cbSmartCard.Width = 300;
             cbSmartCard.DisplayMember = "Value";
             cbSmartCard.Margin = new Padding(3, 12, 3, 3);
-            cbSmartCard.DropDown += (s, e) => LoadCards();
 
             this.Controls.Add(tvSections);
             this.Controls.Add(pnlButtons);
@@ -78,6 +78,7 @@ namespace EldaVio
                 using (Form f = open())
                     if (f != null)
                         f.ShowDialog(this);
+                LoadCards();
             };
             pnlButtons.Controls.Add(b);
         }
