@@ -22,6 +22,8 @@ namespace EldaVio
             m_Args = args;
             InitializeComponent();
             AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Importazione Albo (Xml)", () => new FormIAMImport());
+            AddButton("Iscritti all'Albo", () => new EldaVio.Browser.FormIAMBrowse());
             LoadSections();
         }
 

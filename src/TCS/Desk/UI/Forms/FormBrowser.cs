@@ -6,11 +6,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using TCS.Data.Model;
 using TCS.Desk.Code.Controls;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.UI.Controls;
 using TCS.Desk.UI.Controls.ToolStripHost;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace TCS.Desk.UI.Forms
 {
@@ -261,7 +263,7 @@ namespace TCS.Desk.UI.Forms
 
         /// <summary>
         /// Writes the rows (dt, else those last listed; with exportSelected only the checked ones)
-        /// to a file the spreadsheet opens, separated by semicolons, and opens it.
+        /// to an Excel workbook, a header row of the column names first, and opens it in Excel.
         /// </summary>
         protected void ExportDataSetToExcel(DataTable dt = null, bool exportSelected = false)
         {
@@ -274,19 +276,25 @@ namespace TCS.Desk.UI.Forms
                 rows = rows.Where(r => keys.Contains(r[key].ToString()));
             }
 
-            StringBuilder csv = new StringBuilder();
-            csv.AppendLine(string.Join(";", table.Columns.Cast<DataColumn>().Select(c => CsvField(c.ColumnName))));
-            foreach (DataRow row in rows)
-                csv.AppendLine(string.Join(";", row.ItemArray.Select(v => CsvField(v.ToString()))));
+            string path = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmssfff}.xlsx", Name, DateTime.Now));
+            using (XLWorkbook book = new XLWorkbook())
+            {
+                IXLWorksheet sheet = book.AddWorksheet("Dati");
+                for (int c = 0; c < table.Columns.Count; c++)
+                    sheet.Cell(1, c + 1).Value = table.Columns[c].ColumnName;
+                int r = 2;
+                foreach (DataRow row in rows)
+                {
+                    for (int c = 0; c < table.Columns.Count; c++)
+                        sheet.Cell(r, c + 1).Value = row.IsNull(c) ? string.Empty : row[c];
+                    r++;
+                }
+                book.SaveAs(path);
+            }
 
-            string path = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmssfff}.csv", Name, DateTime.Now));
-            File.WriteAllText(path, csv.ToString(), Encoding.UTF8);
-            Process.Start(path);
-        }
-
-        private static string CsvField(string text)
-        {
-            return text.IndexOfAny(new[] { ';', '"', '\n', '\r' }) < 0 ? text : "\"" + text.Replace("\"", "\"\"") + "\"";
+            Excel.Application excel = new Excel.Application();
+            excel.Workbooks.Open(path);
+            excel.Visible = true;
         }
 
         /// <summary>Opens the page in the web browser, from which the user prints it.</summary>
