@@ -11,6 +11,7 @@ using Xunit;
 namespace EldaVio.Tests
 {
     /// <summary>The register import (FormIAMImport's steps) and the register (FormIAMBrowse's query).</summary>
+    [Collection("register")]
     public class RegisterImportTests
     {
         private const string Main = "IAID_IdentificazioneIscritto";

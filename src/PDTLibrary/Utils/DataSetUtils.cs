@@ -98,6 +98,8 @@ namespace PDTLibrary.Utils
             DataTable importedMain = imported.Tables[mainTableImported];
             if (dbMain == null || importedMain == null)
                 return string.Format("Tabella {0} mancante.", dbMain == null ? mainTableDb : mainTableImported);
+            if (!importedMain.Columns.Contains(compareColumn))
+                return string.Format("Tabella {0} senza {1}: nessuna modifica.", mainTableImported, compareColumn);
 
             // The member of the file (refKeyImport) → the member of the database (refKeyDb).
             Dictionary<object, object> members = new Dictionary<object, object>();
@@ -107,7 +109,7 @@ namespace PDTLibrary.Utils
                     && Equals(r[compareColumn], importedRow[compareColumn]));
                 if (row == null)
                     message.AppendLine(string.Format("{0} {1} non presente sul Db: dati ignorati.", compareColumn, importedRow[compareColumn]));
-                else if (!members.ContainsKey(importedRow[refKeyImport]))
+                else if (importedMain.Columns.Contains(refKeyImport) && !members.ContainsKey(importedRow[refKeyImport]))
                     members.Add(importedRow[refKeyImport], row[refKeyDb]);
             }
 
