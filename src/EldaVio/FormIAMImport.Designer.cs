@@ -313,6 +313,7 @@ namespace EldaVio
             // 
             this.lvXmlTablesName.BackColor = System.Drawing.Color.White;
             this.lvXmlTablesName.CanDisableColumns = false;
+            this.lvXmlTablesName.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.Table });
             this.lvXmlTablesName.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lvXmlTablesName.ForeColor = System.Drawing.Color.Black;
             this.lvXmlTablesName.FullRowSelect = true;
@@ -350,6 +351,7 @@ namespace EldaVio
             // 
             this.lvDbTablesName.BackColor = System.Drawing.Color.White;
             this.lvDbTablesName.CanDisableColumns = false;
+            this.lvDbTablesName.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] { this.columnHeader1 });
             this.lvDbTablesName.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lvDbTablesName.ForeColor = System.Drawing.Color.Black;
             this.lvDbTablesName.FullRowSelect = true;
