@@ -23,6 +23,8 @@ namespace EldaVio
         public FormMain(string[] args)
         {
             m_Args = args;
+            // An error in a form's handler is reported to the operator instead of ending the program.
+            Application.ThreadException += (s, e) => TCS.Desk.Code.Utils.LogUtils.Instance.ReportError(e.Exception);
             InitializeComponent();
             AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
             AddButton("Gestione utenti", () => new FormUserManager(0, CMDGUIFormMode.Edit));
@@ -30,6 +32,8 @@ namespace EldaVio
             pnlButtons.Controls.Add(cbSmartCard);
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
             AddButton("Certificati ECM", () => new FormECMCertificates());
+            AddButton("Importazione Albo (Xml)", () => new FormIAMImport());
+            AddButton("Iscritti all'Albo", () => new EldaVio.Browser.FormIAMBrowse());
             LoadSections();
             LoadCards();
         }
