@@ -22,6 +22,9 @@ namespace EldaVio
             m_Args = args;
             InitializeComponent();
             AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Messaggi del sito", () => new FormMessageSpoolerBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS));
+            AddButton("Gestione PEC", () => new FormPECBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Invio Messaggi", () => new FrmMessage());
             LoadSections();
         }
 
