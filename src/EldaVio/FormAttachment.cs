@@ -68,7 +68,6 @@ namespace EldaVio
             m_MsdId = msdid ?? string.Empty;
             Entity = attachment;
             OperazioneRichiesta = ExitOperation.Save;
-            Result = CMDGUIFormResult.Cancel;
             this.Text = "Allegato - " + type;
             DataToControls();
         }

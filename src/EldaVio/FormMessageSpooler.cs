@@ -7,7 +7,6 @@ namespace EldaVio
     using System.Windows.Forms;
     using PDTLibrary.Model;
     using TCS.Desk.Code.Enums;
-    using TCS.Desk.Code.Utils;
     using TCS.Desk.Data;
     using TCS.Desk.UI.Forms;
 
@@ -149,7 +148,6 @@ namespace EldaVio
             string message;
             if (!m_Entity.Save(out message))
             {
-                LogUtils.Instance.ReportError(new Exception(message));
                 MessageBox.Show(string.Format("Errore in fase di salvataggio.\nUltimo errore: {0}\n\nRipetere l'operazione.", message), "Errore", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }

@@ -33,7 +33,7 @@ namespace PDTLibrary.Model
                 "AND (@p7 = '' OR m.Body LIKE '%' || @p7 || '%') AND (@p8 = '' OR m.PictureName LIKE '%' || @p8 || '%') " +
                 "AND (@p9 = '' OR substr(m.InsertDate, 1, 10) >= @p9) AND (@p10 = '' OR substr(m.InsertDate, 1, 10) <= @p10) " +
                 "AND (@p11 = '' OR substr(m.ExpireDate, 1, 10) >= @p11) AND (@p12 = '' OR substr(m.ExpireDate, 1, 10) <= @p12) " +
-                "AND (@p13 = 0 OR m.ExpireDate IS NULL OR m.ExpireDate < '1900' OR m.ExpireDate >= @p18) " +
+                "AND (@p13 = 0 OR m.ExpireDate IS NULL OR CAST(m.ExpireDate AS TEXT) < '1900' OR m.ExpireDate >= @p18) " +
                 "AND (@p14 = '' OR m.Author LIKE '%' || @p14 || '%') AND (@p15 = '' OR m.Categoria = @p15) AND (@p16 = 0 OR m.MSDId = @p16) " +
                 "AND (@p17 = '' OR m.OperatorCode = @p17) ORDER BY m.InsertDate DESC, m.Id DESC",
                 id, description ?? "", userCode, userTypeCode ?? "", ancId, typeCode ?? "", cig ?? "", body ?? "", pictureName ?? "",
@@ -56,7 +56,7 @@ namespace PDTLibrary.Model
             return DbHelper.GetTable(
                 "SELECT f.Id, f.MessageImage, f.MessageSpoolerId, f.VisualizationType FROM CMDFirstMessage f LEFT JOIN CMDDATMessageSpooler m ON m.Id = f.MessageSpoolerId " +
                 "WHERE (@p0 = 0 OR f.Id = @p0) AND (@p1 = 0 OR f.MessageSpoolerId = @p1) AND (@p2 = 0 OR f.VisualizationType = @p2) " +
-                "AND (@p3 = 0 OR m.ExpireDate IS NULL OR m.ExpireDate < '1900' OR m.ExpireDate >= @p4) ORDER BY f.Id DESC",
+                "AND (@p3 = 0 OR m.ExpireDate IS NULL OR CAST(m.ExpireDate AS TEXT) < '1900' OR m.ExpireDate >= @p4) ORDER BY f.Id DESC",
                 id, messageSpoolerId, visualizationType, onlyActive, DateTime.Now);
         }
 
