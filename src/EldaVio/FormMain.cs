@@ -34,6 +34,9 @@ namespace EldaVio
             AddButton("Certificati ECM", () => new FormECMCertificates());
             AddButton("Importazione Albo (Xml)", () => new FormIAMImport());
             AddButton("Iscritti all'Albo", () => new EldaVio.Browser.FormIAMBrowse());
+            AddButton("Messaggi del sito", () => new FormMessageSpoolerBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS));
+            AddButton("Gestione PEC", () => new FormPECBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Invio Messaggi", () => new FrmMessage());
             LoadSections();
             LoadCards();
         }
