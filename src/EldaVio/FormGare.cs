@@ -657,11 +657,11 @@ namespace EldaVio
                     // an MSDId; otherwise 0 is sent.
                     if (m_Entity.MSDId > 0 && m_Entity.Id != 0)
                         MSDid = m_Entity.MSDId;
-                    // ds.Tables[0].Rows[0] needs the father to have a gara row; without one this
-                    // throws after the spooler row has already been saved. A picker still holding
+                    // id_det_temis comes from the father's gara row; a father without one (a new
+                    // record) has no e-Temis act. A picker still holding
                     // its designer default of 1 January 1900 is treated as unset and sent as
                     // DateTime.MinValue.
-                    CMDWSXResponse response = ws.MSDGareSet(MSDid, m_Entity.Id, txtCIG.Text, txtCUP.Text, txtStruttura.Text, txtCFStruttura.Text, txtBando.Text, cbProceduraScelta.Text, Convert.ToDecimal(totaleAggiudicazione), Convert.ToDecimal(totaleLiquidato), "", "", dtInizioEffettivo.Value.ToString() == "01/01/1900 00:00:00" ? DateTime.MinValue : dtInizioEffettivo.Value, dtUltimazione.Value.ToString() == "01/01/1900 00:00:00" ? DateTime.MinValue : dtUltimazione.Value, Program.Operator.UserName, Convert.ToDecimal(spesaeventuale), txtNote.Text, Convert.ToInt32(ds.Tables[0].Rows[0]["id_det_temis"].ToString() == "" ? "0" : ds.Tables[0].Rows[0]["id_det_Temis"]), Convert.ToDecimal(impbaseasta), id_albo);
+                    CMDWSXResponse response = ws.MSDGareSet(MSDid, m_Entity.Id, txtCIG.Text, txtCUP.Text, txtStruttura.Text, txtCFStruttura.Text, txtBando.Text, cbProceduraScelta.Text, Convert.ToDecimal(totaleAggiudicazione), Convert.ToDecimal(totaleLiquidato), "", "", dtInizioEffettivo.Value.ToString() == "01/01/1900 00:00:00" ? DateTime.MinValue : dtInizioEffettivo.Value, dtUltimazione.Value.ToString() == "01/01/1900 00:00:00" ? DateTime.MinValue : dtUltimazione.Value, Program.Operator.UserName, Convert.ToDecimal(spesaeventuale), txtNote.Text, Convert.ToInt32(father.MSDId == 0 || ds.Tables[0].Rows[0]["id_det_temis"].ToString() == "" ? "0" : ds.Tables[0].Rows[0]["id_det_Temis"]), Convert.ToDecimal(impbaseasta), id_albo);
                     int MessageId = (int)response.DataSet.Tables[0].Rows[0]["id"];
 
                     /* MSD */

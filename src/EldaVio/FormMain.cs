@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using EldaVio.Classi;
 using PDTLibrary.Model;
+using TCS.Desk.Code.Enums;
 
 namespace EldaVio
 {
@@ -16,6 +17,8 @@ namespace EldaVio
         private readonly string[] m_Args;
         private TreeView tvSections;
         private FlowLayoutPanel pnlButtons;
+        private DataGridView dgRecords;
+        private Label lblSection;
 
         public FormMain(string[] args)
         {
@@ -51,6 +54,35 @@ namespace EldaVio
             tvSections.Width = 320;
             tvSections.HideSelection = false;
 
+            tvSections.AfterSelect += (s, e) => LoadRecords();
+
+            // The records of the selected section, with the buttons that open its card.
+            Panel pnlRecords = new Panel();
+            pnlRecords.Dock = DockStyle.Fill;
+            FlowLayoutPanel pnlRecordButtons = new FlowLayoutPanel();
+            pnlRecordButtons.Dock = DockStyle.Top;
+            pnlRecordButtons.AutoSize = true;
+            lblSection = MyLabel.Set("", new Font("Calibri", 12));
+            Button btnNuovo = MyButton.Set("Nuovo", 120, 36, new Font("Calibri", 11));
+            btnNuovo.Click += (s, e) => OpenCard(new CMDDATMessageSpooler(), CMDGUIFormMode.Insert);
+            Button btnApri = MyButton.Set("Apri", 120, 36, new Font("Calibri", 11));
+            btnApri.Click += (s, e) => OpenSelected();
+            pnlRecordButtons.Controls.Add(btnNuovo);
+            pnlRecordButtons.Controls.Add(btnApri);
+            pnlRecordButtons.Controls.Add(lblSection);
+            dgRecords = new DataGridView();
+            dgRecords.Dock = DockStyle.Fill;
+            dgRecords.ReadOnly = true;
+            dgRecords.AllowUserToAddRows = false;
+            dgRecords.RowHeadersVisible = false;
+            dgRecords.MultiSelect = false;
+            dgRecords.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dgRecords.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
+            dgRecords.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) OpenSelected(); };
+            pnlRecords.Controls.Add(dgRecords);
+            pnlRecords.Controls.Add(pnlRecordButtons);
+
+            this.Controls.Add(pnlRecords);
             this.Controls.Add(tvSections);
             this.Controls.Add(pnlButtons);
             this.Controls.Add(pnlTitle);
@@ -93,6 +125,60 @@ namespace EldaVio
             }
             tvSections.ExpandAll();
             tvSections.EndUpdate();
+        }
+
+        /// <summary>The records of the selected section (type = section id + 1000), with its drafts (1999, Categoria = type).</summary>
+        private void LoadRecords()
+        {
+            TreeNode node = tvSections.SelectedNode;
+            if (node == null)
+                return;
+            string type = (Convert.ToInt32(node.Tag) + 1000).ToString();
+            DataTable records = CMDCommon.MessageSpoolerGet(0, "", 0, "", 0, type, "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, "");
+            records.Merge(CMDCommon.MessageSpoolerGet(0, "", 0, "", 0, "1999", "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", type, 0, ""));
+            DataView view = new DataView(records, "", "InsertDate DESC, Id DESC", DataViewRowState.CurrentRows);
+            dgRecords.DataSource = view.ToTable(false, "Id", "MessageTypeDescription", "Description", "Subject", "InsertDate", "OperatorCode");
+            dgRecords.Columns["MessageTypeDescription"].HeaderText = "Tipo";
+            dgRecords.Columns["Description"].HeaderText = "Descrizione";
+            dgRecords.Columns["Subject"].HeaderText = "Oggetto";
+            dgRecords.Columns["InsertDate"].HeaderText = "Data";
+            dgRecords.Columns["OperatorCode"].HeaderText = "Operatore";
+            lblSection.Text = node.Text + ": " + records.Rows.Count + " schede";
+        }
+
+        private void OpenSelected()
+        {
+            if (dgRecords.CurrentRow == null)
+                return;
+            CMDDATMessageSpooler message = new CMDDATMessageSpooler();
+            if (message.Load(Convert.ToInt32(dgRecords.CurrentRow.Cells["Id"].Value)))
+                OpenCard(message, CMDGUIFormMode.Edit);
+        }
+
+        /// <summary>Opens the card of the selected section on the record, then shows the section again.</summary>
+        private void OpenCard(CMDDATMessageSpooler message, CMDGUIFormMode mode)
+        {
+            TreeNode node = tvSections.SelectedNode;
+            if (node == null)
+                return;
+            int type = Convert.ToInt32(node.Tag) + 1000;
+            using (Form f = Card(CMDCommon.TreeViewCardGet(node.Tag.ToString()), message, mode, type, node.Text))
+                f.ShowDialog(this);
+            LoadRecords();
+        }
+
+        /// <summary>The card named by the section (one case per card); FormMessageSpooler for the sections without one.</summary>
+        private static Form Card(string card, CMDDATMessageSpooler message, CMDGUIFormMode mode, int type, string node)
+        {
+            switch (card)
+            {
+                case "FormGare":
+                    return new FormGare(message, mode, type, node);
+                case "FormAtti":
+                    return new FormAtti(message, mode, type, node, "", "", "", false, false);
+                default:
+                    return new FormMessageSpooler(message, mode, type, node);
+            }
         }
         #endregion
     }

@@ -691,3 +691,16 @@ CREATE TABLE IF NOT EXISTS CMDDATMessageSpoolerHistory (
     MSDId INT NOT NULL DEFAULT 0,
     FatherId INT NOT NULL DEFAULT 0
 );
+
+-- tenders forms
+-- The card each section of the tree opens from the main window (FormMain, Nuovo/Apri); a
+-- section without a row opens the plain message card (FormMessageSpooler).
+CREATE TABLE IF NOT EXISTS A_TREVIEWCARD (
+    NODE_PK NVARCHAR(10) PRIMARY KEY,
+    Card NVARCHAR(100) NOT NULL
+);
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('3', 'FormGare');
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('4', 'FormGare');
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('5', 'FormGare');
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('6', 'FormGare');
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('62', 'FormAtti');
