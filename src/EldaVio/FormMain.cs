@@ -134,15 +134,21 @@ namespace EldaVio
             if (node == null)
                 return;
             string type = (Convert.ToInt32(node.Tag) + 1000).ToString();
-            DataTable records = CMDCommon.MessageSpoolerGet(0, "", 0, "", 0, type, "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, "");
-            records.Merge(CMDCommon.MessageSpoolerGet(0, "", 0, "", 0, "1999", "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", type, 0, ""));
-            DataView view = new DataView(records, "", "InsertDate DESC, Id DESC", DataViewRowState.CurrentRows);
-            dgRecords.DataSource = view.ToTable(false, "Id", "MessageTypeDescription", "Description", "Subject", "InsertDate", "OperatorCode");
-            dgRecords.Columns["MessageTypeDescription"].HeaderText = "Tipo";
-            dgRecords.Columns["Description"].HeaderText = "Descrizione";
-            dgRecords.Columns["Subject"].HeaderText = "Oggetto";
-            dgRecords.Columns["InsertDate"].HeaderText = "Data";
-            dgRecords.Columns["OperatorCode"].HeaderText = "Operatore";
+            DataTable records = new DataTable();
+            records.Columns.Add("Id", typeof(int));
+            records.Columns.Add("Tipo");
+            records.Columns.Add("Descrizione");
+            records.Columns.Add("Oggetto");
+            records.Columns.Add("Data", typeof(DateTime));
+            records.Columns.Add("Operatore");
+            foreach (DataTable found in new[] {
+                CMDCommon.MessageSpoolerGet(0, "", 0, "", 0, type, "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, ""),
+                CMDCommon.MessageSpoolerGet(0, "", 0, "", 0, "1999", "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", type, 0, "") })
+                foreach (DataRow row in found.Rows)
+                    records.Rows.Add(row["Id"], row["MessageTypeDescription"].ToString(), row["Description"].ToString(), row["Subject"].ToString(), row["InsertDate"], row["OperatorCode"].ToString());
+            records.DefaultView.Sort = "Data DESC, Id DESC";
+            dgRecords.DataSource = records.DefaultView.ToTable();
+            dgRecords.AutoResizeColumns();
             lblSection.Text = node.Text + ": " + records.Rows.Count + " schede";
         }
 
