@@ -92,9 +92,9 @@ namespace EldaVio
                         tblResponse = ws.PagamentiGet(0, msgSpoolerEntityOri.MSDId, DateTime.MinValue, "", "", DateTime.MinValue);
                         foreach (DataRow dtRow in tblResponse.DataSet.Tables[0].Rows)
                         {
-                            // Payments are keyed by the spooler Id, not the tender id. A null
+                            // Payments are keyed by the new tender id, as the participants. A null
                             // datapagamento is sent as DateTime.MinValue.
-                            CMDWSXResponse respID = ws.PagamentiSet(0, msgSpoolerEntity.Id, dtRow["descrizione"].ToString(), Convert.ToDecimal(dtRow["importo"]), Convert.ToDateTime(dtRow["PubblicationDate"]), Program.Operator.UserName, dtRow["beneficiario"].ToString(), "", dtRow["datapagamento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dtRow["datapagamento"]));
+                            CMDWSXResponse respID = ws.PagamentiSet(0, msgSpoolerEntity.MSDId, dtRow["descrizione"].ToString(), Convert.ToDecimal(dtRow["importo"]), Convert.ToDateTime(dtRow["PubblicationDate"]), Program.Operator.UserName, dtRow["beneficiario"].ToString(), "", dtRow["datapagamento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dtRow["datapagamento"]));
                         }
 
                         tblResponse = ws.AllegatiGet(0, msgSpoolerEntityOri.Id, msgSpoolerEntityOri.MSDId, "", "", "", DateTime.MinValue);

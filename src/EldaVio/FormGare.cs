@@ -2097,7 +2097,7 @@ namespace EldaVio
                         foreach (DataRow row in response.DataSet.Tables[0].Rows)
                         {
 
-                            CMDWSXResponse response3 = ws.PagamentiSet(0, TemisCMDMessage.Id, row["descrizione"].ToString(), Convert.ToDecimal(row["importo"]), Convert.ToDateTime(row["PubblicationDate"]), Program.Operator.UserName, row["beneficiario"].ToString(), "", row["datapagamento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["datapagamento"]));
+                            CMDWSXResponse response3 = ws.PagamentiSet(0, TemisCMDMessage.MSDId, row["descrizione"].ToString(), Convert.ToDecimal(row["importo"]), Convert.ToDateTime(row["PubblicationDate"]), Program.Operator.UserName, row["beneficiario"].ToString(), "", row["datapagamento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["datapagamento"]));
 
                         }
 
