@@ -44,6 +44,8 @@ case "${1:-}" in
     build
     native
     export MONO_IOMAP=all
+    # The program reads and writes amounts and dates the Italian way ("€ 1.234,50"); Mono has it-IT built in.
+    export LANG=it_IT.UTF-8
     cd src/EldaVio/bin/Debug/net48
     if [ -z "${DISPLAY:-}" ]; then
       exec xvfb-run -a mono EldaVio.exe "${@:2}"
