@@ -28,6 +28,7 @@ namespace EldaVio
             AddButton("Gestione utenti", () => new FormUserManager(0, CMDGUIFormMode.Edit));
             AddButton("Nuova SmartCard", () => { CMDDATUserCard card = new CMDDATUserCard(); return new FormUserCard(ref card, CMDGUIFormMode.Insert, 0); });
             pnlButtons.Controls.Add(cbSmartCard);
+            AddButton("Dettaglio SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormUserCard(ref card, CMDGUIFormMode.Edit, card.Id); });
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
             LoadSections();
             LoadCards();

@@ -267,6 +267,7 @@ namespace EldaVio {
 			else
 				messageTemplate = template + @"/passwordreset.html";
 
+			userReject.Password = GenerateRandomPassword(6);
 			string mailsParams = string.Format("ENTE%%%{0}###DESCRIPTION%%%{1}###CODE%%%{2}###PASSWORD%%%{3}###EMAILADDRESS%%%{4}", new object[]{
 				DataHelper.applicationName
 				, userReject.Description
@@ -274,7 +275,6 @@ namespace EldaVio {
 				, userReject.Password
 				, userReject.Mail
 			});
-			userReject.Password = GenerateRandomPassword(6);
 			userReject.StatusId = 2;
 			if (!userReject.Save())
 				result = false;
