@@ -20,6 +20,8 @@ namespace EldaVio.Tests
     /// MessageBox or a file dialog (Abilita, Reset, Rifiuta, the card's Ok and photo, Stampa of the
     /// card printers, Salva) are run in the program instead.
     /// </summary>
+    // Users and cards take the next free Id: tests that make them run one at a time.
+    [Collection("utenti e carte")]
     public class UsersFormsTests
     {
         #region Aiuti
@@ -121,7 +123,7 @@ namespace EldaVio.Tests
                 }
                 Chiama(form, "btnSearch_Click");
 
-                Assert.True(Elencato(form, a.Id));
+                Assert.True(Elencato(form, a.Id), Campo<ToolStripStatusLabel>(form, "LBLAnpsInfo").Text);
                 Assert.False(Elencato(form, b.Id));
                 Assert.EndsWith(" Risultati Filtrati!", Campo<ToolStripStatusLabel>(form, "LBLAnpsInfo").Text);
             }

@@ -12,6 +12,8 @@ using Xunit;
 
 namespace EldaVio.Tests
 {
+    // Users and cards take the next free Id: tests that make them run one at a time.
+    [Collection("utenti e carte")]
     public class UsersModelTests
     {
         private static int NuovoId() { return 1000000 + Math.Abs(Guid.NewGuid().GetHashCode() % 100000000); }
