@@ -26,7 +26,8 @@ namespace EldaVio
             InitializeComponent();
             AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
             AddButton("Gestione utenti", () => new FormUserManager(0, CMDGUIFormMode.Edit));
-            AddButton("Nuova SmartCard", () => { CMDDATUserCard card = new CMDDATUserCard(); return new FormUserCard(ref card, CMDGUIFormMode.Insert, 0); });
+            // A new card is a Smart Card (CMDENUUserCardType 1) until the user chooses another type.
+            AddButton("Nuova SmartCard", () => { CMDDATUserCard card = new CMDDATUserCard { TipoCarta = 1 }; return new FormUserCard(ref card, CMDGUIFormMode.Insert, 0); });
             pnlButtons.Controls.Add(cbSmartCard);
             AddButton("Dettaglio SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormUserCard(ref card, CMDGUIFormMode.Edit, card.Id); });
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
