@@ -16,7 +16,6 @@ using PDTLibrary.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using Microsoft.Win32;
 using System.Linq;
 #endregion
 
