@@ -26,6 +26,20 @@ native() {
   done
 }
 
+# The files the program downloads (UrlDownload* settings, file:///tmp/eldavio/...): the
+# server's templates, stood in by stubs/Templates.
+templates() {
+  mkdir -p /tmp/eldavio/templates
+  cp stubs/Templates/* /tmp/eldavio/templates/
+}
+
+# The Riepilogo workbook is opened at c:\pdt\xls\<name>: MONO_IOMAP maps its backslashes but not
+# the drive, so in the working folder c:/pdt/xls is the download folder (PathXlsDownload).
+drive_c() {
+  mkdir -p "$1/download" "$1/c:/pdt"
+  ln -sfn ../../download "$1/c:/pdt/xls"
+}
+
 build() {
   dotnet build src/EldaVio/EldaVio.csproj -c Debug -nologo -v q
 }
@@ -34,7 +48,11 @@ case "${1:-}" in
   test)
     install_packages
     native
+    templates
+    drive_c tests/EldaVio.Tests/bin/Debug/net48
     export MONO_IOMAP=all
+    # The programs the forms start (explorer.exe, Acrobat.exe, xdg-open): stand-ins that log.
+    export PATH="$PWD/stubs/Opener:$PATH"
     # The test runner shadow-copies EldaVio.exe elsewhere: the native stand-in is found by this path.
     export LD_LIBRARY_PATH="$PWD/tests/EldaVio.Tests/bin/Debug/net48${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
     xvfb-run -a dotnet test tests/EldaVio.Tests/EldaVio.Tests.csproj -nologo -v q --logger "console;verbosity=normal"
@@ -43,7 +61,10 @@ case "${1:-}" in
     install_packages
     build
     native
+    templates
+    drive_c src/EldaVio/bin/Debug/net48
     export MONO_IOMAP=all
+    export PATH="$PWD/stubs/Opener:$PATH"
     cd src/EldaVio/bin/Debug/net48
     if [ -z "${DISPLAY:-}" ]; then
       exec xvfb-run -a mono EldaVio.exe "${@:2}"

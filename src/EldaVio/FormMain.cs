@@ -22,6 +22,9 @@ namespace EldaVio
             m_Args = args;
             InitializeComponent();
             AddButton("Segreterie Organizzative", () => new FormASOBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Creazione file Anac", () => new FormAnac());
+            AddButton("Report Affidamenti EDA", () => new FrmEdaXls());
+            AddButton("Riepilogo Gare", () => new FrmRiepilogo());
             LoadSections();
         }
 
