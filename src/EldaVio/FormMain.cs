@@ -25,6 +25,10 @@ namespace EldaVio
             AddButton("Creazione file Anac", () => new FormAnac());
             AddButton("Report Affidamenti EDA", () => new FrmEdaXls());
             AddButton("Riepilogo Gare", () => new FrmRiepilogo());
+            AddButton("Inserimento Gara BDNCP", () => new FormInsertBdncp());
+            AddButton("Messaggi del sito", () => new FormMessageSpoolerBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS));
+            AddButton("Gestione PEC", () => new FormPECBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Invio Messaggi", () => new FrmMessage());
             LoadSections();
         }
 
