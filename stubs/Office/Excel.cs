@@ -44,7 +44,9 @@ namespace Microsoft.Office.Interop.Excel
             object Origin = null, object Delimiter = null, object Editable = null, object Notify = null,
             object Converter = null, object AddToMru = null, object Local = null, object CorruptLoad = null)
         {
-            return new Workbook(new XLWorkbook(Filename));
+            // A Windows path: its backslashes are folder separators here too (the drive is a folder
+            // of the working folder, as MONO_IOMAP leaves it).
+            return new Workbook(new XLWorkbook(Filename.Replace('\\', '/')));
         }
     }
 

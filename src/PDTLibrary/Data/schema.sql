@@ -119,7 +119,7 @@ CREATE TABLE IF NOT EXISTS CMDDATAllegati (
     Id INT PRIMARY KEY,
     AllMessageSpoolerId INT NOT NULL,
     AllMessageDetailId INT NOT NULL DEFAULT 0,
-    AllEnuAllegatoType NVARCHAR(20) NOT NULL,
+    AllEnuAllegatoType NVARCHAR(50) NOT NULL,
     AllDescription NVARCHAR(400) NOT NULL DEFAULT '',
     AllPath NVARCHAR(1000) NOT NULL,
     AllPubblicationDate DATETIME NOT NULL,
