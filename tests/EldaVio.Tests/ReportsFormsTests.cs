@@ -143,9 +143,10 @@ namespace EldaVio.Tests
                 Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Spool(allegato["AllPath"].ToString())));
 
                 // Modulo Allegato PDF: the module is downloaded and given to Acrobat.exe.
-                string log = Path.Combine(Environment.CurrentDirectory, "opened.log");
+                string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opened.log");
                 File.Delete(log);
-                Answering(() => Click(form, "btnPDFAnac_Click"), new string[0]);
+                Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
+                Assert.Empty(Answering(() => Click(form, "btnPDFAnac_Click"), new string[0]));
                 Assert.True(File.Exists(Path.Combine(System.Configuration.ConfigurationManager.AppSettings["PathDownload"], "ModuloAnac.pdf")));
                 Assert.Contains("Acrobat.exe", File.ReadAllText(log));
                 Assert.True(Field<Button>(form, "btnPDFSend").Enabled);
