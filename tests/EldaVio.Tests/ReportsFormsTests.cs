@@ -62,6 +62,13 @@ namespace EldaVio.Tests
             return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
         }
 
+        /// <summary>The card FormMain opens for a record of the section (node).</summary>
+        private static T CardOf<T>(string node, CMDDATMessageSpooler message, CMDGUIFormMode mode, string text)
+        {
+            return (T)typeof(FormMain).GetMethod("Card", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { CMDCommon.TreeViewCardGet(node), message, mode, Convert.ToInt32(node) + 1000, text });
+        }
+
         private static string NewCig()
         {
             return "R" + Guid.NewGuid().ToString("N").Substring(0, 9).ToUpper();
@@ -275,7 +282,7 @@ namespace EldaVio.Tests
         public void Dirigenti_NewExecutiveIsADraft_PubblicaPublishesIt()
         {
             CMDDATMessageSpooler message = new CMDDATMessageSpooler();
-            using (FormDirigenti form = new FormDirigenti(message, CMDGUIFormMode.Insert, 1008, "8"))
+            using (FormDirigenti form = CardOf<FormDirigenti>("8", message, CMDGUIFormMode.Insert, "Dirigenti"))
             {
                 string cognome = "Rossi" + Guid.NewGuid().ToString("N").Substring(0, 6);
                 Field<TextBox>(form, "txtNome").Text = "Mario";
@@ -306,7 +313,7 @@ namespace EldaVio.Tests
             CMDDATMessageSpooler message = new CMDDATMessageSpooler();
             try
             {
-            using (FormPagamentiTree form = new FormPagamentiTree(message, CMDGUIFormMode.Insert, 1009, "9"))
+            using (FormPagamentiTree form = CardOf<FormPagamentiTree>("9", message, CMDGUIFormMode.Insert, "Pagamenti"))
             {
                 // Without beneficiary and amount the card does not close.
                 Click(form, "btnFormOk_Click");
