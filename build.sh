@@ -3,8 +3,6 @@
 #          ./build.sh start  builds and starts the program
 set -euo pipefail
 cd "$(dirname "$0")"
-# The stand-ins of the programs the program starts (stubs/Bin) come first on the PATH.
-export PATH="$PWD/stubs/Bin:$PATH"
 
 PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev cups printer-driver-cups-pdf"
 
@@ -41,6 +39,20 @@ printer() {
   lpstat -d 2>/dev/null | grep -q ": PDF$" || lpadmin -d PDF
 }
 
+# The files the program downloads (UrlDownload* settings, file:///tmp/eldavio/...): the
+# server's templates, stood in by stubs/Templates.
+templates() {
+  mkdir -p /tmp/eldavio/templates
+  cp stubs/Templates/* /tmp/eldavio/templates/
+}
+
+# The Riepilogo workbook is opened at c:\pdt\xls\<name>: MONO_IOMAP maps its backslashes but not
+# the drive, so in the working folder c:/pdt/xls is the download folder (PathXlsDownload).
+drive_c() {
+  mkdir -p "$1/download" "$1/c:/pdt"
+  ln -sfn ../../download "$1/c:/pdt/xls"
+}
+
 build() {
   dotnet build src/EldaVio/EldaVio.csproj -c Debug -nologo -v q
 }
@@ -50,7 +62,11 @@ case "${1:-}" in
     install_packages
     native
     printer
+    templates
+    drive_c tests/EldaVio.Tests/bin/Debug/net48
     export MONO_IOMAP=all
+    # The programs the forms start (explorer.exe, Acrobat.exe, xdg-open): stand-ins that log.
+    export PATH="$PWD/stubs/Opener:$PATH"
     # The test runner shadow-copies EldaVio.exe elsewhere: the native stand-in is found by this path.
     export LD_LIBRARY_PATH="$PWD/tests/EldaVio.Tests/bin/Debug/net48${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
     xvfb-run -a dotnet test tests/EldaVio.Tests/EldaVio.Tests.csproj -nologo -v q --logger "console;verbosity=normal"
@@ -60,9 +76,12 @@ case "${1:-}" in
     build
     native
     printer
-    export MONO_IOMAP=all
     # The program reads and writes amounts and dates the Italian way ("€ 1.234,50"); Mono has it-IT built in.
     export LANG=it_IT.UTF-8
+    templates
+    drive_c src/EldaVio/bin/Debug/net48
+    export MONO_IOMAP=all
+    export PATH="$PWD/stubs/Opener:$PATH"
     cd src/EldaVio/bin/Debug/net48
     if [ -z "${DISPLAY:-}" ]; then
       exec xvfb-run -a mono EldaVio.exe "${@:2}"

@@ -38,6 +38,10 @@ namespace EldaVio
             AddButton("Certificati ECM", () => new FormECMCertificates());
             AddButton("Importazione Albo (Xml)", () => new FormIAMImport());
             AddButton("Iscritti all'Albo", () => new EldaVio.Browser.FormIAMBrowse());
+            AddButton("Creazione file Anac", () => new FormAnac());
+            AddButton("Report Affidamenti EDA", () => new FrmEdaXls());
+            AddButton("Riepilogo Gare", () => new FrmRiepilogo());
+            AddButton("Inserimento Gara BDNCP", () => new FormInsertBdncp());
             AddButton("Messaggi del sito", () => new FormMessageSpoolerBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS));
             AddButton("Gestione PEC", () => new FormPECBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
             AddButton("Invio Messaggi", () => new FrmMessage());
@@ -235,6 +239,10 @@ namespace EldaVio
                     return new FormGare(message, mode, type, node);
                 case "FormAtti":
                     return new FormAtti(message, mode, type, node, "", "", "", false, false);
+                case "FormDirigenti":
+                    return new FormDirigenti(message, mode, type, node);
+                case "FormPagamentiTree":
+                    return new FormPagamentiTree(message, mode, type, node);
                 default:
                     return new FormMessageSpooler(message, mode, type, node);
             }

@@ -71,7 +71,8 @@ namespace EldaVio.Tests
             Directory.CreateDirectory(dir);
             string[] cf = { NuovoCF(), NuovoCF(), NuovoCF() };
             string pdf = CertificatiPdf(dir, new[] { "ROSSI", "MARIO", cf[0] }, new[] { "BIANCHI", "ANNA", cf[1] }, new[] { "VERDI", "LUCA", cf[2] });
-            string log = Path.Combine(Path.GetTempPath(), "opened.log");
+            string log = Path.Combine(dir, "opened.log");
+            Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
 
             using (FormECMCertificates form = new FormECMCertificates())
             {
@@ -80,18 +81,18 @@ namespace EldaVio.Tests
                 Clic(form, "buttonPrintCertificate_Click");
             }
 
-            // The opener records the file it was given (stubs/Bin/xdg-open), a moment later.
+            // The opener records the file it was given (stubs/Opener/xdg-open), a moment later.
             string opened = null;
             for (int i = 0; i < 50 && opened == null; i++, Thread.Sleep(100))
                 if (File.Exists(log))
-                    opened = File.ReadAllLines(log).LastOrDefault(l => l.Contains("FormECMCertificates") && File.Exists(l)
+                    opened = File.ReadAllLines(log).Select(l => l.Substring("xdg-open ".Length)).LastOrDefault(l => l.Contains("FormECMCertificates") && File.Exists(l)
                         && PdfTextExtractor.GetText(PdfReader.Open(l, PdfDocumentOpenMode.Import).Pages[0]).Contains(cf[1]));
             Assert.NotNull(opened);
             PdfDocument page = PdfReader.Open(opened, PdfDocumentOpenMode.Import);
             Assert.Equal(1, page.PageCount);
             Assert.Contains("Dott. BIANCHI ANNA, " + cf[1] + " nato", PdfTextExtractor.GetText(page.Pages[0]));
             // The page was split out beside the source under the doctor's name, and that copy is gone.
-            Assert.Equal(new[] { pdf }, Directory.GetFiles(dir));
+            Assert.Equal(new[] { pdf, log }, Directory.GetFiles(dir).OrderBy(f => f != pdf));
         }
 
         private class PackageFontResolver : IFontResolver

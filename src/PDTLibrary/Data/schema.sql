@@ -119,7 +119,7 @@ CREATE TABLE IF NOT EXISTS CMDDATAllegati (
     Id INT PRIMARY KEY,
     AllMessageSpoolerId INT NOT NULL,
     AllMessageDetailId INT NOT NULL DEFAULT 0,
-    AllEnuAllegatoType NVARCHAR(20) NOT NULL,
+    AllEnuAllegatoType NVARCHAR(50) NOT NULL,
     AllDescription NVARCHAR(400) NOT NULL DEFAULT '',
     AllPath NVARCHAR(1000) NOT NULL,
     AllPubblicationDate DATETIME NOT NULL,
@@ -704,3 +704,9 @@ INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('4', 'FormGare');
 INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('5', 'FormGare');
 INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('6', 'FormGare');
 INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('62', 'FormAtti');
+
+-- reports forms
+-- The executives' sections open the executive's card, the payments' section the payment card.
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('8', 'FormDirigenti');
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('81', 'FormDirigenti');
+INSERT OR IGNORE INTO A_TREVIEWCARD VALUES ('9', 'FormPagamentiTree');
