@@ -880,7 +880,7 @@ namespace EldaVio
                 itm.Load(selectedId);
 
                 // finestra
-                FormANCBrowser f = new FormANCBrowser(
+                FormSO f = new FormSO(
                     itm,
                     CMDGUIFormMode.Read);
                 f.ShowDialog();

@@ -857,7 +857,7 @@ namespace EldaVio
             var anpToCopy = new CMDANP();
             anpToCopy.Load(anpToCopyId);
             
-            var frm = new FormANCBrowser(anpToCopy, CMDGUIFormMode.ENTERING);
+            var frm = new FormSO(anpToCopy, CMDGUIFormMode.ENTERING);
             frm.ShowDialog();
             if (frm.Result == CMDGUIFormResult.OK)
             {

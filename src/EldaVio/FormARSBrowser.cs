@@ -11,8 +11,6 @@ using TCS.Desk.Code.Utils;
 using TCS.Desk.UI.Forms;
 using PDTLibrary;
 using PDTLibrary.Model;
-using PDTLibrary.PDTWS.Types;
-using PDTLibrary.Myeloma.Model;
 using PDTLibrary.PDTWS;
 using PDTLibrary.Model.Types;
 

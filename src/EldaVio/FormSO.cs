@@ -89,6 +89,24 @@ namespace EldaVio
             InitializeComponent();
             // The exit button's handler is added here because the designer code does not add it.
             this.tsbExit.Click += new System.EventHandler(base.tsbExit_Click);
+            // The course actions that no control of the designer calls, one item each in the list's context menu.
+            this.toolMenu.Items.Add("Nuovo Corso", null, tsbInsert_Click);
+            this.toolMenu.Items.Add("Modifica Corso", null, tsbUpdate_Click);
+            this.toolMenu.Items.Add("Sessioni", null, sessioniCorsiToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Relatori", null, relatoriToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Materiale Didattico", null, materialeDidatticoToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Partecipanti", null, partecipantiToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Photo Gallery", null, photoGalleryToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Video", null, videoToolStripMenuItem1_Click);
+            this.toolMenu.Items.Add("File Brochure", null, fileBrochureToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Dichiarazione Assenza Finanziamenti", null, dichiarazioneAssenzaFinanziamentiToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Dichiarazione Assenza Conflitto di Interesse", null, fileDichiarazioneAssenzaConflittoInteresseToolStripMenuItem_Click_1);
+            this.toolMenu.Items.Add("Regolamento", null, regolamentoToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Scheda Iscrizione", null, schedaIscrizioneToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Programma", null, programmaToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Copia", null, copiaToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Copia Riga", null, copiaRigaToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Wall", null, wallToolStripMenuItem_Click);
             // In the designer, skip everything below, since it queries the database.
             if (base.DesignMode)
                 return;
@@ -149,7 +167,7 @@ namespace EldaVio
             InitializeComponent();
             // Stored as a reference, so tsbSelezionaPerCopia_Click changes this same object.
             m_ANP = PartecipanteDaCopiare;
-            this.tsbSelezionaPerCopia.Visible = true;
+            this.tsbSelezionaPerCopia.Visible = this.toolBar.Visible = true;
             this.tsbExit.Click += new System.EventHandler(base.tsbExit_Click);
             if (base.DesignMode)
                 return;
@@ -175,6 +193,7 @@ namespace EldaVio
             this.dtDataFine.Value = DateTime.Now.AddMonths(5);
 
             m_lastSearch = new CMDANC(1, string.Empty, string.Empty, 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0, DateTime.MinValue, DateTime.MinValue, 0, 0, string.Empty, string.Empty, string.Empty, string.Empty, 0, 0, 0, 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0, 0, 0, 0, 0, 0, 0, string.Empty, 0, 0, string.Empty, 0, string.Empty, 0, 0, string.Empty, string.Empty, 0, string.Empty, 0, string.Empty, -1, -1, string.Empty, 0, string.Empty, string.Empty, null, null, string.Empty, string.Empty, string.Empty, null, string.Empty, false);
+            Search(false, false);
         }
         #region Events
         private void tsbInsert_Click(object sender, EventArgs e)
