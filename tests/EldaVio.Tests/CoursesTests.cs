@@ -8,6 +8,7 @@ using Xunit;
 
 namespace EldaVio.Tests
 {
+    [Collection("courses")]
     public class CoursesTests
     {
         private static CMDANC NewCourse(string titolo, DateTime inizio)
