@@ -1,9 +1,12 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using PDTLibrary.Data;
 using PDTLibrary.Model;
+using PDTLibrary.Model.Types;
 using TCS.Desk.Code.Enums;
 using Xunit;
 
@@ -191,6 +194,49 @@ namespace EldaVio.Tests
                 Assert.Equal(new[] { link.Id.ToString() }, relatori.ListResult.Items.Cast<ListViewItem>().Select(i => i.Text));
             using (FormACPBrowser pagamenti = new FormACPBrowser(0, corso.Id, CMDGUIFormMode.toView))
                 Assert.Empty(pagamenti.ListResult.Items);
+        }
+        [Theory]
+        [InlineData(CMDDATReferenceAllegato.Corso, CMDDATTipoAllegati.FileBrochure, "SELECT FileBrochure FROM ANC WHERE Id = @p0", "FileBrochure")]
+        [InlineData(CMDDATReferenceAllegato.Session, CMDDATTipoAllegati.Invito, "SELECT Attachments FROM ACS WHERE Id = @p0", @"Corsi\{0}\Sessione_{1}\Materiale")]
+        [InlineData(CMDDATReferenceAllegato.OperazioniSuMaterialeCorsi, CMDDATTipoAllegati.TipoDocumentoMaterialeDidatticoCorso, "SELECT FileName FROM ACM WHERE Id = @p0", "TipoDocumentoMaterialeDidatticoCorso")]
+        [InlineData(CMDDATReferenceAllegato.IdItem, CMDDATTipoAllegati.ARS, "SELECT FileCurriculum FROM ARS WHERE Id = @p0", "ARS")]
+        public void CourseFiles_TheFileSavedAsTheHandlersDoIsShownByItsRecord_UnlinkedItIsGone(CMDDATReferenceAllegato reference, CMDDATTipoAllegati tipo, string query, string folder)
+        {
+            CMDANC corso = NewCourse();
+            int id = corso.Id;
+            if (reference == CMDDATReferenceAllegato.Session)
+            {
+                CMDACS s = new CMDACS { IdCorso = corso.Id, Descrizione = "S", DataInizio = corso.DataInizio, DataFine = corso.DataFine };
+                Assert.True(s.Save());
+                id = s.Id;
+            }
+            else if (reference == CMDDATReferenceAllegato.OperazioniSuMaterialeCorsi)
+            {
+                CMDACM m = new CMDACM { IdCorso = corso.Id, Descrizione = "M" };
+                Assert.True(m.Save());
+                id = m.Id;
+            }
+            else if (reference == CMDDATReferenceAllegato.IdItem)
+            {
+                CMDANR anr = new CMDANR { Nome = "N", Cognome = "C" };
+                Assert.True(anr.Save());
+                CMDARS ars = new CMDARS(0, corso.Id, anr.Id, string.Empty, 1, 1);
+                Assert.True(ars.Save());
+                id = ars.Id;
+            }
+            string file = Guid.NewGuid().ToString("N") + ".pdf";
+            // What the handlers build, with what FormAttachment writes into it on OK.
+            CMDATTAttachment att = new CMDATTAttachment(tipo, string.Empty, string.Empty, reference, id.ToString());
+            att.FileName = file;
+            att.Attachment = new byte[] { 1, 2, 3 };
+            Assert.True(att.Save(), att.LastError);
+
+            Assert.Equal(file, DbHelper.Scalar(query, id));
+            string spool = (CMDCommon.Getkey("AttachmentSpoolRoot") + string.Format(folder, corso.Id, id) + "\\" + file).Replace('\\', Path.DirectorySeparatorChar);
+            Assert.True(File.Exists(spool), spool);
+
+            Assert.True(att.Disassocia(), att.LastError);
+            Assert.Equal(DBNull.Value, DbHelper.Scalar(query, id) ?? DBNull.Value);
         }
     }
 }

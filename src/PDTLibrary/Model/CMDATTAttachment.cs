@@ -40,6 +40,9 @@ namespace PDTLibrary.Model
         {
             get
             {
+                // A session's material goes where the course wall reads it.
+                if (ReferenceTypeCode == CMDDATReferenceAllegato.Session)
+                    return "Corsi\\" + DbHelper.Scalar("SELECT IdCorso FROM ACS WHERE Id = @p0", Convert.ToInt32(ReferenceCode)) + "\\Sessione_" + ReferenceCode + "\\Materiale";
                 switch (TypeCode)
                 {
                     case CMDDATTipoAllegati.CMD: return string.Empty;
@@ -125,6 +128,7 @@ namespace PDTLibrary.Model
                 DbHelper.Execute(
                     "INSERT INTO CMDATTAttachment (Id, TypeCode, ReferenceTypeCode, ReferenceCode, FileName, Description, IdCorso, InsertDate) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)",
                     Id, (int)TypeCode, (int)ReferenceTypeCode, ReferenceCode, FileName, Description ?? "", IdCorso ?? "", DateTime.Now);
+                SetRecordFile(FileName);
                 return true;
             }
             catch (Exception ex)
@@ -185,6 +189,7 @@ namespace PDTLibrary.Model
 
                 DbHelper.Execute("DELETE FROM CMDATTAttachment WHERE TypeCode = @p0 AND ReferenceTypeCode = @p1 AND ReferenceCode = @p2",
                     (int)TypeCode, (int)ReferenceTypeCode, ReferenceCode);
+                SetRecordFile(null);
                 FileName = string.Empty;
                 return true;
             }
@@ -193,6 +198,35 @@ namespace PDTLibrary.Model
                 LastError = ex.Message;
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Writes the file name (null: none) into the column of the course record that shows it:
+        /// the course's documents, a session's material, a material's file, a speaker's curriculum.
+        /// </summary>
+        private void SetRecordFile(string fileName)
+        {
+            string table = null, column = null;
+            switch (ReferenceTypeCode)
+            {
+                case CMDDATReferenceAllegato.Session: table = "ACS"; column = "Attachments"; break;
+                case CMDDATReferenceAllegato.OperazioniSuMaterialeCorsi: table = "ACM"; column = "FileName"; break;
+                case CMDDATReferenceAllegato.IdItem: if (TypeCode == CMDDATTipoAllegati.ARS) { table = "ARS"; column = "FileCurriculum"; } break;
+                case CMDDATReferenceAllegato.Corso:
+                    table = "ANC";
+                    switch (TypeCode)
+                    {
+                        case CMDDATTipoAllegati.FileBrochure: column = "FileBrochure"; break;
+                        case CMDDATTipoAllegati.DichiarazioneAssenzaFinanziamenti: column = "DichiarazioneAssenzaFinanziamenti"; break;
+                        case CMDDATTipoAllegati.DichiarazioneAssenzaConflittoInteresse: column = "FileDichiarazioneAssenzaConflittoInteresse"; break;
+                        case CMDDATTipoAllegati.Regolamento: column = "FileRegolamento"; break;
+                        case CMDDATTipoAllegati.SchedaIscrizione: column = "FileSchedaIscrizione"; break;
+                        case CMDDATTipoAllegati.Programma: column = "FileProgramma"; break;
+                    }
+                    break;
+            }
+            if (column != null)
+                DbHelper.Execute("UPDATE " + table + " SET " + column + " = @p0 WHERE Id = @p1", fileName, Convert.ToInt32(ReferenceCode));
         }
         #endregion
     }

@@ -1,0 +1,101 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PDTLibrary.Data;
+using PDTLibrary.Model;
+using TCS.Desk.Code.Enums;
+using Xunit;
+
+namespace EldaVio.Tests
+{
+    /// <summary>FormSO, the course list, and the sessions browser it opens, driven as the user does.</summary>
+    [Collection("courses")]
+    public class CoursesBrowserTests
+    {
+        private static CMDANC NewCourse(DateTime inizio)
+        {
+            CMDANC c = new CMDANC { Titolo = "Corso " + Guid.NewGuid().ToString("N"), TipoStato = 10, TipoEvento = 1, DataInizio = inizio, DataFine = inizio.AddHours(8) };
+            Assert.True(c.Save(), c.LastError);
+            return c;
+        }
+
+        private static ListViewItem ItemOf(TCS.Desk.UI.Forms.FormBrowser browser, int id)
+        {
+            return browser.ListResult.Items.Cast<ListViewItem>().SingleOrDefault(i => i.Text == id.ToString());
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Run(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void CourseList_ListsTheDateRange_TheMenuCopiesTheRow()
+        {
+            CMDANC inRange = NewCourse(DateTime.Today.AddDays(10).AddHours(9));
+            CMDANC outOfRange = NewCourse(DateTime.Today.AddYears(2));
+            using (FormSO form = new FormSO(0, CMDGUIFormMode.Edit))
+            {
+                form.Show();
+                ListViewItem item = ItemOf(form, inRange.Id);
+                Assert.Equal(inRange.Titolo, item.SubItems[2].Text);
+                Assert.Equal("Attivo", item.SubItems[4].Text);
+                Assert.Null(ItemOf(form, outOfRange.Id));
+
+                form.ListResult.SelectedItems.Clear();
+                item.Selected = true;
+                ContextMenuStrip menu = Field<ContextMenuStrip>(form, "toolMenu");
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Copia Riga").PerformClick();
+                Assert.StartsWith(inRange.Id + "\t\t" + inRange.Titolo + "\t", Clipboard.GetText());
+            }
+        }
+
+        [Fact]
+        public void CopyMode_ShowsTheSelectButtonAndTheCoursesToPickFrom()
+        {
+            CMDANC corso = NewCourse(DateTime.Today.AddDays(20));
+            using (FormSO form = new FormSO(new CMDANP(), CMDGUIFormMode.ENTERING))
+            {
+                form.Show();
+                Assert.True(Field<ToolStripButton>(form, "tsbSelezionaPerCopia").Visible);
+                Assert.NotNull(ItemOf(form, corso.Id));
+            }
+        }
+
+        [Fact]
+        public void Sessions_TheBrowserListsThem_OffAirAndTheCertificatesAreQueued()
+        {
+            CMDANC corso = NewCourse(new DateTime(2032, 4, 5, 9, 0, 0));
+            CMDACS sessione = new CMDACS { IdCorso = corso.Id, Descrizione = "Mattina", DataInizio = corso.DataInizio, DataFine = corso.DataFine, IsOnAir = 1 };
+            Assert.True(sessione.Save());
+            string mail = Guid.NewGuid().ToString("N") + "@localhost";
+            CMDANP anp = new CMDANP { IdCorso = corso.Id, IdSessioneCorso = sessione.Id, Nome = "Ada", Cognome = "Neri", CodiceFiscale = "NRESDA80A41A662X", Mail = mail };
+            Assert.True(anp.Save(), anp.LastError);
+
+            using (FormACSBrowser browser = new FormACSBrowser(0, corso.Id, CMDGUIFormMode.toView))
+            {
+                browser.Show();
+                ListViewItem item = ItemOf(browser, sessione.Id);
+                Assert.Equal("SI", item.SubItems[9].Text);
+                browser.ListResult.SelectedItems.Clear();
+                item.Selected = true;
+
+                Run(browser, "disattivaSessioneToolStripMenuItem_Click");
+                Assert.True(sessione.Load(sessione.Id));
+                Assert.Equal(0, sessione.IsOnAir);
+
+                Run(browser, "inviaAttestatiToolStripMenuItem_Click");
+                DataTable queued = DbHelper.GetTable("SELECT Template, AttachmentName FROM CMDDATMailBox WHERE MailTo = @p0", mail);
+                Assert.Single(queued.Rows);
+                Assert.Equal("coursecertificate.html", queued.Rows[0]["Template"]);
+            }
+        }
+    }
+}
