@@ -34,9 +34,15 @@ namespace EldaVio
         #endregion
 
         #region Proprietà
-        private CMDATTAttachment m_Attachment
+        protected CMDATTAttachment m_Attachment
         {
             get { return (CMDATTAttachment)Entity; }
+        }
+
+        /// <summary>The name of the file the record has now: a name left as it is keeps it.</summary>
+        protected virtual string StoredFileName
+        {
+            get { return m_Attachment.FileName; }
         }
 
         /// <summary>The description proposed for the new file.</summary>
@@ -58,18 +64,25 @@ namespace EldaVio
         /// record's detail (tender) the file also belongs to, or empty.
         /// </summary>
         public FormAttachment(ref CMDATTAttachment attachment, CMDGUIFormMode mode, CMDDATTipoAllegati type, string msdid)
+            : this(mode, msdid)
+        {
+            buttonOk.Click += new EventHandler(btnFormOk_Click);
+
+            Entity = attachment;
+            this.Text = "Allegato - " + type;
+            DataToControls();
+        }
+
+        /// <summary>The card's controls, for a card that wires OK and fills them itself.</summary>
+        protected FormAttachment(CMDGUIFormMode mode, string msdid)
             : base(mode)
         {
             InitializeComponent();
 
-            buttonOk.Click += new EventHandler(btnFormOk_Click);
             buttonCancel.Click += new EventHandler(btnFormCancel_Click);
 
             m_MsdId = msdid ?? string.Empty;
-            Entity = attachment;
             OperazioneRichiesta = ExitOperation.Save;
-            this.Text = "Allegato - " + type;
-            DataToControls();
         }
         #endregion
 
@@ -119,7 +132,7 @@ namespace EldaVio
             string file = txtFileName.Text.Trim();
             if (file.Length == 0)
                 errorsValidationMessages.Add(txtFileName, "Selezionare un file");
-            else if (file != m_Attachment.FileName && !File.Exists(file))
+            else if (file != StoredFileName && !File.Exists(file))
                 errorsValidationMessages.Add(txtFileName, "Il file selezionato non esiste");
         }
         #endregion
