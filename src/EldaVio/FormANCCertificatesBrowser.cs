@@ -1,119 +1,34 @@
 namespace EldaVio
 {
-    using System;
-    using System.Collections.Generic;
     using System.Data;
-    using System.Drawing;
-    using System.Windows.Forms;
     using PDTLibrary.Model;
-    using TCS.Desk.Code.Controls;
     using TCS.Desk.Code.Enums;
-    using TCS.Desk.Code.Utils;
-    using TCS.Desk.UI.Controls;
-    using TCS.Desk.UI.Forms;
 
     /// <summary>
     /// The certificates of a course, opened from FormSO: with relatori its speakers and their credits (ARS), otherwise its participants (CMDANP); id, when above 0, keeps only that one.
+    /// The list shows every column of the rows.
     /// </summary>
-    public class FormANCCertificatesBrowser : FormBrowser
+    public class FormANCCertificatesBrowser : FormCourseListBrowser
     {
         #region Fields
-        private readonly int m_IdCorso;
-        private IEnumerable<ListViewColumnBinder> _ListColumns = null;
-        private TCSListView lvResult;
-        private StatusStrip statusStrip1;
-        private ToolStripStatusLabel LBLAnpsInfo;
         private readonly bool m_Relatori;
         private readonly int m_Id;
         #endregion
 
-        #region Properties
-        public override TCSListView ListResult
-        {
-            get { return lvResult; }
-        }
-
-        public override IEnumerable<ListViewColumnBinder> ListColumns
-        {
-            get
-            {
-                if (_ListColumns == null)
-                {
-                    _ListColumns = new List<ListViewColumnBinder>()
-                    {
-                        new ListViewColumnBinder("Id")
-                    };
-                }
-                return _ListColumns;
-            }
-        }
-        #endregion
-
         #region Constructors
         public FormANCCertificatesBrowser(bool relatori, int idCorso, int id, CMDGUIFormMode mode)
-            : base(mode)
+            : base(mode, idCorso, "Attestati")
         {
-            InitializeComponent();
             m_Relatori = relatori;
             m_Id = id;
-            m_IdCorso = idCorso;
-            this.Text = "Attestati";
             Search(true);
         }
         #endregion
 
         #region Search
-        public override void Search(bool showLastSearchData, bool refreshOnly = false)
+        protected override DataTable Rows()
         {
-            base.Search(showLastSearchData, refreshOnly);
-            try
-            {
-                if (m_Relatori)
-                    dtDb = CMDCommon.ARSGet(m_Id, m_IdCorso, 0, string.Empty, 0);
-                else
-                    dtDb = CMDCommon.ANPGet(m_Id, m_IdCorso, 0, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, DateTime.MinValue, DateTime.MinValue, string.Empty, string.Empty, 0, 0, 0, -1, -1, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, 0, string.Empty, DateTime.MinValue, DateTime.MinValue, -1);
-                _ListColumns = GetListViewColumnBinderListFromDataTable(dtDb);
-                lvResult.Columns.Clear();
-                listBind(dtDb, "Id");
-                LBLAnpsInfo.Text = lvResult.Items.Count + " Risultati Filtrati!";
-            }
-            catch (Exception ex)
-            {
-                LogUtils.Instance.ReportError(ex);
-            }
-        }
-        #endregion
-
-        #region Layout
-        private void InitializeComponent()
-        {
-            this.lvResult = new TCSListView();
-            this.statusStrip1 = new StatusStrip();
-            this.LBLAnpsInfo = new ToolStripStatusLabel();
-            this.SuspendLayout();
-            // 
-            // lvResult
-            // 
-            this.lvResult.Dock = DockStyle.Fill;
-            this.lvResult.FullRowSelect = true;
-            this.lvResult.GridLines = true;
-            this.lvResult.MultiSelect = false;
-            this.lvResult.View = View.Details;
-            // 
-            // statusStrip1
-            // 
-            this.statusStrip1.Items.Add(this.LBLAnpsInfo);
-            // 
-            // FormANCCertificatesBrowser
-            // 
-            this.ClientSize = new Size(800, 450);
-            this.Controls.Add(this.lvResult);
-            this.Controls.Add(this.statusStrip1);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.Name = "FormANCCertificatesBrowser";
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            return m_Relatori ? CMDCommon.ARSGet(m_Id, m_IdCorso, 0, string.Empty, 0) : Participants(m_Id);
         }
         #endregion
     }
