@@ -13,7 +13,7 @@ namespace EldaVio
     /// the speaker's register data and, for this course, role and credits. OK checks and saves
     /// both (Result Ok); the browser then reloads its list.
     /// </summary>
-    public class FormARSDetail : FormDetail
+    public class FormARSDetail : FormCard
     {
         #region Fields
         private readonly CMDARS m_Associazione;
@@ -117,29 +117,6 @@ namespace EldaVio
         #endregion
 
         #region Layout
-        private int m_NextRowTop = 12;
-
-        private TextBox AddField(string caption)
-        {
-            TextBox box = new TextBox();
-            box.Size = new Size(340, 21);
-            AddRow(caption, box);
-            return box;
-        }
-
-        // Each field goes on its own row: the caption on the left, the control beside it.
-        private void AddRow(string caption, Control control)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, m_NextRowTop + 3);
-            control.Location = new Point(160, m_NextRowTop);
-            this.Controls.Add(label);
-            this.Controls.Add(control);
-            m_NextRowTop += 27;
-        }
-
         private void InitializeComponent()
         {
             this.buttonOk = new Button();
@@ -165,24 +142,7 @@ namespace EldaVio
             // 
             // buttonOk, buttonCancel
             // 
-            this.buttonOk.Text = "OK";
-            this.buttonOk.Location = new Point(344, m_NextRowTop + 12);
-            this.buttonCancel.Text = "Annulla";
-            this.buttonCancel.Location = new Point(425, m_NextRowTop + 12);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancel);
-            // 
-            // FormARSDetail
-            // 
-            this.AcceptButton = this.buttonOk;
-            this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(520, m_NextRowTop + 48);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormARSDetail";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.AddButtons(this.buttonOk, this.buttonCancel);
             this.ResumeLayout(false);
         }
         #endregion

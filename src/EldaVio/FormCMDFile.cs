@@ -17,7 +17,7 @@ namespace EldaVio
     /// its bytes in Content) and the other fields into the record the browser handed over
     /// (Result Ok); the browser saves it.
     /// </summary>
-    public class FormCMDFile : FormDetail
+    public class FormCMDFile : FormCard
     {
         #region Variabili di Istanza
         internal Label lblId;
@@ -45,7 +45,7 @@ namespace EldaVio
         /// by the browser, or null to choose it.
         /// </summary>
         public FormCMDFile(ref CMDFile item, CMDGUIFormMode mode, int id, ENUFileType? fileType)
-            : base(mode)
+            : base(mode, 130)
         {
             InitializeComponent();
 
@@ -132,29 +132,6 @@ namespace EldaVio
         #endregion
 
         #region Layout
-        private int m_NextRowTop = 12;
-
-        private TextBox AddField(string caption)
-        {
-            TextBox box = new TextBox();
-            box.Size = new Size(340, 21);
-            AddRow(caption, box);
-            return box;
-        }
-
-        // Each field goes on its own row: the caption on the left, the control beside it.
-        private void AddRow(string caption, Control control)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, m_NextRowTop + 3);
-            control.Location = new Point(130, m_NextRowTop);
-            this.Controls.Add(label);
-            this.Controls.Add(control);
-            m_NextRowTop += 27;
-        }
-
         private void InitializeComponent()
         {
             this.lblId = new Label();

@@ -14,7 +14,7 @@ namespace EldaVio
     /// A participant of a tender (a row of its tender row msdId): the company, its tax code, its
     /// part in a group and whether it won. Salva writes it and closes with Result OK.
     /// </summary>
-    public class FormDettagli : FormDetail
+    public class FormDettagli : FormCard
     {
         #region Variabili di Istanza
         private readonly int m_MSDId;
@@ -34,7 +34,7 @@ namespace EldaVio
 
         #region Costruttori
         public FormDettagli(int msdId, int id, CMDGUIFormMode mode)
-            : base(mode)
+            : base(mode, 170)
         {
             InitializeComponent();
             buttonOk.Click += new EventHandler(buttonOk_Click);
@@ -103,20 +103,6 @@ namespace EldaVio
         #endregion
 
         #region Layout
-        private int m_NextRowTop = 12;
-
-        private void AddRow(string caption, Control control)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, m_NextRowTop + 3);
-            control.Location = new Point(170, m_NextRowTop);
-            this.Controls.Add(label);
-            this.Controls.Add(control);
-            m_NextRowTop += 27;
-        }
-
         private void InitializeComponent()
         {
             this.txtRagioneSociale = new TextBox();

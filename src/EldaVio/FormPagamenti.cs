@@ -16,7 +16,7 @@ namespace EldaVio
     /// Payments that together pass the ceiling the tender card gives (award plus extra costs)
     /// are saved only if the user confirms. Salva writes it and closes with Result OK.
     /// </summary>
-    public class FormPagamenti : FormDetail
+    public class FormPagamenti : FormCard
     {
         #region Variabili di Istanza
         private readonly int m_MSDId;
@@ -35,7 +35,7 @@ namespace EldaVio
 
         #region Costruttori
         public FormPagamenti(int msdId, int id, decimal importoMassimo, CMDGUIFormMode mode)
-            : base(mode)
+            : base(mode, 150)
         {
             InitializeComponent();
             buttonOk.Click += new EventHandler(buttonOk_Click);
@@ -130,20 +130,6 @@ namespace EldaVio
         #endregion
 
         #region Layout
-        private int m_NextRowTop = 12;
-
-        private void AddRow(string caption, Control control)
-        {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, m_NextRowTop + 3);
-            control.Location = new Point(150, m_NextRowTop);
-            this.Controls.Add(label);
-            this.Controls.Add(control);
-            m_NextRowTop += 27;
-        }
-
         private void InitializeComponent()
         {
             this.txtDescrizione = new TextBox();

@@ -1,0 +1,71 @@
+namespace EldaVio
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+    using TCS.Desk.Code.Enums;
+    using TCS.Desk.UI.Forms;
+
+    /// <summary>
+    /// The layout the program's own record cards share: each field on its own row, the caption
+    /// on the left and the control beside it, and OK and Annulla under the last row.
+    /// </summary>
+    public abstract class FormCard : FormDetail
+    {
+        #region Fields
+        /// <summary>Where the next row goes.</summary>
+        protected int m_NextRowTop = 12;
+        private readonly int m_FieldsLeft;
+        #endregion
+
+        #region Constructors
+        /// <summary>fieldsLeft: where the controls of the rows start.</summary>
+        protected FormCard(CMDGUIFormMode mode, int fieldsLeft = 160)
+            : base(mode)
+        {
+            m_FieldsLeft = fieldsLeft;
+        }
+        #endregion
+
+        #region Layout
+        protected TextBox AddField(string caption)
+        {
+            TextBox box = new TextBox();
+            box.Size = new Size(340, 21);
+            AddRow(caption, box);
+            return box;
+        }
+
+        protected void AddRow(string caption, Control control)
+        {
+            Label label = new Label();
+            label.Text = caption;
+            label.AutoSize = true;
+            label.Location = new Point(12, m_NextRowTop + 3);
+            control.Location = new Point(m_FieldsLeft, m_NextRowTop);
+            this.Controls.Add(label);
+            this.Controls.Add(control);
+            m_NextRowTop += 27;
+        }
+
+        /// <summary>Puts OK and Annulla under the last row and makes the card a fixed dialog around them.</summary>
+        protected void AddButtons(Button buttonOk, Button buttonCancel)
+        {
+            buttonOk.Text = "OK";
+            buttonOk.Location = new Point(344, m_NextRowTop + 12);
+            buttonCancel.Text = "Annulla";
+            buttonCancel.Location = new Point(425, m_NextRowTop + 12);
+            this.Controls.Add(buttonOk);
+            this.Controls.Add(buttonCancel);
+            this.AcceptButton = buttonOk;
+            this.CancelButton = buttonCancel;
+            this.ClientSize = new Size(520, m_NextRowTop + 48);
+            this.Font = new Font("Tahoma", 8.25F);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = GetType().Name;
+            this.StartPosition = FormStartPosition.CenterParent;
+        }
+        #endregion
+    }
+}
