@@ -19,7 +19,7 @@ namespace EldaVio
     /// with aggiorna it saves the act as given (the subject of the tender changed), with
     /// pubblica it publishes the draft together with its tender.
     /// </summary>
-    public class FormAtti : FormDetail
+    public class FormAtti : FormCard
     {
         #region Variabili di Istanza
         private readonly string m_TypeCode;
@@ -55,7 +55,7 @@ namespace EldaVio
 
         #region Costruttori
         public FormAtti(CMDDATMessageSpooler message, CMDGUIFormMode mode, int type, string node, string cig, string cup, string oggetto, bool aggiorna, bool pubblica)
-            : base(mode)
+            : base(mode, 150)
         {
             InitializeComponent();
             buttonOkSave.Click += new EventHandler(buttonOkSave_Click);
@@ -260,18 +260,10 @@ namespace EldaVio
         #endregion
 
         #region Layout
-        private int m_NextRowTop = 12;
-
-        private void AddRow(string caption, Control control)
+        /// <summary>Each row is as tall as its control, and a gap.</summary>
+        protected override int RowHeight(Control control)
         {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, m_NextRowTop + 3);
-            control.Location = new Point(150, m_NextRowTop);
-            this.Controls.Add(label);
-            this.Controls.Add(control);
-            m_NextRowTop += control.Height + 6;
+            return control.Height + 6;
         }
 
         private void InitializeComponent()

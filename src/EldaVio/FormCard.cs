@@ -44,21 +44,30 @@ namespace EldaVio
             control.Location = new Point(m_FieldsLeft, m_NextRowTop);
             this.Controls.Add(label);
             this.Controls.Add(control);
-            m_NextRowTop += 27;
+            m_NextRowTop += RowHeight(control);
         }
 
-        /// <summary>Puts OK and Annulla under the last row and makes the card a fixed dialog around them.</summary>
-        protected void AddButtons(Button buttonOk, Button buttonCancel)
+        /// <summary>How far a row moves the next one down.</summary>
+        protected virtual int RowHeight(Control control)
         {
-            buttonOk.Text = "OK";
-            buttonOk.Location = new Point(344, m_NextRowTop + 12);
-            buttonCancel.Text = "Annulla";
-            buttonCancel.Location = new Point(425, m_NextRowTop + 12);
+            return 27;
+        }
+
+        /// <summary>
+        /// Puts the confirm and cancel buttons at the right, gap under the last row, and makes the
+        /// card a fixed dialog width wide around them.
+        /// </summary>
+        protected void AddButtons(Button buttonOk, Button buttonCancel, string okText = "OK", string cancelText = "Annulla", int width = 520, int gap = 12)
+        {
+            buttonOk.Text = okText;
+            buttonOk.Location = new Point(width - 176, m_NextRowTop + gap);
+            buttonCancel.Text = cancelText;
+            buttonCancel.Location = new Point(width - 95, m_NextRowTop + gap);
             this.Controls.Add(buttonOk);
             this.Controls.Add(buttonCancel);
             this.AcceptButton = buttonOk;
             this.CancelButton = buttonCancel;
-            this.ClientSize = new Size(520, m_NextRowTop + 48);
+            this.ClientSize = new Size(width, m_NextRowTop + gap + 36);
             this.Font = new Font("Tahoma", 8.25F);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;

@@ -137,21 +137,7 @@ namespace EldaVio
             this.chkAggiudicatario.Text = "Aggiudicatario";
             this.chkAggiudicatario.AutoSize = true;
             this.AddRow("", this.chkAggiudicatario);
-            this.buttonOk.Text = "Salva";
-            this.buttonOk.Location = new Point(334, m_NextRowTop + 6);
-            this.buttonCancel.Text = "Chiudi";
-            this.buttonCancel.Location = new Point(415, m_NextRowTop + 6);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancel);
-            this.AcceptButton = this.buttonOk;
-            this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(510, m_NextRowTop + 42);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormDettagli";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.AddButtons(this.buttonOk, this.buttonCancel, "Salva", "Chiudi", 510, 6);
             this.ResumeLayout(false);
         }
         #endregion

@@ -16,7 +16,7 @@ namespace EldaVio
     /// and closes the card with Result COMPLETED; the type's settings say whether the author and
     /// the expiry date can be given.
     /// </summary>
-    public class FormMessageSpooler : FormDetail
+    public class FormMessageSpooler : FormCard
     {
         #region Variabili di Istanza
         private readonly string m_TypeCode;
@@ -58,7 +58,7 @@ namespace EldaVio
         }
 
         private FormMessageSpooler(CMDDATMessageSpooler message, CMDGUIFormMode formMode, string typeCode, string node)
-            : base(formMode)
+            : base(formMode, 130)
         {
             InitializeComponent();
 
@@ -157,8 +157,6 @@ namespace EldaVio
         #endregion
 
         #region Layout
-        private int m_NextRowTop = 12;
-
         private TextBox AddField(string caption, int height)
         {
             TextBox box = new TextBox();
@@ -170,17 +168,10 @@ namespace EldaVio
             return box;
         }
 
-        // Each field goes on its own row: the caption on the left, the control beside it.
-        private void AddRow(string caption, Control control)
+        /// <summary>Each row is as tall as its control, and a gap.</summary>
+        protected override int RowHeight(Control control)
         {
-            Label label = new Label();
-            label.Text = caption;
-            label.AutoSize = true;
-            label.Location = new Point(12, m_NextRowTop + 3);
-            control.Location = new Point(130, m_NextRowTop);
-            this.Controls.Add(label);
-            this.Controls.Add(control);
-            m_NextRowTop += control.Height + 6;
+            return control.Height + 6;
         }
 
         private void InitializeComponent()
@@ -214,24 +205,7 @@ namespace EldaVio
             // 
             // buttonOk, buttonCancel
             // 
-            this.buttonOk.Text = "OK";
-            this.buttonOk.Location = new Point(374, m_NextRowTop + 12);
-            this.buttonCancel.Text = "Annulla";
-            this.buttonCancel.Location = new Point(455, m_NextRowTop + 12);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancel);
-            // 
-            // FormMessageSpooler
-            // 
-            this.AcceptButton = this.buttonOk;
-            this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(550, m_NextRowTop + 48);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormMessageSpooler";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.AddButtons(this.buttonOk, this.buttonCancel, width: 550);
             this.ResumeLayout(false);
         }
         #endregion

@@ -157,21 +157,7 @@ namespace EldaVio
             this.dtPagamento.ShowCheckBox = true;
             this.dtPagamento.Size = new Size(120, 21);
             this.AddRow("Data pagamento", this.dtPagamento);
-            this.buttonOk.Text = "Salva";
-            this.buttonOk.Location = new Point(314, m_NextRowTop + 6);
-            this.buttonCancel.Text = "Chiudi";
-            this.buttonCancel.Location = new Point(395, m_NextRowTop + 6);
-            this.Controls.Add(this.buttonOk);
-            this.Controls.Add(this.buttonCancel);
-            this.AcceptButton = this.buttonOk;
-            this.CancelButton = this.buttonCancel;
-            this.ClientSize = new Size(490, m_NextRowTop + 42);
-            this.Font = new Font("Tahoma", 8.25F);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.Name = "FormPagamenti";
-            this.StartPosition = FormStartPosition.CenterParent;
+            this.AddButtons(this.buttonOk, this.buttonCancel, "Salva", "Chiudi", 490, 6);
             this.ResumeLayout(false);
         }
         #endregion
