@@ -14,7 +14,6 @@ using PDTLibrary.Model;
 using PDTLibrary.PDTWS;
 using PDTLibrary.Data;
 using System.Data.Sql;
-using PDTLibrary.Data.Sql;
 using System.Drawing;
 using EldaVio.Code;
 using EldaVio.Classi;
