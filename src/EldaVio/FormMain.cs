@@ -29,6 +29,9 @@ namespace EldaVio
             AddButton("Nuova SmartCard", () => { CMDDATUserCard card = new CMDDATUserCard(); return new FormUserCard(ref card, CMDGUIFormMode.Insert, 0); });
             pnlButtons.Controls.Add(cbSmartCard);
             AddButton("Stampa SmartCard", () => { CMDDATUserCard card = SelectedCard(); return card == null ? null : new FormSmartCard(card, CMDGUIFormMode.Read, card.Id); });
+            AddButton("Messaggi del sito", () => new FormMessageSpoolerBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS));
+            AddButton("Gestione PEC", () => new FormPECBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
+            AddButton("Invio Messaggi", () => new FrmMessage());
             LoadSections();
         }
 
