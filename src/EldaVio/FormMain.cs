@@ -32,6 +32,7 @@ namespace EldaVio
             AddButton("Messaggi del sito", () => new FormMessageSpoolerBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS));
             AddButton("Gestione PEC", () => new FormPECBrowser(0, TCS.Desk.Code.Enums.CMDGUIFormMode.Edit));
             AddButton("Invio Messaggi", () => new FrmMessage());
+            AddButton("Certificati ECM", () => new FormECMCertificates());
             LoadSections();
         }
 
