@@ -40,7 +40,7 @@ namespace EldaVio.Tests
                     {
                         shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         string answer = next.Count > 0 ? next.Dequeue() : "OK";
-                        f.Controls.OfType<Button>().First(b => b.Text == answer || answer == "OK").PerformClick();
+                        f.Controls.OfType<Button>().First(b => b.Text == answer || b.DialogResult.ToString() == answer || answer == "OK").PerformClick();
                     }
                     else if (f.Modal && dialog != null)
                         dialog(f);
