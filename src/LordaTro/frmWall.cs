@@ -78,7 +78,7 @@ namespace LordaTro
                  IdSession = Convert.ToInt32(CMDCommon.ACSGet(-1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 1, -1).Rows[0]["Id"]);
                  loadSession(IdSession);
              }
-             this.Result = CMDGUIFormResult.RS_OK;
+             if (this.Result != CMDGUIFormResult.RS_CANCEL) this.Result = CMDGUIFormResult.RS_OK;
              this.Text = e.Titolo;
          }
 
@@ -353,7 +353,7 @@ namespace LordaTro
            this.TopLevel = true;
 
             OpenFileDialog ofdBrowse = new OpenFileDialog();
-             ofdBrowse.Filter = "Office Documents(*.pdf, *.ppt, *.pptx, *.pps, *.ppsx, *.xls, *.xslx, *.doc, *.docx)|*.pdf; *.ppt; *.pptx; *.pps; *.ppsx; *.xls; *.xslx; *.doc; *.docx";
+             ofdBrowse.Filter = "Office Documents(*.pdf, *.ppt, *.pptx, *.pps, *.ppsx, *.xls, *.xlsx, *.doc, *.docx)|*.pdf; *.ppt; *.pptx; *.pps; *.ppsx; *.xls; *.xlsx; *.doc; *.docx";
              ofdBrowse.FilterIndex = 1;
              ofdBrowse.ShowDialog();
              string ss = ofdBrowse.FileName;
@@ -366,7 +366,7 @@ namespace LordaTro
                      PnlSlide.Visible = true;
                      OpenPowerPointFile(ss);
                  }
-                 else if (Path.GetExtension(ss).ToLower() == ".xls" || Path.GetExtension(ss).ToLower() == ".xslx")
+                 else if (Path.GetExtension(ss).ToLower() == ".xls" || Path.GetExtension(ss).ToLower() == ".xlsx")
                  {
                      webFileViewer.Visible = false;
                      pnlWebBrowser.Visible = false;
@@ -513,7 +513,7 @@ namespace LordaTro
                             PnlSlide.Visible = true;
                             OpenPowerPointFile(ss);
                         }
-                        else if (Path.GetExtension(ss).ToLower() == ".xls" || Path.GetExtension(ss).ToLower() == ".xslx")
+                        else if (Path.GetExtension(ss).ToLower() == ".xls" || Path.GetExtension(ss).ToLower() == ".xlsx")
                         {
                             webFileViewer.Visible = false;
                             pnlWebBrowser.Visible = false;

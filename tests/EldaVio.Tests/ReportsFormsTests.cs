@@ -12,6 +12,7 @@ using PDTLibrary.Model;
 using PDTLibrary.PDTWS;
 using TCS.Desk.Code.Enums;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -23,35 +24,6 @@ namespace EldaVio.Tests
     public class ReportsFormsTests
     {
         #region Helpers
-        /// <summary>
-        /// Runs act; each message box that opens meanwhile is answered with the next of answers
-        /// ("OK", "Yes", "No"), each other dialog is handled by dialog. Returns the messages shown.
-        /// </summary>
-        private static List<string> Answering(Action act, string[] answers, Action<Form> dialog = null)
-        {
-            List<string> shown = new List<string>();
-            Queue<string> next = new Queue<string>(answers);
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        shown.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                        string answer = next.Count > 0 ? next.Dequeue() : "OK";
-                        f.Controls.OfType<Button>().First(b => b.Text == answer || b.DialogResult.ToString() == answer || answer == "OK").PerformClick();
-                    }
-                    else if (f.Modal && dialog != null)
-                        dialog(f);
-                }
-            };
-            timer.Start();
-            try { act(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return shown;
-        }
-
         private static void Click(object form, string handler)
         {
             form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
