@@ -22,10 +22,12 @@ namespace PDTLibrary.Data
 
         /// <summary>
         /// A new detail id (MSDId) of a card: tender rows, executives and payments share one
-        /// series, so that an MSDId names one detail row, which msdDelete removes.
+        /// series, so that an MSDId names one detail row, which msdDelete removes. An id that
+        /// participants, payments or attachments still refer to is not given again.
         /// </summary>
         private const string m_NuovoMsdId =
-            "SELECT COALESCE(MAX(m), 0) + 1 FROM (SELECT MAX(id) AS m FROM T_MSDGARE UNION ALL SELECT MAX(id) FROM T_MSDDIRIGENTI UNION ALL SELECT MAX(id) FROM t_pagamenti)";
+            "SELECT COALESCE(MAX(m), 0) + 1 FROM (SELECT MAX(id) AS m FROM T_MSDGARE UNION ALL SELECT MAX(id) FROM T_MSDDIRIGENTI UNION ALL SELECT MAX(id) FROM t_pagamenti " +
+            "UNION ALL SELECT MAX(MessageSpoolerId) FROM t_pagamenti UNION ALL SELECT MAX(msdid) FROM T_MSDDETTAGLI UNION ALL SELECT MAX(AllMessageDetailId) FROM CMDDATAllegati)";
 
         #region Gare
         public CMDWSXResponse MSDGareGet(int msdId, int messageSpoolerId, string cig, string cup, string strutturaProponente, string cfStrutturaProponente,

@@ -71,9 +71,14 @@ namespace EldaVio.Tests
         }
 
         /// <summary>A year no other test uses, so that the year's lots are this test's only.</summary>
+        /// <summary>A year of the last century with no record yet, so that a year's report holds this test's tenders alone.</summary>
         private static int NewYear()
         {
-            return 1900 + new Random().Next(1, 99);
+            Random random = new Random();
+            int year;
+            do year = 1900 + random.Next(1, 99);
+            while (Convert.ToInt64(DbHelper.Scalar("SELECT COUNT(*) FROM CMDDATMessageSpooler WHERE substr(InsertDate, 1, 4) = @p0", year.ToString())) > 0);
+            return year;
         }
         #endregion
 
