@@ -265,7 +265,7 @@ namespace EldaVio
                     string.Empty,
                     string.Empty,
                     string.Empty,
-                    cbTipoStatoIscrizione.SelectedItem != null && ((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code),
+                    cbTipoStatoIscrizione.SelectedItem == null || ((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code),
                     string.Empty,
                     DateTime.MinValue,
                     string.Empty,
@@ -903,7 +903,7 @@ namespace EldaVio
                     string.Empty, //ordine medici di appartenenza
                     string.Empty, //num iscr ordine medici
                     string.Empty, //num iscr ordine odontoiatri
-                    cbTipoStatoIscrizione.SelectedItem != null && ((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code), //tipo stato richiesta (code[])
+                    cbTipoStatoIscrizione.SelectedItem == null || ((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code.ToString() == "" ? 0 : Convert.ToInt32(((CMDENUGenericCode)this.cbTipoStatoIscrizione.SelectedItem).Code), //tipo stato richiesta (code[])
                     string.Empty, //info pagamento
                     DateTime.MinValue, //data inserimento dal
                     DateTime.MinValue, //data inserimento al

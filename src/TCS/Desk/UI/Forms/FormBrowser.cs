@@ -231,7 +231,8 @@ namespace TCS.Desk.UI.Forms
         /// Moves the records of ids to the state chosen in combo, after the user confirms:
         /// getChangedEntityOrNull gives each record with its new state, or null when it is already
         /// in it, and each one given is saved. The list is then reloaded and the combo cleared.
-        /// True when every record was saved.
+        /// True when every record was saved. With no record the user is told so, unless the combo
+        /// was set while the browser was being built (it is not shown yet).
         /// </summary>
         protected bool ChangeEntitiesStateByCombo<TEntity, TKey>(ComboBox combo, string newStateCaption, IEnumerable<TKey> ids, Func<TKey, TEntity> getChangedEntityOrNull)
             where TEntity : class, ICMD
@@ -240,7 +241,8 @@ namespace TCS.Desk.UI.Forms
             bool saved = false;
             if (keys.Count == 0)
             {
-                MessageBox.Show("Nessun record selezionato.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                if (Visible)
+                    MessageBox.Show("Nessun record selezionato.", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             else if (MessageBox.Show(string.Format("Confermi il passaggio allo stato \"{0}\" di {1} record?", newStateCaption, keys.Count),
                 "Attenzione", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -302,7 +304,16 @@ namespace TCS.Desk.UI.Forms
         {
             string path = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmssfff}.html", Name, DateTime.Now));
             File.WriteAllText(path, html, Encoding.UTF8);
-            Process.Start(path);
+            OpenFile(path);
+        }
+
+        // Mono cannot hand a document to the program of its type: on Linux the desktop's opener opens it.
+        private static void OpenFile(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + path + "\"");
+            else
+                Process.Start(path);
         }
 
         /// <summary>True when the service answered without error; otherwise shows the error.</summary>

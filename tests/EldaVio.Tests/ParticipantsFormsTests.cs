@@ -1,0 +1,296 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PDTLibrary.Data;
+using PDTLibrary.Model;
+using TCS.Desk.Code.Enums;
+using TCS.Desk.Data;
+using Xunit;
+
+namespace EldaVio.Tests
+{
+    /// <summary>
+    /// The participant jobs run through the forms: FormANPBrowser (the course's participants),
+    /// FormANPUBrowser (the check-in desk), the participant card, the attendance forms. Only the
+    /// paths that open no modal window are run here; the others are run in the program.
+    /// </summary>
+    public class ParticipantsFormsTests
+    {
+        #region Helpers
+        private static string NuovoCF() { return "T" + Guid.NewGuid().ToString("N").Substring(0, 15).ToUpper(); }
+
+        private static CMDANC NuovoCorso(out CMDACS sessione1, out CMDACS sessione2)
+        {
+            CMDANC c = new CMDANC();
+            c.Titolo = "Corso " + Guid.NewGuid().ToString("N");
+            c.Sede = "Aula Magna";
+            c.DataInizio = new DateTime(2031, 6, 1, 9, 0, 0);
+            c.DataFine = c.DataInizio.AddDays(1);
+            c.TipoStato = 10;
+            c.IsCertificateDownloadable = true;
+            Assert.True(c.Save(), c.LastError);
+            sessione1 = NuovaSessione(c, "Mattina");
+            sessione2 = NuovaSessione(c, "Pomeriggio");
+            return c;
+        }
+
+        private static CMDACS NuovaSessione(CMDANC c, string descrizione)
+        {
+            CMDACS s = new CMDACS { IdCorso = c.Id, Descrizione = descrizione, DataInizio = c.DataInizio, DataFine = c.DataFine };
+            Assert.True(s.Save(), s.LastError);
+            return s;
+        }
+
+        private static CMDANP NuovoPartecipante(CMDANC c, CMDACS s, string cognome, int stato = 1)
+        {
+            string cf = NuovoCF();
+            CMDANP anp = new CMDANP { IdCorso = c.Id, IdSessioneCorso = s.Id, Nome = "Anna", Cognome = cognome, CodiceFiscale = cf,
+                Mail = cf.ToLower() + "@localhost", TipoStatoIscrizione = stato, TipoProfessione = 1 };
+            Assert.True(anp.Save(), anp.LastError);
+            return anp;
+        }
+
+        private static object Campo(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private static string[] Righe(TCS.Desk.UI.Forms.FormBrowser browser, int colonna)
+        {
+            return browser.ListResult.Items.Cast<ListViewItem>().Select(i => i.SubItems[colonna].Text).ToArray();
+        }
+
+        /// <summary>Runs the action and gives the file it handed to the desktop's opener (stubs/Opener/xdg-open, which logs it).</summary>
+        private static string Aperto(Action azione)
+        {
+            string log = Path.Combine(Path.GetTempPath(), "participants-opened.log");
+            Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
+            File.Delete(log);
+            azione();
+            for (int i = 0; i < 100 && !File.Exists(log); i++)
+                System.Threading.Thread.Sleep(100);
+            return File.Exists(log) ? File.ReadAllLines(log)[0].Substring("xdg-open ".Length) : null;
+        }
+
+        /// <summary>Runs the action and gives the text of the cells of the workbook it exported for Excel.</summary>
+        private static string Esportato(Action azione)
+        {
+            DateTime inizio = DateTime.Now.AddSeconds(-1);
+            azione();
+            string file = new DirectoryInfo(Path.GetTempPath()).GetFiles("*.xlsx").Where(f => f.LastWriteTime >= inizio)
+                .OrderByDescending(f => f.LastWriteTime).First().FullName;
+            using (ClosedXML.Excel.XLWorkbook book = new ClosedXML.Excel.XLWorkbook(file))
+                return string.Join(";", book.Worksheet(1).CellsUsed().Select(c => c.GetString()));
+        }
+
+        /// <summary>The page contents of a PDF the program wrote with iTextSharp, where its texts stand as written.</summary>
+        private static string TestoPdf(string path)
+        {
+            iTextSharp.text.pdf.PdfReader reader = new iTextSharp.text.pdf.PdfReader(path);
+            return string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(p => System.Text.Encoding.GetEncoding(1252).GetString(reader.GetPageContent(p))));
+        }
+        #endregion
+
+        [Fact]
+        public void ANPBrowser_ListsTheSessionParticipants_AndSearchesBySurnameTaxCodeAndStatus()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi", 3);
+            NuovoPartecipante(corso, s2, "Verdi");
+
+            using (FormANPBrowser browser = new FormANPBrowser(0, CMDGUIFormMode.Select, corso.Id, s1.Id, false))
+            {
+                // Only the session's participants; the columns after the id: corso, sessione, nome, cognome, CF, stato.
+                Assert.Equal(new[] { "Bianchi", "Rossi" }, Righe(browser, 4).OrderBy(x => x));
+                Assert.Equal("Confermato", browser.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == bianchi.Id.ToString()).SubItems[6].Text);
+
+                TextBox cognome = (TextBox)Campo(browser, "txtCognome");
+                TextBox cf = (TextBox)Campo(browser, "txtCodiceFiscale");
+                ComboBox stato = (ComboBox)Campo(browser, "cbTipoStatoIscrizione");
+
+                cognome.Text = "ross";
+                Click(browser, "btnSearch_Click");
+                Assert.Equal(new[] { rossi.Id.ToString() }, browser.ListResult.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                // A barcode reader frames the tax code in asterisks: the box drops them.
+                cognome.Text = "";
+                cf.Text = "*" + bianchi.CodiceFiscale + "*";
+                Assert.Equal(bianchi.CodiceFiscale, cf.Text);
+                Click(browser, "btnSearch_Click");
+                Assert.Equal(new[] { bianchi.Id.ToString() }, browser.ListResult.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                // Choosing a status searches at once; with no status chosen every status is listed.
+                cf.Text = "";
+                stato.SelectedItem = stato.Items.Cast<CMDENUGenericCode>().Single(i => i.Code == "1");
+                Assert.Equal(new[] { rossi.Id.ToString() }, browser.ListResult.Items.Cast<ListViewItem>().Select(i => i.Text));
+                stato.SelectedIndex = -1;
+                Assert.Equal(2, browser.ListResult.Items.Count);
+            }
+        }
+
+        [Fact]
+        public void ANPCard_InsertSavesTheParticipantInTheCourse_AWrongTaxCodeIsRefused_ReadOnlyShowsIt()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP nuovo = new CMDANP { IdCorso = corso.Id };
+            using (FormANP card = new FormANP(nuovo, CMDGUIFormMode.Insert))
+            {
+                card.Show();
+                card.txtCognome.Text = "Neri";
+                card.txtNome.Text = "Paolo";
+                card.txtMail.Text = "paolo.neri@localhost";
+                card.txtCodiceFiscale.Text = "XXXXXX00X00X000X";
+                card.buttonOk.PerformClick();
+                Assert.Equal(0, nuovo.Id);
+                Assert.Equal(CMDGUIFormResult.Undefined, card.Result);
+
+                card.txtCodiceFiscale.Text = "rssmra80a01h501u";
+                card.cbSessione.SelectedIndex = 2;
+                card.buttonOk.PerformClick();
+                Assert.Equal(CMDGUIFormResult.OK, card.Result);
+            }
+            CMDANP salvato = new CMDANP();
+            Assert.True(salvato.Load(nuovo.Id));
+            Assert.Equal(new object[] { corso.Id, s2.Id, "Neri", "RSSMRA80A01H501U", 1 },
+                new object[] { salvato.IdCorso, salvato.IdSessioneCorso, salvato.Cognome, salvato.CodiceFiscale, salvato.TipoStatoIscrizione });
+
+            using (FormANP card = new FormANP(salvato, CMDGUIFormMode.ENTERING))
+            {
+                Assert.False(card.buttonOk.Visible);
+                Assert.False(card.txtCognome.Enabled);
+                Assert.Equal("Neri", card.txtCognome.Text);
+            }
+        }
+
+        [Fact]
+        public void ANPBrowser_ExportsTheThreeLists_AndPrintsTheListTheSheetsAndACertificate()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            NuovoPartecipante(corso, s1, "Bianchi");
+
+            using (FormANPBrowser browser = new FormANPBrowser(0, CMDGUIFormMode.Select, corso.Id, s1.Id, false))
+            {
+                browser.Show();
+                foreach (string lista in new[] { "listaPartecipantiExcelToolStripMenuItem_Click", "listaPartecipantiPerSegreteriaExcelToolStripMenuItem_Click", "listaPartecipantiPerFeredazioneExcelToolStripMenuItem_Click" })
+                {
+                    Assert.Contains(rossi.CodiceFiscale, Esportato(() => Click(browser, lista)));
+                }
+
+                foreach (string stampa in new[] { "tsbPrint_Click", "toolStripButton2_Click" })
+                {
+                    string pdf = Aperto(() => Click(browser, stampa));
+                    Assert.EndsWith(".pdf", pdf);
+                    // The report's table of the participants (its cells are too narrow to read back).
+                    Assert.Contains(@"Partecipanti \(2\)", TestoPdf(pdf));
+                }
+
+                browser.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == rossi.Id.ToString()).Selected = true;
+                Assert.Equal(rossi.Id, browser.ListResult_SelectedRowId);
+                string attestato = Aperto(() => Click(browser, "stampaAttestatoToolStripMenuItem_Click"));
+                Assert.EndsWith(".pdf", attestato);
+                Assert.Contains("Rossi", TestoPdf(attestato));
+            }
+        }
+
+        [Fact]
+        public void Desk_AnUnknownTaxCodeRecordsNothing_AndNoStatusChosenIsAnswered()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            NuovoPartecipante(corso, s1, "Rossi");
+            NuovoPartecipante(corso, s1, "Bianchi");
+
+            using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
+            {
+                Assert.True(desk.trovato);
+                TextBox cf = (TextBox)Campo(desk, "txtCodiceFiscale");
+                cf.Text = "ZZZZZZ99Z99Z999Z";
+                Click(desk, "btnSearch_Click");
+                Assert.Empty(desk.ListResult.Items);
+                Assert.Equal("", cf.Text);
+
+                // With no status chosen the desk lists every status.
+                ((ComboBox)Campo(desk, "cbTipoStatoIscrizione")).SelectedIndex = -1;
+                Click(desk, "btnSearch_Click");
+                Assert.Equal(2, desk.ListResult.Items.Count);
+            }
+            Assert.Equal(0L, Convert.ToInt64(DbHelper.Scalar("SELECT COUNT(*) FROM CMDANPAccessi WHERE IdCorso = @p0", corso.Id)));
+        }
+
+        [Fact]
+        public void Attendance_StampsOfAParticipant_ASecondExitIsRefused_AndTheCourseListsShowThem()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi");
+
+            using (FormUserPresenzeCorso presenze = new FormUserPresenzeCorso(corso.Id, rossi.Id, CMDGUIFormMode.Insert))
+            {
+                presenze.Show();
+                presenze.btnAccettazione.PerformClick();
+                presenze.btnIngresso.PerformClick();
+                presenze.btnUscita.PerformClick();
+                presenze.btnUscita.PerformClick();
+                Assert.Equal(new[] { "Accettazione", "Ingresso", "Uscita" }, Righe(presenze, 1));
+                Assert.Equal(CMDGUIFormResult.OK, presenze.Result);
+            }
+            Assert.True(CMDCommon.SessionUserAccess(corso.Id, bianchi.CodiceFiscale, s1.Id, "I").Rows.Count == 1);
+
+            using (FormUserPresenzeInSala sala = new FormUserPresenzeInSala(corso.Id, CMDGUIFormMode.ENTERING))
+            {
+                ComboBox tipo = (ComboBox)Campo(sala, "CBTipoRicerca");
+                Assert.Equal(3, sala.ListResult.Items.Count);            // Ingressi: the acceptance and the two entries
+                tipo.SelectedItem = "Lista Timbrature";
+                Assert.Equal(4, sala.ListResult.Items.Count);
+                tipo.SelectedItem = "Tempo Reale";
+                Assert.Equal(new[] { bianchi.CodiceFiscale }, sala.ListResult.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                Assert.Contains(bianchi.CodiceFiscale, Esportato(() => Click(sala, "tsbDownload_Click")));
+                string stampato = Aperto(() => Click(sala, "button1_Click"));
+                string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "Presenze.pdf");
+                Assert.Contains(bianchi.CodiceFiscale, TestoPdf(pdf));
+                Assert.EndsWith(".pdf", stampato);
+            }
+
+            using (FormUserPresenzeBrowser registro = new FormUserPresenzeBrowser(corso.Id, CMDGUIFormMode.ENTERING))
+            {
+                ListViewItem r = registro.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == rossi.CodiceFiscale);
+                Assert.NotEqual("", r.SubItems[4].Text);     // ultima uscita
+                Assert.Equal("3", r.SubItems[5].Text);
+                ListViewItem b = registro.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == bianchi.CodiceFiscale);
+                Assert.Equal("", b.SubItems[4].Text);
+            }
+        }
+
+        [Fact]
+        public void DeskEnrolment_TheNewRegistrationIsSavedInTheCourse()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP dallaTessera = new CMDANP { Cognome = "Gialli", Nome = "Luca", CodiceFiscale = "GLLLCU80A01H501C", Sesso = "M", Mail = "luca@localhost",
+                DataNascita = new DateTime(1980, 1, 1), TipoStatoIscrizione = 1, DataInserimento = DateTime.Now };
+            using (FormANPSO form = new FormANPSO(corso.Id, dallaTessera))
+            {
+                form.Show();
+                form.buttonOk.PerformClick();
+                Assert.Equal(CMDGUIFormResult.OK, form.Result);
+            }
+            DataTable iscritto = DbHelper.GetTable("SELECT IdCorso, Cognome FROM CMDANP WHERE Id = @p0", dallaTessera.Id);
+            Assert.Equal(corso.Id, (int)iscritto.Rows[0]["IdCorso"]);
+        }
+    }
+}
