@@ -69,7 +69,14 @@ case "${1:-}" in
     export PATH="$PWD/stubs/Opener:$PATH"
     # The test runner shadow-copies EldaVio.exe elsewhere: the native stand-in is found by this path.
     export LD_LIBRARY_PATH="$PWD/tests/EldaVio.Tests/bin/Debug/net48${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
-    xvfb-run -a dotnet test tests/EldaVio.Tests/EldaVio.Tests.csproj -nologo -v q --logger "console;verbosity=normal"
+    # Mono's libgdiplus can abort the test host while it frees a font (a native double free on
+    # the finalizer thread, not in this project's code): a run that ends that way is run again once.
+    log=$(mktemp)
+    if ! xvfb-run -a dotnet test tests/EldaVio.Tests/EldaVio.Tests.csproj -nologo -v q --logger "console;verbosity=normal" 2>&1 | tee "$log"; then
+      grep -q "Test host process crashed" "$log" || exit 1
+      echo "The test host crashed in native code: the tests run again."
+      xvfb-run -a dotnet test tests/EldaVio.Tests/EldaVio.Tests.csproj -nologo -v q --logger "console;verbosity=normal"
+    fi
     ;;
   start)
     install_packages
