@@ -51,6 +51,8 @@ templates() {
 drive_c() {
   mkdir -p "$1/download" "$1/c:/pdt"
   ln -sfn ../../download "$1/c:/pdt/xls"
+  # Presenze.pdf and the printed pages are written on the user's desktop, as on a desktop machine.
+  mkdir -p "$HOME/Desktop"
 }
 
 build() {

@@ -51,7 +51,7 @@ namespace EldaVio
 
             BtnOk.Click += (s, e) => { Result = CMDGUIFormResult.OK; Close(); };
             BtnAnnulla.Click += (s, e) => { Result = CMDGUIFormResult.Cancel; Close(); };
-            lnkPagina.LinkClicked += (s, e) => Process.Start(m_SiteAccessPage);
+            lnkPagina.LinkClicked += (s, e) => OpenFile(m_SiteAccessPage);
         }
         #endregion
 

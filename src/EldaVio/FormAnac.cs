@@ -430,7 +430,7 @@ namespace EldaVio
             btnPubblica.Enabled = true;
             try
             {
-                Process.Start(CMDCommon.Getkey("AnacValidator"));
+                OpenFile(CMDCommon.Getkey("AnacValidator"));
                 Process.Start("explorer.exe", @"c:\pdt\anac");
             }
             catch (Exception ex)
@@ -507,7 +507,7 @@ namespace EldaVio
 
                 try
                 {
-                    Process.Start(CMDCommon.Getkey("AnacAddress"));
+                    OpenFile(CMDCommon.Getkey("AnacAddress"));
                 }
                 catch (Exception ex)
                 {

@@ -436,7 +436,7 @@ namespace EldaVio
 
                 // The config value is a format string: {0} takes the message Id and {1} takes the
                 // "&page=" suffix.
-                Process.Start(string.Format(urlNewsPageAndParams, m_Entity.Id, "&page=" + nodo));
+                OpenFile(string.Format(urlNewsPageAndParams, m_Entity.Id, "&page=" + nodo));
             }
         }
 
@@ -847,7 +847,7 @@ namespace EldaVio
                     File.WriteAllBytes(localPath, lista);
 
                     // Opens the file with the program Windows associates with its extension.
-                    Process.Start(localPath);
+                    OpenFile(localPath);
                 }
                 catch (Exception ee)
                 {

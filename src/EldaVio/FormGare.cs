@@ -432,7 +432,7 @@ namespace EldaVio
             // TypeCode throws here.
             string page = (Convert.ToInt32(m_Entity.TypeCode)-1000).ToString();
 
-			Process.Start(string.Format(urlNewsPageAndParams,m_Entity.Id,"&page="+page));
+			OpenFile(string.Format(urlNewsPageAndParams,m_Entity.Id,"&page="+page));
 		
 			}
 
@@ -1588,7 +1588,7 @@ namespace EldaVio
 						// and the error is shown in the catch.
 						if (!Uri.TryCreate(link, UriKind.Absolute, out linkUri) || linkUri.IsFile || linkUri.IsUnc)
 							throw new InvalidOperationException("Collegamento non valido: " + link);
-						Process.Start(linkUri.AbsoluteUri);
+						OpenFile(linkUri.AbsoluteUri);
 					}
 					catch (Exception ex)
 					{
@@ -1616,7 +1616,7 @@ namespace EldaVio
 						// the file name must already exist. An existing file of the same name is
 						// overwritten.
 						File.WriteAllBytes(localPath, content);
-						Process.Start(localPath);
+						OpenFile(localPath);
 					}
 					catch (Exception ex)
 					{

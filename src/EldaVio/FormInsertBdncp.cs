@@ -422,7 +422,7 @@ namespace EldaVio
         private void btnXLSesp_Click(object sender, EventArgs e)
         {
             string path = @System.Configuration.ConfigurationManager.AppSettings["PathXlsDownload"];
-            Process.Start(path + @"\scarto.csv");
+            OpenFile(path + @"\scarto.csv");
         }
 
         private void FormImportFromXLS_Load(object sender, EventArgs e)

@@ -283,7 +283,7 @@ namespace EldaVio
             }
 
             // Open browser
-            Process.Start(String.Format(urlNewsPageAndParams, m_Entity.Id));
+            OpenFile(String.Format(urlNewsPageAndParams, m_Entity.Id));
         }
 
         private void FormMessageSpooler_FormClosing(object sender, FormClosingEventArgs e)
@@ -623,7 +623,7 @@ namespace EldaVio
                         throw new IOException("Percorso dell'allegato non valido: " + file);
 
                     File.WriteAllBytes(localFile, pdfFile);
-                    System.Diagnostics.Process.Start(localFile);
+                    OpenFile(localFile);
                 }
                 catch (Exception ex)
                 {

@@ -163,7 +163,7 @@ namespace EldaVio
 
             string xlsPath = System.Configuration.ConfigurationManager.AppSettings["PathXlsDownload"];
             // Opens the file with the application Windows associates with .xlsx.
-            System.Diagnostics.Process.Start(xlsPath + "\\" + nomeFile);
+            TCS.Desk.UI.Forms.FormBase.OpenFile(xlsPath + "\\" + nomeFile);
  
             
 

@@ -228,7 +228,7 @@ namespace EldaVio
             string path = System.Configuration.ConfigurationManager.AppSettings["PathXlsDownload"];
 
             // The file opens in whatever application the shell associates with its extension.
-            System.Diagnostics.Process.Start(path + "\\" + nomeFile);
+            TCS.Desk.UI.Forms.FormBase.OpenFile(path + "\\" + nomeFile);
 
         }
 

@@ -276,21 +276,93 @@ namespace EldaVio.Tests
             }
         }
 
+        #region Registrazione (FormTsRequest)
+        private static readonly string CardFile = System.Configuration.ConfigurationManager.AppSettings["SmartCardFile"];
+
+        /// <summary>Puts in the reader a card with these surname and tax code (no card for null), with no earlier registration of the code.</summary>
+        private static void Tessera(string cognome, string cf)
+        {
+            File.Delete(CardFile);
+            DbHelper.Execute("DELETE FROM CMDANP WHERE CodiceFiscale IN (@p0, @p1)", "VRDGPP13R10B034H", "BNCMRA85M52F205J");
+            if (cognome == null) return;
+            string[] campi = { "1001", "01022020", "01022026", cognome, "GIUSEPPE", "10101913", "M", "", cf, "1", "BUSSETO (PR)", "", "", "MILANO (MI)", "VIA MANZONI 12", "1" };
+            string record = string.Concat(campi.Select(c => c.Length.ToString("X2") + c));
+            File.WriteAllText(CardFile, record.Length.ToString("X6") + record);
+        }
+
+        /// <summary>
+        /// Types the code and presses OK on the desk's registration; gives the messages and the card
+        /// FormANPSO opened with, completed as the operator would (mail, and a name the code lacks) and saved.
+        /// </summary>
+        private static System.Collections.Generic.List<string> Registra(int idCorso, string digitato, out CMDANP aperto)
+        {
+            CMDANP anp = null;
+            System.Collections.Generic.List<string> messaggi;
+            using (FormTsRequest form = new FormTsRequest { idcorso = idCorso })
+            {
+                form.Show();
+                ((TextBox)Campo(form, "tbCodFisc")).Text = digitato;
+                messaggi = Dialogs.Answering(() => Click(form, "BtnOk_Click"), new string[0], f =>
+                {
+                    FormANPSO so = f as FormANPSO;
+                    if (so == null || anp != null) { f.Close(); return; }
+                    anp = (CMDANP)so.Entity;
+                    if (so.txtCognome.Text == "") { so.txtCognome.Text = "BIANCHI"; so.txtNome.Text = "MARIA"; }
+                    so.txtMail.Text = "registrato@localhost";
+                    so.buttonOk.PerformClick();
+                });
+            }
+            aperto = anp;
+            return messaggi;
+        }
+
         [Fact]
-        public void DeskEnrolment_TheNewRegistrationIsSavedInTheCourse()
+        public void Registration_FromTheCard_SavesTheNewParticipantInTheCourse()
         {
             CMDACS s1, s2;
             CMDANC corso = NuovoCorso(out s1, out s2);
-            CMDANP dallaTessera = new CMDANP { Cognome = "Gialli", Nome = "Luca", CodiceFiscale = "GLLLCU80A01H501C", Sesso = "M", Mail = "luca@localhost",
-                DataNascita = new DateTime(1980, 1, 1), TipoStatoIscrizione = 1, DataInserimento = DateTime.Now };
-            using (FormANPSO form = new FormANPSO(corso.Id, dallaTessera))
-            {
-                form.Show();
-                form.buttonOk.PerformClick();
-                Assert.Equal(CMDGUIFormResult.OK, form.Result);
-            }
-            DataTable iscritto = DbHelper.GetTable("SELECT IdCorso, Cognome FROM CMDANP WHERE Id = @p0", dallaTessera.Id);
-            Assert.Equal(corso.Id, (int)iscritto.Rows[0]["IdCorso"]);
+            Tessera("VERDI", "VRDGPP13R10B034H");
+
+            CMDANP aperto;
+            Registra(corso.Id, "", out aperto);
+
+            Assert.Equal("VIA MANZONI 12", aperto.Indirizzo);
+            DataTable iscritto = DbHelper.GetTable("SELECT Cognome, Nome, DataNascita FROM CMDANP WHERE IdCorso = @p0 AND CodiceFiscale = @p1", corso.Id, "VRDGPP13R10B034H");
+            Assert.Equal("VERDI", iscritto.Rows[0]["Cognome"]);
+            Assert.Equal(new DateTime(1913, 10, 10), (DateTime)iscritto.Rows[0]["DataNascita"]);
+
+            // In the next course the earlier registration of the card's code is the source.
+            DbHelper.Execute("UPDATE CMDANP SET Cellulare = @p0, TipoStatoIscrizione = 3 WHERE CodiceFiscale = @p1", "3331234567", "VRDGPP13R10B034H");
+            CMDANC altro = NuovoCorso(out s1, out s2);
+            Registra(altro.Id, "", out aperto);
+            Assert.Equal("3331234567", aperto.Cellulare);
+            Assert.Equal(1, aperto.TipoStatoIscrizione);
+            Assert.Equal(2, DbHelper.GetTable("SELECT Id FROM CMDANP WHERE CodiceFiscale = @p0", "VRDGPP13R10B034H").Rows.Count);
         }
+
+        [Fact]
+        public void Registration_ATypedCodeWithoutCardIsDecoded_AWrongOrDifferingCodeIsRefused()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP aperto;
+
+            Tessera(null, null);
+            Assert.Equal(new[] { "Codice Fiscale non Valido" }, Registra(corso.Id, "BNCMRA85M52F205X", out aperto));
+            Assert.Null(aperto);
+
+            Registra(corso.Id, "BNCMRA85M52F205J", out aperto);
+            Assert.Equal(new DateTime(1985, 8, 12), aperto.DataNascita);
+            Assert.Equal("F", aperto.Sesso);
+            Assert.Equal("F205", aperto.CittaNascita);
+            Assert.Equal(1, DbHelper.GetTable("SELECT Id FROM CMDANP WHERE IdCorso = @p0 AND CodiceFiscale = @p1", corso.Id, "BNCMRA85M52F205J").Rows.Count);
+
+            Tessera("VERDI", "VRDGPP13R10B034H");
+            Assert.Equal(new[] { "Non è possibile inserire la tessera sanitaria ed il codice fiscale contemporaneamente, utilizzare una scelta alla volta" },
+                Registra(corso.Id, "BNCMRA85M52F205J", out aperto));
+            Assert.Null(aperto);
+            File.Delete(CardFile);
+        }
+        #endregion
     }
 }

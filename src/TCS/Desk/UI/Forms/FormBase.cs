@@ -29,7 +29,15 @@ namespace TCS.Desk.UI.Forms
         {
             string path = Path.Combine(Path.GetTempPath(), string.Format("{0}_{1:yyyyMMddHHmmssfff}.pdf", Name, DateTime.Now));
             File.WriteAllBytes(path, pdf);
-            // Mono cannot hand a document to the program of its type: on Linux the desktop's opener opens it.
+            OpenFile(path);
+        }
+
+        /// <summary>
+        /// Opens a document or an address with the program the system uses for it. Mono hands
+        /// neither to that program: on Linux the desktop's opener opens it.
+        /// </summary>
+        public static void OpenFile(string path)
+        {
             if (Environment.OSVersion.Platform == PlatformID.Unix)
                 Process.Start("xdg-open", "\"" + path + "\"");
             else

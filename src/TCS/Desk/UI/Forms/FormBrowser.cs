@@ -307,15 +307,6 @@ namespace TCS.Desk.UI.Forms
             OpenFile(path);
         }
 
-        // Mono cannot hand a document to the program of its type: on Linux the desktop's opener opens it.
-        private static void OpenFile(string path)
-        {
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + path + "\"");
-            else
-                Process.Start(path);
-        }
-
         /// <summary>True when the service answered without error; otherwise shows the error.</summary>
         protected bool ShowError(TCS.Data.WS.Helpers.CMDWSXResponse response)
         {
