@@ -79,7 +79,7 @@ namespace PDTLibrary.PDTCrystalService
         #region Report
         /// <summary>
         /// Il report di quel nome sui dati dati: una tabella per ogni DataTable, con una colonna per
-        /// ogni colonna di testo, numero o data (le immagini, byte[], non sono stampate).
+        /// ogni colonna; le immagini (byte[], come i codici QR e Code39) sono stampate nella cella.
         /// </summary>
         public byte[] GetBytesOfReport(string reportFile, DataSet data, string[] parameters, ref string error)
         {
@@ -95,7 +95,7 @@ namespace PDTLibrary.PDTCrystalService
                     Font cella = FontFactory.GetFont(FontFactory.HELVETICA, 7);
                     foreach (DataTable table in data.Tables)
                     {
-                        DataColumn[] colonne = table.Columns.Cast<DataColumn>().Where(c => c.DataType != typeof(byte[])).ToArray();
+                        DataColumn[] colonne = table.Columns.Cast<DataColumn>().ToArray();
                         Paragraph nome = new Paragraph(table.TableName + " (" + table.Rows.Count + ")", FontFactory.GetFont(FontFactory.HELVETICA_BOLD, 11));
                         nome.SpacingBefore = 10;
                         nome.SpacingAfter = 6;
@@ -108,7 +108,10 @@ namespace PDTLibrary.PDTCrystalService
                             pdfTable.AddCell(new Phrase(c.ColumnName, intestazione));
                         foreach (DataRow row in table.Rows)
                             foreach (DataColumn c in colonne)
-                                pdfTable.AddCell(new Phrase(row[c] is DateTime ? ((DateTime)row[c]).ToString("dd/MM/yyyy HH:mm") : row[c].ToString(), cella));
+                                if (row[c] is byte[] && ((byte[])row[c]).Length > 0)
+                                    pdfTable.AddCell(new PdfPCell(iTextSharp.text.Image.GetInstance((byte[])row[c]), true));
+                                else
+                                    pdfTable.AddCell(new Phrase(row[c] is DateTime ? ((DateTime)row[c]).ToString("dd/MM/yyyy HH:mm") : row[c] is byte[] ? "" : row[c].ToString(), cella));
                         doc.Add(pdfTable);
                     }
                     doc.Close();

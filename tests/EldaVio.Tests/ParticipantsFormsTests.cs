@@ -193,8 +193,10 @@ namespace EldaVio.Tests
                 {
                     string pdf = Aperto(() => Click(browser, stampa));
                     Assert.EndsWith(".pdf", pdf);
-                    // The report's table of the participants (its cells are too narrow to read back).
+                    // The report's table of the participants (its cells are too narrow to read back),
+                    // with the codes of the tax codes as images.
                     Assert.Contains(@"Partecipanti \(2\)", TestoPdf(pdf));
+                    Assert.Matches(@"/\w+ Do\b", TestoPdf(pdf));
                 }
 
                 browser.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == rossi.Id.ToString()).Selected = true;
