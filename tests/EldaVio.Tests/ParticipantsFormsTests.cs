@@ -14,8 +14,8 @@ namespace EldaVio.Tests
 {
     /// <summary>
     /// The participant jobs run through the forms: FormANPBrowser (the course's participants),
-    /// FormANPUBrowser (the check-in desk), the participant card, the attendance forms. Only the
-    /// paths that open no modal window are run here; the others are run in the program.
+    /// FormANPUBrowser (the check-in desk), the participant card, the attendance forms; the modal
+    /// windows they open are answered through Dialogs.
     /// </summary>
     public class ParticipantsFormsTests
     {
@@ -274,6 +274,300 @@ namespace EldaVio.Tests
                 ListViewItem b = registro.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == bianchi.CodiceFiscale);
                 Assert.Equal("", b.SubItems[4].Text);
             }
+        }
+
+        /// <summary>The browser as FormACSBrowser's "Partecipanti" opens it, shown, with the row of anp selected.</summary>
+        private static FormANPBrowser Browser(CMDANC corso, CMDACS sessione, CMDANP anp)
+        {
+            FormANPBrowser browser = new FormANPBrowser(0, CMDGUIFormMode.Select, corso.Id, sessione.Id, false);
+            browser.Show();
+            browser.ListResult.SelectedItems.Clear();
+            Riga(browser, anp.Id).Selected = true;
+            return browser;
+        }
+
+        private static ListViewItem Riga(TCS.Desk.UI.Forms.FormBrowser browser, int id)
+        {
+            return browser.ListResult.Items.Cast<ListViewItem>().SingleOrDefault(i => i.Text == id.ToString());
+        }
+
+        private static DataTable Posta(string mailTo)
+        {
+            return DbHelper.GetTable("SELECT Template, TemplateParams, AttachmentName, AttachmentPath FROM CMDDATMailBox WHERE MailTo = @p0 ORDER BY Id", mailTo);
+        }
+
+        [Fact]
+        public void ANPBrowser_AggiungiAndGestionePartecipante_SaveThroughTheCard_AndTheListShowsIt()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            using (FormANPBrowser browser = Browser(corso, s1, rossi))
+            {
+                Dialogs.Answering(() => ((ToolStripButton)Campo(browser, "tsbInsert")).PerformClick(), new string[0], f =>
+                {
+                    FormANP card = (FormANP)f;
+                    card.txtCognome.Text = "Gialli";
+                    card.txtNome.Text = "Ugo";
+                    card.txtCodiceFiscale.Text = "GLLGUO80A01H501C";
+                    card.txtMail.Text = "ugo.gialli@localhost";
+                    card.cbSessione.SelectedIndex = 1;
+                    card.buttonOk.PerformClick();
+                });
+                Assert.Equal(new[] { "Gialli", "Rossi" }, Righe(browser, 4).OrderBy(x => x));
+
+                browser.ListResult.SelectedItems.Clear();
+                Riga(browser, rossi.Id).Selected = true;
+
+                Dialogs.Answering(() => ((ToolStripMenuItem)Campo(browser, "gestionePartecipanteToolStripMenuItem")).PerformClick(), new string[0], f =>
+                {
+                    FormANP card = (FormANP)f;
+                    Assert.Equal("Rossi", card.txtCognome.Text);
+                    card.txtCognome.Text = "Rossini";
+                    card.txtCodiceFiscale.Text = "RSSNNA80A41H501L";
+                    card.buttonOk.PerformClick();
+                });
+                Assert.Equal("Rossini", Riga(browser, rossi.Id).SubItems[4].Text);
+            }
+        }
+
+        [Fact]
+        public void ANPBrowser_ChangesTheStatusOfTheCheckedRows()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi");
+            CMDANP verdi = NuovoPartecipante(corso, s1, "Verdi");
+            using (FormANPBrowser browser = Browser(corso, s1, rossi))
+            {
+                Riga(browser, rossi.Id).Checked = Riga(browser, bianchi.Id).Checked = true;
+                ComboBox nuovo = (ComboBox)Campo(browser, "cbTipoStatoIscrizioneEdit");
+                System.Collections.Generic.List<string> messaggi = Dialogs.Answering(
+                    () => nuovo.SelectedItem = nuovo.Items.Cast<CMDENUGenericCode>().Single(i => i.Code == "3"), new[] { "Yes" });
+
+                Assert.Equal(new[] { "Confermi il passaggio allo stato \"Confermato\" di 2 record?" }, messaggi);
+                Assert.Equal(new[] { "Confermato", "Confermato", "Iscritto" },
+                    new[] { rossi, bianchi, verdi }.Select(a => Riga(browser, a.Id).SubItems[6].Text));
+                Assert.Equal(new[] { rossi.Id, bianchi.Id }.OrderBy(x => x), browser.ListResult_CheckedId.OrderBy(x => x));
+                Assert.Equal(-1, nuovo.SelectedIndex);
+            }
+            Assert.True(bianchi.Load(bianchi.Id));
+            Assert.Equal(3, bianchi.TipoStatoIscrizione);
+        }
+
+        [Fact]
+        public void ANPBrowser_QueuesTheParticipationPreRegistrationAndCancellationMails()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            string segreteria = Guid.NewGuid().ToString("N") + "@localhost";
+            CMDASO aso = new CMDASO { ASO_Descrizione = "Segreteria", ASO_EMAIL = segreteria };
+            Assert.True(aso.Save(), aso.LastError);
+            corso.SegreteriaId = aso.Id;
+            Assert.True(corso.Save(), corso.LastError);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi");
+            using (FormANPBrowser browser = Browser(corso, s1, rossi))
+            {
+                Riga(browser, bianchi.Id).Checked = true;
+                System.Collections.Generic.List<string> messaggi = Dialogs.Answering(() =>
+                {
+                    ((ToolStripMenuItem)Campo(browser, "partecipazione_All_Single")).PerformClick();          // the selected row, to both
+                    ((ToolStripMenuItem)Campo(browser, "partecipazione_User_Multi")).PerformClick();          // pre-registration, checked rows
+                    ((ToolStripMenuItem)Campo(browser, "partecipazione_Segreteria_Multi")).PerformClick();    // pre-registration to the S.O.
+                    ((ToolStripMenuItem)Campo(browser, "annullamento_ConRichiamo_Multi")).PerformClick();     // cancellation of the selected row
+                    ((ToolStripMenuItem)Campo(browser, "annullamento_SenzaRichiamo_Single")).PerformClick();  // cancellation of the checked rows
+                }, new string[0]);
+                Assert.Equal(5, messaggi.Count(m => m.StartsWith("Operazione co")));
+            }
+            Assert.Equal(new[] { "coursesubscription.html", "courseparticipantconfirmation.html" }, Posta(rossi.Mail).Rows.Cast<DataRow>().Select(r => r["Template"]));
+            DataTable perBianchi = Posta(bianchi.Mail);
+            Assert.Equal(new[] { "coursesubscription.html", "courseparticipantconfirmation.html" }, perBianchi.Rows.Cast<DataRow>().Select(r => r["Template"]));
+            Assert.Contains("RICHIAMO%%%NO", (string)perBianchi.Rows[1]["TemplateParams"]);
+            Assert.Contains("RICHIAMO%%%SI", (string)Posta(rossi.Mail).Rows[1]["TemplateParams"]);
+            DataTable perSegreteria = Posta(segreteria);
+            Assert.Equal(2, perSegreteria.Rows.Count);
+            Assert.All(perSegreteria.Rows.Cast<DataRow>(), r => Assert.Equal("coursesubscriptionsecretary.html", r["Template"]));
+            Assert.Contains("IDPARTECIPANTE%%%" + bianchi.Id, (string)perSegreteria.Rows[1]["TemplateParams"]);
+        }
+
+        [Fact]
+        public void ANPBrowser_QueuesTheCertificatesWithTheirPdf_AnAttendanceCertificateNeedsARecordedAccess()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi");
+            CMDCommon.SessionUserAccess(corso.Id, rossi.CodiceFiscale, s1.Id, "I");
+            System.Collections.Generic.List<string> messaggi;
+            using (FormANPBrowser browser = Browser(corso, s1, rossi))
+            {
+                Riga(browser, rossi.Id).Checked = Riga(browser, bianchi.Id).Checked = true;
+                messaggi = Dialogs.Answering(() =>
+                {
+                    ((ToolStripMenuItem)Campo(browser, "invioAttestatoToolStripMenuItem")).PerformClick();
+                    ((ToolStripMenuItem)Campo(browser, "invioAttestatoDiPartecipazioneToolStripMenuItem")).PerformClick();
+                    ((ToolStripButton)Campo(browser, "tsbAttestati")).PerformClick();
+                }, new string[0]);
+            }
+            // Notifica Avvenuto Invio is checked: each outcome has its own message.
+            Assert.Equal(new[] { "l'attestato al partecipante Anna Bianchi è stato correttamente inviato", "l'attestato al partecipante Anna Rossi è stato correttamente inviato",
+                "l'attestato al partecipante Anna Rossi è stato correttamente inviato", "Invio attestati effettuato correttamente" }, messaggi.Where((m, i) => i != 2));
+            Assert.StartsWith("Attenzione non è possibile inviare l'attestato al partecipante Anna Bianchi\nNessuna presenza registrata per il partecipante", messaggi[2]);
+
+            // ECM, attendance and "Invia Attestati" for Rossi; the secretariat has a copy of the first two.
+            DataTable perRossi = Posta(rossi.Mail);
+            Assert.Equal(3, perRossi.Rows.Count);
+            Assert.Equal(2, Posta(CMDCommon.Getkey("SegreteriaECMMail")).Rows.Cast<DataRow>()
+                .Count(r => ((string)r["TemplateParams"]).Contains(rossi.CodiceFiscale)));
+            foreach (DataRow r in perRossi.Rows)
+            {
+                Assert.Equal("coursecertificate.html", r["Template"]);
+                string pdf = (CMDCommon.Getkey("AttachmentSpoolRoot") + "\\" + r["AttachmentPath"]).Replace('\\', '/');
+                Assert.Contains("Rossi", TestoPdf(pdf));
+            }
+            Assert.Equal(2, Posta(bianchi.Mail).Rows.Count);
+        }
+
+        [Fact]
+        public void ANPBrowser_PresenzeStampsTheSelectedParticipant()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            using (FormANPBrowser browser = Browser(corso, s1, rossi))
+            {
+                Dialogs.Answering(() => ((ToolStripMenuItem)Campo(browser, "presenzeToolStripMenuItem")).PerformClick(), new string[0], f =>
+                {
+                    FormUserPresenzeCorso presenze = (FormUserPresenzeCorso)f;
+                    presenze.btnIngresso.PerformClick();
+                    presenze.Close();
+                });
+            }
+            Assert.Equal("I", DbHelper.Scalar("SELECT Operazione FROM CMDANPAccessi WHERE IdAnp = @p0", rossi.Id));
+        }
+
+        [Fact]
+        public void ANPBrowser_CopiaAlCorso_PutsTheCheckedParticipantInTheCoursePicked_AndCloses()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANC altro = new CMDANC { Titolo = "Corso " + Guid.NewGuid().ToString("N"), TipoStato = 10, TipoEvento = 1, DataInizio = DateTime.Today.AddDays(12).AddHours(9), DataFine = DateTime.Today.AddDays(12).AddHours(17) };
+            Assert.True(altro.Save(), altro.LastError);
+            FormANPBrowser browser = Browser(corso, s1, rossi);
+            Assert.Equal(new[] { "Selezionare un solo Partecipante da copiare" }, Dialogs.Answering(() => Click(browser, "copiaAlCorsoToolStripMenuItem_Click"), new string[0]));
+
+            Riga(browser, rossi.Id).Checked = true;
+            System.Collections.Generic.List<string> messaggi = null;
+            Dialogs.Answering(() => ((ToolStripMenuItem)Campo(browser, "copiaAlCorsoToolStripMenuItem")).PerformClick(), new string[0], f =>
+            {
+                if (messaggi != null) return;
+                FormSO so = (FormSO)f;
+                so.ListResult.SelectedItems.Clear();
+                Riga(so, altro.Id).Selected = true;
+                messaggi = Dialogs.Answering(() => ((ToolStripButton)Campo(so, "tsbSelezionaPerCopia")).PerformClick(), new[] { "Yes", "OK" });
+            });
+            Assert.StartsWith("ATTENZIONE!  Si è sicuri di voler spostare il partecipante: RossiAnna nel corso: '" + altro.Titolo, messaggi[0]);
+            Assert.Equal("Il Partecipante: Rossi Anna è stato aggiunto al corso: '" + altro.Titolo + "'.", messaggi[1]);
+            Assert.True(browser.IsDisposed);
+            DataTable copiato = DbHelper.GetTable("SELECT Cognome, DataInserimento FROM CMDANP WHERE IdCorso = @p0 AND CodiceFiscale = @p1", altro.Id, rossi.CodiceFiscale);
+            Assert.Equal("Rossi", copiato.Rows[0]["Cognome"]);
+            Assert.Equal(altro.DataInizio, (DateTime)copiato.Rows[0]["DataInserimento"]);
+        }
+
+        [Fact]
+        public void ANPBrowser_CopiaAndCopiaRiga_PutTheListAndTheRowOnTheClipboard_StampaBadgeShowsTheBadgeOrTheCard()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi");
+            using (FormANPBrowser browser = Browser(corso, s1, rossi))
+            {
+                ((ToolStripMenuItem)Campo(browser, "copiaToolStripMenuItem")).PerformClick();
+                Assert.Contains(bianchi.CodiceFiscale, Clipboard.GetText());
+                Assert.Contains(rossi.CodiceFiscale, Clipboard.GetText());
+                ((ToolStripMenuItem)Campo(browser, "copiaRigaToolStripMenuItem")).PerformClick();
+                Assert.StartsWith(rossi.Id + "\t" + corso.Id + "\t" + s1.Id + "\tAnna\tRossi\t" + rossi.CodiceFiscale + "\tIscritto\t", Clipboard.GetText());
+
+                ((ToolStripMenuItem)Campo(browser, "stampaBagdeToolStripMenuItem")).PerformClick();
+                using (FormSmartCardMELRETIXBadge badge = Application.OpenForms.OfType<FormSmartCardMELRETIXBadge>().Single())
+                    Assert.Equal("CF: " + rossi.CodiceFiscale, ((Label)Campo(badge, "lblCodiceFiscale")).Text);
+
+                // A participant with an issued card gets the card's own form.
+                CMDDATUserCard carta = new CMDDATUserCard { Nome = "Anna", Cognome = "Bianchi", CodiceFiscale = bianchi.CodiceFiscale, LuogoNascita = "Bari",
+                    ProvinciaNascita = "BA", DataNascita = new DateTime(1975, 4, 2), CATCode = "BA", TipoCarta = 1 };
+                Assert.True(carta.Save(), carta.LastError);
+                browser.ListResult.SelectedItems.Clear();
+                Riga(browser, bianchi.Id).Selected = true;
+                ((ToolStripMenuItem)Campo(browser, "stampaBagdeToolStripMenuItem")).PerformClick();
+                using (FormSmartCardMELRETIX scheda = Application.OpenForms.OfType<FormSmartCardMELRETIX>().Single())
+                    Assert.Equal(carta.Id, ((CMDDATUserCard)Campo(scheda, "m_UserCard")).Id);
+            }
+        }
+
+        [Fact]
+        public void Desk_OpenedByTheCourseListDoubleClick_ItsButtonsOpenTheAttendanceLists()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            corso.DataInizio = DateTime.Today.AddDays(15).AddHours(9);
+            corso.DataFine = corso.DataInizio.AddHours(8);
+            corso.TipoEvento = 1;
+            Assert.True(corso.Save(), corso.LastError);
+            string aperto = null;
+            using (FormSO so = new FormSO(0, CMDGUIFormMode.Edit))
+            {
+                so.Show();
+                so.ListResult.SelectedItems.Clear();
+                Riga(so, corso.Id).Selected = true;
+                Dialogs.Answering(() => Click(so, "lvResult_DoubleClick"), new string[0], f => { aperto = f.Text; f.Close(); });
+            }
+            Assert.EndsWith(" - Corso: " + corso.Titolo, aperto);
+
+            System.Collections.Generic.List<Type> liste = new System.Collections.Generic.List<Type>();
+            using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
+                Dialogs.Answering(() => { Click(desk, "button1_Click"); Click(desk, "button2_Click"); }, new string[0], f => { liste.Add(f.GetType()); f.Close(); });
+            Assert.Equal(new[] { typeof(FormUserPresenzeBrowser), typeof(FormUserPresenzeInSala) }, liste);
+        }
+
+        [Fact]
+        public void Desk_TaxCodeAndEnterRecordsTheAccessOfTheChosenMode_ThroughTheAccessPage_ASecondExitIsRefused()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            NuovoPartecipante(corso, s1, "Bianchi");
+            System.Collections.Generic.List<string> pagine = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> messaggi;
+            using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
+            {
+                desk.Show();
+                TextBox cf = (TextBox)Campo(desk, "txtCodiceFiscale");
+                MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                messaggi = Dialogs.Answering(() =>
+                {
+                    foreach (string bottone in new[] { "BTNAccettazione", "BTNIngresso", "BTNUscita", "BTNUscita" })
+                    {
+                        ((Button)Campo(desk, bottone)).PerformClick();
+                        cf.Text = rossi.CodiceFiscale.ToLower();
+                        keyPress.Invoke(cf, new object[] { new KeyPressEventArgs('\r') });
+                    }
+                }, new string[0], f =>
+                {
+                    FormAccessoCorsi accesso = (FormAccessoCorsi)f;
+                    if (!accesso.Visible) return;
+                    pagine.Add(((Label)Campo(accesso, "lblOperazione")).Text.Split(' ')[0] + " " + ((LinkLabel)Campo(accesso, "lnkPagina")).Text);
+                    accesso.BtnOk.PerformClick();
+                });
+                Assert.Equal("", cf.Text);
+            }
+            Assert.Equal(new[] { "Partecipante già in uscita" }, messaggi);
+            string pagina = CMDCommon.Getkey("SiteUrl") + "accessocorso?idcorso=" + corso.Id + "&idsessione=" + s1.Id + "&idanp=" + rossi.Id + "&modo=";
+            Assert.Equal(new[] { "ACCETTAZIONE " + pagina + "A", "INGRESSO " + pagina + "I", "USCITA " + pagina + "U" }, pagine);
+            Assert.Equal(new object[] { "A", "I", "U" }, DbHelper.GetTable("SELECT Operazione FROM CMDANPAccessi WHERE IdAnp = @p0 ORDER BY Id", rossi.Id).Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         #region Registrazione (FormTsRequest)
