@@ -37,7 +37,7 @@ namespace EldaVio.Tests
         }
 
         [Fact]
-        public void CourseList_ListsTheDateRange_TheMenuCopiesTheRow()
+        public void CourseList_ListsTheDateRange_TheMenuCopiesTheRowAndTheList()
         {
             CMDANC inRange = NewCourse(DateTime.Today.AddDays(10).AddHours(9));
             CMDANC outOfRange = NewCourse(DateTime.Today.AddYears(2));
@@ -54,6 +54,13 @@ namespace EldaVio.Tests
                 ContextMenuStrip menu = Field<ContextMenuStrip>(form, "toolMenu");
                 menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Copia Riga").PerformClick();
                 Assert.StartsWith(inRange.Id + "\t\t" + inRange.Titolo + "\t", Clipboard.GetText());
+
+                // Copia: the whole list, its headings first.
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Copia").PerformClick();
+                string[] lines = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+                Assert.StartsWith("Id\t", lines[0]);
+                Assert.Equal(form.ListResult.Items.Count + 1, lines.Length);
+                Assert.Contains(inRange.Id + "\t\t" + inRange.Titolo + "\t", Clipboard.GetText());
             }
         }
 
@@ -66,6 +73,44 @@ namespace EldaVio.Tests
                 form.Show();
                 Assert.True(Field<ToolStripButton>(form, "tsbSelezionaPerCopia").Visible);
                 Assert.NotNull(ItemOf(form, corso.Id));
+            }
+        }
+
+        [Fact]
+        public void Speakers_TheCertificateIsPrintedToTheOpener_SentItIsQueuedTwice_WithoutMailItIsRefused()
+        {
+            CMDANC corso = NewCourse(new DateTime(2032, 5, 6, 9, 0, 0));
+            string mail = Guid.NewGuid().ToString("N") + "@localhost";
+            CMDANR conMail = new CMDANR { Nome = "Anna", Cognome = "Bianchi", Email = mail };
+            CMDANR senzaMail = new CMDANR { Nome = "Luca", Cognome = "Verdi" };
+            Assert.True(conMail.Save() && senzaMail.Save());
+            CMDARS relatore = new CMDARS(0, corso.Id, conMail.Id, string.Empty, 1, 2);
+            CMDARS altro = new CMDARS(0, corso.Id, senzaMail.Id, string.Empty, 1, 2);
+            Assert.True(relatore.Save() && altro.Save());
+
+            using (FormARSBrowser browser = new FormARSBrowser(0, corso.Id, CMDGUIFormMode.toView))
+            {
+                browser.Show();
+                browser.ListResult.SelectedItems.Clear();
+                ItemOf(browser, relatore.Id).Selected = true;
+
+                string log = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opened.log");
+                System.IO.File.Delete(log);
+                Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
+                Field<ToolStripMenuItem>(browser, "stampaAttestatoToolStripMenuItem").PerformClick();
+                for (int i = 0; i < 50 && !System.IO.File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                string pdf = System.IO.File.ReadAllText(log).Trim().Substring("xdg-open ".Length);
+                Assert.StartsWith("%PDF", System.IO.File.ReadAllText(pdf));
+
+                System.Collections.Generic.List<string> shown = Dialogs.Answering(() => Field<ToolStripMenuItem>(browser, "inviaAttestatoToolStripMenuItem").PerformClick(), new[] { "OK" });
+                Assert.Equal(new[] { "l'attestato al relatore Anna Bianchi è stato correttamente inviato" }, shown);
+                DataTable queued = DbHelper.GetTable("SELECT MailTo FROM CMDDATMailBox WHERE Template = @p0 ORDER BY Id DESC LIMIT 2", "coursecertificaterelatore.html");
+                Assert.Equal(new[] { "segreteria.ecm@localhost", mail }, queued.Rows.Cast<DataRow>().Select(r => r["MailTo"].ToString()));
+
+                browser.ListResult.SelectedItems.Clear();
+                ItemOf(browser, altro.Id).Selected = true;
+                shown = Dialogs.Answering(() => Field<ToolStripMenuItem>(browser, "inviaAttestatoToolStripMenuItem").PerformClick(), new[] { "OK" });
+                Assert.Equal(new[] { "Attenzione non è possibile inviare l'attestato al partecipante Luca Verdi\nPer il relatore non è stata specificata un'email valida" }, shown);
             }
         }
 

@@ -21,6 +21,7 @@ namespace EldaVio.Tests
     /// executives' and payments' cards, driven through their own handlers. The message boxes
     /// they show are answered as a user would (nothing waits on them), and their texts checked.
     /// </summary>
+    [Collection("local servers")]
     public class ReportsFormsTests
     {
         #region Helpers
@@ -70,6 +71,17 @@ namespace EldaVio.Tests
             return Path.Combine(new CMDCATWebService().GetConfig("AttachmentSpoolRoot").Replace('\\', '/'), file);
         }
 
+        /// <summary>Runs act and returns what it gave the desktop's opener (the stand-in runs on its own: its line is waited for).</summary>
+        private static string Opened(Action act)
+        {
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opened.log");
+            File.Delete(log);
+            Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
+            act();
+            for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+            return File.ReadAllText(log).Trim();
+        }
+
         /// <summary>A year no other test uses, so that the year's lots are this test's only.</summary>
         /// <summary>A year of the last century with no record yet, so that a year's report holds this test's tenders alone.</summary>
         private static int NewYear()
@@ -83,7 +95,7 @@ namespace EldaVio.Tests
         #endregion
 
         [Fact]
-        public void Anac_CreatesTheYearsFile_AsksForAProcedureWithoutCode_PublishesIt_AndFetchesTheModule()
+        public void Anac_CreatesTheYearsFile_AsksForAProcedureWithoutCode_PublishesIt_FetchesTheModule_AndSendsItByPec()
         {
             int year = NewYear();
             SecureWS ws = new SecureWS();
@@ -127,15 +139,26 @@ namespace EldaVio.Tests
                 Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Spool(allegato["AllPath"].ToString())));
 
                 // Modulo Allegato PDF: the module is downloaded and given to Acrobat.exe.
-                string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "opened.log");
-                File.Delete(log);
-                Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
-                Assert.Empty(Answering(() => Click(form, "btnPDFAnac_Click"), new string[0]));
-                Assert.True(File.Exists(Path.Combine(System.Configuration.ConfigurationManager.AppSettings["PathDownload"], "ModuloAnac.pdf")));
-                // The stand-in runs on its own: wait for its line.
-                for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
-                Assert.Contains("Acrobat.exe", File.ReadAllText(log));
+                Assert.Contains("Acrobat.exe", Opened(() => Assert.Empty(Answering(() => Click(form, "btnPDFAnac_Click"), new string[0]))));
+                string modulo = Path.GetFullPath(Path.Combine(System.Configuration.ConfigurationManager.AppSettings["PathDownload"], "ModuloAnac.pdf"));
+                Assert.True(File.Exists(modulo));
                 Assert.True(Field<Button>(form, "btnPDFSend").Enabled);
+
+                // Invio Modulo all'ANAC: the module chosen in the file dialog goes by PEC to the ANAC address.
+                using (LocalServer sink = new LocalServer("-m smtpd -n -c DebuggingServer 127.0.0.1:2525", 2525))
+                {
+                    shown = Answering(() => Click(form, "btnPDFSend_Click"), new[] { "OK" }, d =>
+                    {
+                        d.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = modulo;
+                        d.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    });
+                    Assert.Equal(new[] { "Messaggio inviato correttamente" }, shown);
+                    string output = sink.WaitFor("END MESSAGE");
+                    Assert.Contains("Subject: Comunicazione dati L.190/2012", output);
+                    Assert.Contains("From: <pec@localhost>", output);
+                    Assert.Contains("anac@localhost", output);
+                    Assert.Contains("ModuloAnac.pdf", output);
+                }
             }
         }
 
@@ -152,7 +175,7 @@ namespace EldaVio.Tests
         }
 
         [Fact]
-        public void EdaReport_ControlFillsTheGrid_GenerationSavesTheEditedCig_AndPublishes()
+        public void EdaReport_ControlFillsTheGrid_GenerationSavesTheEditedCig_PublishesAndOpensIt()
         {
             DateTime day = new DateTime(NewYear(), 6, 15);
             string intCig = "INT_" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -193,11 +216,15 @@ namespace EldaVio.Tests
                 Assert.True(allegati.DataSet.Tables.Count > 0, allegati.ErrorDescription);
                 string spooled = Spool(allegati.DataSet.Tables[0].Rows[0]["AllPath"].ToString());
                 Assert.Equal(File.ReadAllBytes(xls), File.ReadAllBytes(spooled));
+
+                // Visualizza Report: the workbook goes to the desktop's opener.
+                string opened = Opened(() => Click(form, "btnPDFAnac_Click"));
+                Assert.Equal(Path.GetFullPath(xls), Path.GetFullPath(opened.Substring("xdg-open ".Length)));
             }
         }
 
         [Fact]
-        public void Riepilogo_WritesTheYearsTendersIntoTheWorkbook_AndPublishesIt()
+        public void Riepilogo_WritesTheYearsTendersIntoTheWorkbook_PublishesAndOpensIt()
         {
             int year = NewYear();
             CMDDATMessageSpooler tender = NewTender("1005", NewCig(), new DateTime(year, 2, 1), 3000m, "AFFIDAMENTO DIRETTO");
@@ -223,11 +250,15 @@ namespace EldaVio.Tests
                     .Rows.Cast<DataRow>().Single(r => r["description"].ToString().StartsWith("Riepilogo Contratti Anno " + year + " "));
                 string spooled = Spool(new CMDCATWebService().AllegatiGet(0, Convert.ToInt32(record["id"]), 0, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows[0]["AllPath"].ToString());
                 Assert.Equal(File.ReadAllBytes(xls), File.ReadAllBytes(spooled));
+
+                // The summary workbook is opened through the desktop's opener.
+                string opened = Opened(() => Click(form, "btnPDFAnac_Click"));
+                Assert.Equal(Path.GetFullPath(xls), Path.GetFullPath(opened.Substring("xdg-open ".Length)));
             }
         }
 
         [Fact]
-        public void Bdncp_CreatesTheRecordWithItsLinkAndTheManifestazioneEntry_NewClears_EmptyCigIsRefused()
+        public void Bdncp_CreatesTheRecordWithItsLinkAndTheManifestazioneEntry_AllegaListsIt_NewClears_EmptyCigIsRefused()
         {
             string cig = NewCig();
             using (FormInsertBdncp form = new FormInsertBdncp())
@@ -246,6 +277,15 @@ namespace EldaVio.Tests
                 Assert.Equal("LINK", link["AllEnuAllegatoType"]);
                 Assert.Equal("http://127.0.0.1/bdncp?cig=" + cig, link["AllPath"]);
                 Assert.True(Field<Button>(form, "btnAdd").Enabled);
+
+                // Allega: the attachment browser lists the record's link.
+                string[] listed = null;
+                Answering(() => Click(form, "btnAdd_Click"), new string[0], d =>
+                {
+                    listed = ((FormAttachmentBrowser)d).Controls.Find("lvResult", true).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    d.Close();
+                });
+                Assert.Equal(new[] { "http://127.0.0.1/bdncp?cig=" + cig }, listed);
 
                 Click(form, "btnNew_Click");
                 Assert.Equal("", Field<TextBox>(form, "txtCIG").Text);

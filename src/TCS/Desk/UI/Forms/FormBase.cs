@@ -34,12 +34,13 @@ namespace TCS.Desk.UI.Forms
 
         /// <summary>
         /// Opens a document or an address with the program the system uses for it. Mono hands
-        /// neither to that program: on Linux the desktop's opener opens it.
+        /// neither to that program: on Linux the desktop's opener opens it, the Windows path's
+        /// backslashes made slashes.
         /// </summary>
         public static void OpenFile(string path)
         {
             if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + path + "\"");
+                Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
             else
                 Process.Start(path);
         }
