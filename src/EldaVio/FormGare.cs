@@ -1605,7 +1605,9 @@ namespace EldaVio
 					byte[] content = ws.UTLGetByteFromServer(serverPath);
 					try
 					{
-						string localRoot = Path.GetFullPath("c:\\pdt\\");
+						// Written with '/', which GetFullPath also turns into the separator under
+						// Mono, so the root takes the same form as the path built from it below.
+						string localRoot = Path.GetFullPath("c:/pdt/");
 						// GetFullPath resolves ".." segments before the prefix test, so a stored
 						// name of "..\a.txt" resolves to c:\a.txt, which does not start with
 						// c:\pdt\, and is refused.

@@ -109,13 +109,14 @@ namespace PDTLibrary.Data
         }
 
         /// <summary>
-        /// With a card id, whether a draft (1999) made from that card is waiting; with a CIG,
-        /// whether the draft of its "Atti di affidamento" card (categoria 1062) is there.
+        /// With a card id, whether a draft (1999) made from that card is waiting (a new card, id 0,
+        /// has none); with a CIG, whether the draft of its "Atti di affidamento" card (categoria
+        /// 1062) is there.
         /// </summary>
         public bool isInBozze(int messageSpoolerId, string cig)
         {
             return Convert.ToInt64(DbHelper.Scalar(
-                "SELECT COUNT(*) FROM CMDDATMessageSpooler WHERE TypeCode = '1999' AND (@p0 = 0 OR FatherId = @p0) " +
+                "SELECT COUNT(*) FROM CMDDATMessageSpooler WHERE TypeCode = '1999' AND (@p0 = 0 AND @p1 <> '' OR @p0 <> 0 AND FatherId = @p0) " +
                 "AND (@p1 = '' OR (Categoria = '1062' AND Description LIKE '%' || @p1 || '%'))",
                 messageSpoolerId, cig ?? "")) > 0;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -83,6 +84,41 @@ namespace EldaVio.Tests
         private static DataRow GaraOf(int msdId)
         {
             return new CMDCATWebService().MSDGareGet(msdId, 0, "", "", "", "", "", "", 0, 0, "", "", DateTime.MinValue, DateTime.MinValue).DataSet.Tables[0].Rows.Cast<DataRow>().Single();
+        }
+
+        /// <summary>A published tender with its published act of award (FormAtti, as "Atti di Affidamento" makes it), which has a document.</summary>
+        private static CMDDATMessageSpooler PublishedTenderWithAct(string cig, decimal award)
+        {
+            CMDDATMessageSpooler tender = PublishedTender(cig, award);
+            CMDDATMessageSpooler atto = DraftAct(cig, tender.Subject, tender.InsertDate);
+            using (new FormAtti(atto, CMDGUIFormMode.Edit, 1999, "999", "", "", tender.Subject, false, true)) { }
+            return tender;
+        }
+
+        /// <summary>The act of award of a tender kept in drafts, with its document.</summary>
+        private static CMDDATMessageSpooler DraftAct(string cig, string subject, DateTime date)
+        {
+            CMDDATMessageSpooler atto = new CMDDATMessageSpooler();
+            using (FormAtti form = new FormAtti(atto, CMDGUIFormMode.Insert, 1062, "62", cig, "", subject, false, false))
+            {
+                form.dataPubblication = date;
+                Field<TextBox>(form, "txtTitolo").Text = "Determina";
+                Click(form, "buttonOkSave_Click");
+            }
+            new CMDCATWebService().AllegatiSet(0, atto.Id, atto.MSDId, "FILE", "Determina", "determina_" + cig + ".pdf", DateTime.Today, "operatore");
+            return atto;
+        }
+
+        private static List<string> Press(FormGare card, string handler, string[] answers, Action<Form> dialog = null)
+        {
+            return Dialogs.Answering(() => Click(card, handler), answers, dialog);
+        }
+
+        private static CMDDATMessageSpooler Loaded(int id)
+        {
+            CMDDATMessageSpooler message = new CMDDATMessageSpooler();
+            Assert.True(message.Load(id));
+            return message;
         }
         #endregion
 
@@ -330,6 +366,155 @@ namespace EldaVio.Tests
             tender.Load(tender.Id);
             Assert.Equal(nuovo, tender.Description);
             Assert.Equal(nuovo, GaraOf(tender.MSDId)["CIG"]);
+        }
+
+        [Fact]
+        public void FormGare_ANewTenderSavedIsADraftWithItsTenderRow_PubblicaMakesItPublicUnderItsType()
+        {
+            string cig = NewCig();
+            CMDDATMessageSpooler tender = new CMDDATMessageSpooler();
+            List<string> shown;
+            using (FormGare card = new FormGare(tender, CMDGUIFormMode.Insert, 1005, "Affidamenti Diretti"))
+            {
+                Field<TextBox>(card, "txtCIG").Text = cig;
+                Field<TextBox>(card, "txtBando").Text = "FORNITURA DI TONER";
+                Field<ComboBox>(card, "cbProceduraScelta").Text = "AFFIDAMENTO DIRETTO";
+                Field<TextBox>(card, "txtImpAggiudicazione").Text = 20000m.ToString("c2");
+                shown = Press(card, "buttonOkSave_Click", new string[0]);
+            }
+            Assert.Equal(new[] { "Record inserito con successo." }, shown);
+            Assert.Equal("1999", tender.TypeCode);
+            Assert.Equal("1005", tender.Categoria);
+            DataRow gara = GaraOf(tender.MSDId);
+            Assert.Equal(tender.Id, (int)gara["messagespoolerid"]);
+            Assert.Equal(cig, gara["CIG"]);
+            Assert.Equal(20000m, (decimal)gara["ImportoAggiudicazione"]);
+
+            // Pubblica on the draft reopened from the section, once its act of award is there.
+            CMDDATMessageSpooler atto = DraftAct(cig, "FORNITURA DI TONER", tender.InsertDate);
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+            {
+                card.Show();
+                Assert.True(Field<Button>(card, "btnPubblica").Visible);
+                shown = Press(card, "btnPubblica_Click", new[] { "OK", "No" });
+            }
+            Assert.Equal(new[] { "Record Pubblicato con successo.", "Inserire in Manifestazioni di interesse ?" }, shown);
+            CMDDATMessageSpooler published = Loaded(tender.Id);
+            Assert.Equal("1005", published.TypeCode);
+            Assert.Equal("", published.Categoria);
+            Assert.Equal("1062", Loaded(atto.Id).TypeCode);
+        }
+
+        [Fact]
+        public void FormGare_APublishedTenderSavedAgainGetsADraftChildWithItsParticipantsPaymentsAndAttachments_WhichPubblicaPutsInItsPlace()
+        {
+            string cig = NewCig();
+            CMDDATMessageSpooler tender = PublishedTenderWithAct(cig, 20000m);
+            SecureWS ws = new SecureWS();
+            ws.DettagliSet(0, tender.MSDId, "Alfa srl", 0, 0, 1, "01234567890", "", "", 1);
+            ws.PagamentiSet(0, tender.MSDId, "Acconto", 100m, DateTime.Today, "operatore", "Alfa srl", "", DateTime.MinValue);
+            ws.AllegatiSet(0, tender.Id, tender.MSDId, "FILE", "Contratto", "contratto_" + cig + ".pdf", DateTime.Today, "operatore");
+
+            CMDDATMessageSpooler child = Loaded(tender.Id);
+            List<string> shown;
+            using (FormGare card = new FormGare(child, CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+            {
+                Field<TextBox>(card, "txtBando").Text = "FORNITURA DI TONER E CARTA";
+                shown = Press(card, "buttonOkSave_Click", new[] { "Yes" });
+            }
+            Assert.Equal("Record inserito con successo.", shown.Last());
+            Assert.Equal(tender.Id, child.FatherId);
+            Assert.Equal("1999", child.TypeCode);
+            Assert.NotEqual(tender.MSDId, child.MSDId);
+            Assert.Equal("Alfa srl", ws.DettagliGet(0, child.MSDId, "", -1, -1, -1, "", "", "", -1).DataSet.Tables[0].Rows.Cast<DataRow>().Single()["ragionesociale"]);
+            Assert.Single(ws.PagamentiGet(0, child.MSDId, DateTime.MinValue, "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
+            Assert.Single(ws.AllegatiGet(0, child.Id, child.MSDId, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
+            // Its act of award went to drafts with it, unseen, so that Pubblica finds it.
+            Assert.True(ws.isInBozze(0, cig));
+
+            using (FormGare card = new FormGare(Loaded(child.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+                Press(card, "btnPubblica_Click", new[] { "OK", "No" });
+            CMDDATMessageSpooler father = Loaded(tender.Id);
+            Assert.Equal("1005", father.TypeCode);
+            Assert.Equal("FORNITURA DI TONER E CARTA", father.Subject);
+            Assert.Equal(child.MSDId, father.MSDId);
+            Assert.False(new CMDDATMessageSpooler().Load(child.Id));
+        }
+
+        [Fact]
+        public void FormGare_ClonaAndDuplicaCopyTheTenderAndItsActIntoDrafts()
+        {
+            string cig = NewCig();
+            CMDDATMessageSpooler tender = PublishedTenderWithAct(cig, 20000m);
+            List<string> shown;
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+                shown = Press(card, "btnClona_Click", new string[0]);
+            Assert.Equal(new[] { "Record clonato con successo." }, shown);
+            DataRow[] clones = Records("1999", cig, "");
+            Assert.Equal(new[] { "1005", "1062" }, clones.Select(r => r["Categoria"].ToString()).OrderBy(c => c));
+
+            string nuovo = NewCig();
+            bool typed = false;
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+                shown = Press(card, "btnDuplica_Click", new string[0], f =>
+                {
+                    if (typed) return;
+                    typed = true;
+                    Field<TextBox>(f, "tBCIG").Text = nuovo;
+                    f.BeginInvoke(new Action(() => Click(f, "btnDuplica_Click")));
+                });
+            Assert.Equal(new[] { "Duplicazione effettuata con successo." }, shown);
+            DataRow[] copies = Records("1999", nuovo, "");
+            Assert.Equal(new[] { "1005", "1062" }, copies.Select(r => r["Categoria"].ToString()).OrderBy(c => c));
+            Assert.Equal(nuovo, GaraOf((int)copies.Single(r => r["Categoria"].ToString() == "1005")["MSDId"])["CIG"]);
+        }
+
+        [Fact]
+        public void FormGare_AllegaAddsADocument_WhichTheGridOpensAndDeletes_AndAnteprimaOpensThePreview()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "tenders-opened.log");
+            Environment.SetEnvironmentVariable("ELDAVIO_OPENER_LOG", log);
+            File.Delete(log);
+            CMDDATMessageSpooler tender = PublishedTender(NewCig(), 1000m);
+            string file = Path.Combine(Path.GetTempPath(), "contratto_" + tender.Description + ".pdf");
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3 });
+            using (FormGare card = new FormGare(tender, CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+            {
+                card.Show();
+                Press(card, "btnOnSitePreview_Click", new string[0]);
+
+                // The user presses Inserisci in the browser, picks the file in the card, then closes the browser.
+                List<Form> handled = new List<Form>();
+                Press(card, "btnAttach_Click", new string[0], f =>
+                {
+                    if (handled.Contains(f)) return;
+                    handled.Add(f);
+                    FormAttachment attachment = f as FormAttachment;
+                    if (attachment != null)
+                    {
+                        attachment.txtFileName.Text = file;
+                        attachment.txtDescription.Text = "Contratto";
+                        attachment.BeginInvoke(new Action(attachment.buttonOk.PerformClick));
+                    }
+                    else
+                        f.BeginInvoke(new Action(() => { Click(f, "tsbInsert_Click"); f.Close(); }));
+                });
+                DataGridView grid = Field<DataGridView>(card, "dgAllegati");
+                Assert.Equal("Contratto", grid.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(1, 0)), new string[0]);
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                List<string> shown = Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(0, 0)), new[] { "Yes" });
+                Assert.Equal("Allegato eliminato con successo.", shown.Last());
+                Assert.Empty(new CMDCATWebService().AllegatiGet(0, tender.Id, tender.MSDId, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
+            }
+            for (int i = 0; i < 50 && (!File.Exists(log) || File.ReadAllLines(log).Length < 2); i++)
+                Thread.Sleep(100);
+            string[] opened = File.ReadAllLines(log);
+            Assert.Equal("xdg-open http://127.0.0.1/news?id=" + tender.Id + "&page=5", opened[0]);
+            // The document is fetched from the spool into c:\pdt and handed over from there.
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(opened[1].Substring("xdg-open ".Length)));
         }
     }
 }

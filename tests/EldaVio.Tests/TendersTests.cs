@@ -202,6 +202,7 @@ namespace EldaVio.Tests
             child.Description = cig;
             Assert.True(child.Save(), child.LastError);
             Assert.True(ws.isInBozze(published.Id, ""));
+            Assert.False(ws.isInBozze(0, ""));
             // Only the draft of the "Atti di affidamento" card (categoria 1062) counts for the CIG.
             Assert.False(ws.isInBozze(0, cig));
             child.Categoria = "1062";
