@@ -434,9 +434,9 @@ namespace EldaVio
                 // throws if the TypeCode is not numeric.
                 var nodo = (Convert.ToInt32(m_Entity.TypeCode) - 1000).ToString();
 
-                // The config value is a format string: {0} takes the message Id and {1} takes the
-                // "&page=" suffix.
-                OpenFile(string.Format(urlNewsPageAndParams, m_Entity.Id, "&page=" + nodo));
+                // The config value is a format string: {0} takes the preview clone's Id (the edited
+                // record's own Id is 0 by now) and {1} takes the "&page=" suffix.
+                OpenFile(string.Format(urlNewsPageAndParams, m_EntityClone.Id, "&page=" + nodo));
             }
         }
 
@@ -838,7 +838,8 @@ namespace EldaVio
                     // fileName comes from the server's AllPath. Path.Combine returns a rooted
                     // fileName unchanged, and a name like "..\x.exe" resolves to "c:\x.exe". The
                     // prefix check rejects both, so files are written only under c:\pdt\.
-                    var localDir = Path.GetFullPath(@"c:\pdt\");
+                    // Written with '/', which Windows reads as '\' and Mono resolves as Combine does.
+                    var localDir = Path.GetFullPath("c:/pdt/");
                     var localPath = Path.GetFullPath(Path.Combine(localDir, fileName));
 
                     if (!localPath.StartsWith(localDir, StringComparison.OrdinalIgnoreCase))

@@ -282,8 +282,8 @@ namespace EldaVio
                 }
             }
 
-            // Open browser
-            OpenFile(String.Format(urlNewsPageAndParams, m_Entity.Id));
+            // Open browser ({1} of the address takes "&page=" and the page, as on the other cards)
+            OpenFile(String.Format(urlNewsPageAndParams, m_Entity.Id, "&page=" + (Convert.ToInt32(m_Entity.TypeCode) - 1000)));
         }
 
         private void FormMessageSpooler_FormClosing(object sender, FormClosingEventArgs e)
@@ -613,7 +613,8 @@ namespace EldaVio
                 {
                     // The attachment is written under this fixed local folder and then opened with
                     // the program the shell associates with its extension.
-                    string localFolder = Path.GetFullPath("c:\\pdt\\");
+                    // Written with '/', which Windows reads as '\' and Mono resolves as the file's path.
+                    string localFolder = Path.GetFullPath("c:/pdt/");
                     string localFile = Path.GetFullPath(localFolder + file);
                     // GetFullPath resolves any ".." in the stored file name, so the result must
                     // still start with the local folder and be longer than it. A name that climbs
