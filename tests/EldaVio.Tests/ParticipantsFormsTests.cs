@@ -519,15 +519,22 @@ namespace EldaVio.Tests
             corso.DataFine = corso.DataInizio.AddHours(8);
             corso.TipoEvento = 1;
             Assert.True(corso.Save(), corso.LastError);
+            CMDANC senzaSessioni = new CMDANC { Titolo = "Corso senza sessioni", Sede = "Aula", DataInizio = corso.DataInizio, DataFine = corso.DataFine, TipoStato = 10, TipoEvento = 1 };
+            Assert.True(senzaSessioni.Save(), senzaSessioni.LastError);
             string aperto = null;
+            System.Collections.Generic.List<string> messaggi;
             using (FormSO so = new FormSO(0, CMDGUIFormMode.Edit))
             {
                 so.Show();
                 so.ListResult.SelectedItems.Clear();
                 Riga(so, corso.Id).Selected = true;
                 Dialogs.Answering(() => Click(so, "lvResult_DoubleClick"), new string[0], f => { aperto = f.Text; f.Close(); });
+                so.ListResult.SelectedItems.Clear();
+                Riga(so, senzaSessioni.Id).Selected = true;
+                messaggi = Dialogs.Answering(() => Click(so, "lvResult_DoubleClick"), new string[0], f => f.Close());
             }
             Assert.EndsWith(" - Corso: " + corso.Titolo, aperto);
+            Assert.Equal(new[] { "Nessuna Sessione Attiva per il corso selezionato" }, messaggi);
 
             System.Collections.Generic.List<Type> liste = new System.Collections.Generic.List<Type>();
             using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
