@@ -109,6 +109,18 @@ namespace EldaVio.Tests
             return atto;
         }
 
+        /// <summary>A dialog handler that fills each dialog once, from the dialog's own loop.</summary>
+        private static Action<Form> Once(Action<Form> fill)
+        {
+            List<Form> done = new List<Form>();
+            return f =>
+            {
+                if (done.Contains(f)) return;
+                done.Add(f);
+                f.BeginInvoke(new Action(() => fill(f)));
+            };
+        }
+
         private static List<string> Press(FormGare card, string handler, string[] answers, Action<Form> dialog = null)
         {
             return Dialogs.Answering(() => Click(card, handler), answers, dialog);
@@ -200,38 +212,6 @@ namespace EldaVio.Tests
         }
 
         [Fact]
-        public void FormAtti_SalvaKeepsTheNewActInDraftsWithItsTenderRow_ThenPublishingMakesItPublic()
-        {
-            string cig = NewCig();
-            CMDDATMessageSpooler atto = new CMDDATMessageSpooler();
-            using (FormAtti form = new FormAtti(atto, CMDGUIFormMode.Insert, 1062, "62", cig, "CUP1", "FORNITURA DI CARTA", false, false))
-            {
-                form.dataPubblication = new DateTime(2025, 3, 4);
-                Field<TextBox>(form, "txtTitolo").Text = "Determina n. 12";
-                Field<ComboBox>(form, "cbTipoAtto").Text = "Determina";
-                Click(form, "buttonOkSave_Click");
-                Assert.Equal(CMDGUIFormResult.OK, form.Result);
-                Assert.True(Field<Button>(form, "btnAllega").Enabled);
-            }
-            Assert.Equal("1999", atto.TypeCode);
-            Assert.Equal("1062", atto.Categoria);
-            Assert.Equal(new DateTime(2025, 3, 4), atto.InsertDate.Date);
-            Assert.True(new SecureWS().isInBozze(0, cig));
-            DataRow gara = GaraOf(atto.MSDId);
-            Assert.Equal(atto.Id, (int)gara["messagespoolerid"]);
-            Assert.Equal("FORNITURA DI CARTA", gara["OggettoBando"]);
-            Assert.Equal("Determina", gara["tipoatto"]);
-
-            // Pubblica of the tender builds the card without showing it, to publish the act.
-            using (new FormAtti(atto, CMDGUIFormMode.Edit, 1999, "999", "", "", "FORNITURA DI CARTA", false, true)) { }
-            CMDDATMessageSpooler published = new CMDDATMessageSpooler();
-            published.Load(atto.Id);
-            Assert.Equal("1062", published.TypeCode);
-            Assert.Equal("", published.Categoria);
-            Assert.False(new SecureWS().isInBozze(0, cig));
-        }
-
-        [Fact]
         public void FormAtti_APublishedActSavedAgainGetsADraftChild_WhichPublishingPutsInItsFathersPlace()
         {
             string cig = NewCig();
@@ -283,54 +263,6 @@ namespace EldaVio.Tests
             }
         }
 
-        [Fact]
-        public void FormDettagli_AddsAParticipantToTheTender_AndEditsIt()
-        {
-            CMDDATMessageSpooler tender = PublishedTender(NewCig(), 1000m);
-            using (FormDettagli form = new FormDettagli(tender.MSDId, 0, CMDGUIFormMode.Insert))
-            {
-                Field<TextBox>(form, "txtRagioneSociale").Text = "Beta spa";
-                Field<TextBox>(form, "txtCFPiva").Text = "09876543210";
-                Field<CheckBox>(form, "chkAggiudicatario").Checked = true;
-                Click(form, "buttonOk_Click");
-                Assert.Equal(CMDGUIFormResult.OK, form.Result);
-            }
-            DataRow row = new CMDCATWebService().DettagliGet(0, tender.MSDId, "", -1, -1, -1, "", "", "", -1).DataSet.Tables[0].Rows.Cast<DataRow>().Single();
-            Assert.Equal(1, (int)row["aggiudicatario"]);
-            Assert.Equal(1, (int)row["Partecipante"]);
-
-            using (FormDettagli form = new FormDettagli(tender.MSDId, (int)row["id"], CMDGUIFormMode.Edit))
-            {
-                Assert.Equal("Beta spa", Field<TextBox>(form, "txtRagioneSociale").Text);
-                // A member of a group needs the group and its role.
-                Field<CheckBox>(form, "chkInGruppo").Checked = true;
-                Click(form, "buttonOk_Click");
-                Assert.NotEqual(CMDGUIFormResult.OK, form.Result);
-                Field<TextBox>(form, "txtGruppo").Text = "RTI Beta";
-                Field<ComboBox>(form, "cbRuolo").Text = "MANDATARIA";
-                Click(form, "buttonOk_Click");
-            }
-            row = new CMDCATWebService().DettagliGet((int)row["id"], tender.MSDId, "", -1, -1, -1, "", "", "", -1).DataSet.Tables[0].Rows[0];
-            Assert.Equal("RTI Beta", row["gruppo"]);
-            Assert.Equal("MANDATARIA", row["ruolo"]);
-        }
-
-        [Fact]
-        public void FormPagamenti_AddsAPaymentToTheTender()
-        {
-            CMDDATMessageSpooler tender = PublishedTender(NewCig(), 1000m);
-            using (FormPagamenti form = new FormPagamenti(tender.MSDId, 0, 1000m, CMDGUIFormMode.Insert))
-            {
-                Field<TextBox>(form, "txtDescrizione").Text = "Acconto";
-                Field<TextBox>(form, "txtImporto").Text = 1000m.ToString("c2");
-                Click(form, "buttonOk_Click");
-                Assert.Equal(CMDGUIFormResult.OK, form.Result);
-            }
-            DataRow row = CMDCommon.PagamentiGet(0, tender.MSDId, DateTime.MinValue, "", "", DateTime.MinValue).Rows.Cast<DataRow>().Single();
-            Assert.Equal(1000m, (decimal)row["importo"]);
-            Assert.Equal(DBNull.Value, row["datapagamento"]);
-        }
-
         [Theory]
         [InlineData("600", 1000, false)]
         [InlineData("700,01", 1000, true)]
@@ -352,20 +284,128 @@ namespace EldaVio.Tests
         }
 
         [Fact]
-        public void FormCIGChange_PutsTheNewCigOnTheTenderRowAndTheCard()
+        public void FormGare_AggiornaCig_PutsTheNewCigOnTheTenderRowAndTheCard()
+        {
+            CMDDATMessageSpooler tender = PublishedTender(NewCig(), 1000m);
+            string nuovo = NewCig();
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+            {
+                Press(card, "btnCig_Click", new string[0], Once(f =>
+                {
+                    Field<TextBox>(f, "txtNuovoCIG").Text = nuovo.ToLower();
+                    Click(f, "buttonOk_Click");
+                    f.Close();
+                }));
+                Assert.Equal(nuovo, Field<TextBox>(card, "txtCIG").Text);
+            }
+            Assert.Equal(nuovo, Loaded(tender.Id).Description);
+            Assert.Equal(nuovo, GaraOf(tender.MSDId)["CIG"]);
+        }
+
+        [Fact]
+        public void FormGare_AttiDiAffidamento_KeepsTheNewActInDraftsWithTheTendersCigSubjectAndDate()
         {
             string cig = NewCig();
             CMDDATMessageSpooler tender = PublishedTender(cig, 1000m);
-            string nuovo = NewCig();
-            using (FormCIGChange form = new FormCIGChange(tender, cig))
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+                Press(card, "button1_Click", new string[0], Once(f =>
+                {
+                    Field<TextBox>(f, "txtTitolo").Text = "Determina n. 12";
+                    Field<ComboBox>(f, "cbTipoAtto").Text = "Determina";
+                    Click(f, "buttonOkSave_Click");
+                    f.Close();
+                }));
+            CMDDATMessageSpooler atto = Loaded(Convert.ToInt32(Records("1999", cig, "1062").Single()["Id"]));
+            Assert.Equal(tender.InsertDate.Date, atto.InsertDate.Date);
+            Assert.Equal("Determina n. 12", atto.Subject);
+            DataRow gara = GaraOf(atto.MSDId);
+            Assert.Equal(atto.Id, (int)gara["messagespoolerid"]);
+            Assert.Equal(tender.Subject, gara["OggettoBando"]);
+            Assert.Equal("Determina", gara["tipoatto"]);
+            Assert.True(new SecureWS().isInBozze(0, cig));
+        }
+
+        [Fact]
+        public void FormGare_AggiungiPartecipanti_ShowsTheNewParticipant_WhichTheGridOpensToEdit()
+        {
+            CMDDATMessageSpooler tender = PublishedTender(NewCig(), 1000m);
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
             {
-                Field<TextBox>(form, "txtNuovoCIG").Text = nuovo.ToLower();
-                Click(form, "buttonOk_Click");
-                Assert.Equal(CMDGUIFormResult.OK, form.Result);
+                Press(card, "btnDetail_Click", new string[0], Once(f =>
+                {
+                    Field<TextBox>(f, "txtRagioneSociale").Text = "Beta spa";
+                    Field<TextBox>(f, "txtCFPiva").Text = "09876543210";
+                    Field<CheckBox>(f, "chkAggiudicatario").Checked = true;
+                    Click(f, "buttonOk_Click");
+                }));
+                DataGridView grid = Field<DataGridView>(card, "dgDettagli");
+                Assert.Equal("Beta spa", grid.Rows.Cast<DataGridViewRow>().Single().Cells["ragionesociale"].Value);
+
+                // A member of a group needs the group and its role: Salva keeps the card open until they are given.
+                bool refused = false;
+                Dialogs.Answering(() => Call(card, "dgDettagli_CellDoubleClick", null, new DataGridViewCellEventArgs(2, 0)), new string[0], Once(f =>
+                {
+                    Field<CheckBox>(f, "chkInGruppo").Checked = true;
+                    Click(f, "buttonOk_Click");
+                    refused = ((FormDettagli)f).Result != CMDGUIFormResult.OK;
+                    Field<TextBox>(f, "txtGruppo").Text = "RTI Beta";
+                    Field<ComboBox>(f, "cbRuolo").Text = "MANDATARIA";
+                    Click(f, "buttonOk_Click");
+                }));
+                Assert.True(refused);
+                Assert.Equal("RTI Beta", grid.Rows[0].Cells["gruppo"].Value);
             }
-            tender.Load(tender.Id);
-            Assert.Equal(nuovo, tender.Description);
-            Assert.Equal(nuovo, GaraOf(tender.MSDId)["CIG"]);
+            DataRow row = new CMDCATWebService().DettagliGet(0, tender.MSDId, "", -1, -1, -1, "", "", "", -1).DataSet.Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(1, (int)row["aggiudicatario"]);
+            Assert.Equal(1, (int)row["Partecipante"]);
+            Assert.Equal("MANDATARIA", row["ruolo"]);
+        }
+
+        [Fact]
+        public void FormGare_AggiungiPagamenti_ShowsThePaymentsAndTheirSum_PastTheAwardBothCardsWarn()
+        {
+            CMDDATMessageSpooler tender = PublishedTender(NewCig(), 1000m);
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+            {
+                Func<string, List<string>> pay = importo => Press(card, "btnPayment_Click", new[] { "Yes" }, Once(f =>
+                {
+                    Field<TextBox>(f, "txtDescrizione").Text = "Rata";
+                    Field<TextBox>(f, "txtImporto").Text = importo;
+                    Click(f, "buttonOk_Click");
+                }));
+                Assert.Empty(pay("600"));
+                Assert.Equal(600m.ToString("c2"), Field<TextBox>(card, "txtImpLiquidato").Text);
+
+                List<string> shown = pay("500");
+                Assert.Equal(2, shown.Count);
+                Assert.StartsWith("Attenzione:\nLa somma dei pagamenti", shown[0]);
+                Assert.Equal("Attenzione la somma degli importi dei pagamenti inseriti è superiore all'importo di aggiudicazione", shown[1]);
+                Assert.Equal(600m.ToString("c2"), Field<TextBox>(card, "txtImpLiquidato").Text);
+                Assert.Equal(2, Field<DataGridView>(card, "dgPagamenti").Rows.Count);
+            }
+            Assert.Equal(new[] { 500m, 600m }, CMDCommon.PagamentiGet(0, tender.MSDId, DateTime.MinValue, "", "", DateTime.MinValue).Rows.Cast<DataRow>().Select(r => (decimal)r["importo"]).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void FormGare_SalvaWithoutSubjectOrProcedureIsRefused_ClosingTheFilledNewTenderSavesIt()
+        {
+            string cig = NewCig();
+            CMDDATMessageSpooler tender = new CMDDATMessageSpooler();
+            using (FormGare card = new FormGare(tender, CMDGUIFormMode.Insert, 1005, "Affidamenti Diretti"))
+            {
+                card.Show();
+                Field<TextBox>(card, "txtCIG").Text = cig;
+                List<string> shown = Press(card, "buttonOkSave_Click", new string[0]);
+                Field<TextBox>(card, "txtBando").Text = "FORNITURA DI TONER";
+                shown.AddRange(Press(card, "buttonOkSave_Click", new string[0]));
+                Assert.Equal(new[] { "Attenzione Campo Oggetto Bando obbligatorio", "Attenzione Campo procedura scelta obbligatorio" }, shown);
+                Assert.Equal(0, tender.Id);
+
+                Field<ComboBox>(card, "cbProceduraScelta").Text = "AFFIDAMENTO DIRETTO";
+                Assert.Equal(new[] { "Record inserito con successo." }, Dialogs.Answering(card.Close, new string[0]));
+            }
+            Assert.Equal("1999", tender.TypeCode);
+            Assert.Equal(cig, GaraOf(tender.MSDId)["CIG"]);
         }
 
         [Fact]
