@@ -7,6 +7,7 @@ using PDTLibrary.Data;
 using PDTLibrary.Model;
 using TCS.Desk.Code.Enums;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -24,16 +25,6 @@ namespace EldaVio.Tests
         private static ListViewItem ItemOf(TCS.Desk.UI.Forms.FormBrowser browser, int id)
         {
             return browser.ListResult.Items.Cast<ListViewItem>().SingleOrDefault(i => i.Text == id.ToString());
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void Run(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         [Fact]
@@ -132,11 +123,11 @@ namespace EldaVio.Tests
                 browser.ListResult.SelectedItems.Clear();
                 item.Selected = true;
 
-                Run(browser, "disattivaSessioneToolStripMenuItem_Click");
+                Click(browser, "disattivaSessioneToolStripMenuItem_Click");
                 Assert.True(sessione.Load(sessione.Id));
                 Assert.Equal(0, sessione.IsOnAir);
 
-                Run(browser, "inviaAttestatiToolStripMenuItem_Click");
+                Click(browser, "inviaAttestatiToolStripMenuItem_Click");
                 DataTable queued = DbHelper.GetTable("SELECT Template, AttachmentName FROM CMDDATMailBox WHERE MailTo = @p0", mail);
                 Assert.Single(queued.Rows);
                 Assert.Equal("coursecertificate.html", queued.Rows[0]["Template"]);

@@ -6,9 +6,36 @@ using System.Windows.Forms;
 
 namespace EldaVio.Tests
 {
-    /// <summary>The message boxes and dialogs a form opens, answered as a user would.</summary>
+    /// <summary>
+    /// Forms driven as a user would: their fields read, their handlers pressed, the cards FormMain
+    /// opens, and the message boxes and dialogs they open answered.
+    /// </summary>
     internal static class Dialogs
     {
+        /// <summary>The form's field of that name, declared by its class or one of its bases.</summary>
+        public static T Field<T>(object form, string name)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(form);
+            }
+            throw new MissingFieldException(form.GetType().Name, name);
+        }
+
+        /// <summary>Runs the form's event handler as its control does.</summary>
+        public static void Click(object form, string handler, EventArgs args = null)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, args ?? EventArgs.Empty });
+        }
+
+        /// <summary>The card FormMain opens for a record of the section (node).</summary>
+        public static T CardOf<T>(string node, PDTLibrary.Model.CMDDATMessageSpooler message, TCS.Desk.Code.Enums.CMDGUIFormMode mode, string text)
+        {
+            return (T)typeof(FormMain).GetMethod("Card", BindingFlags.NonPublic | BindingFlags.Static)
+                .Invoke(null, new object[] { PDTLibrary.Model.CMDCommon.TreeViewCardGet(node), message, mode, Convert.ToInt32(node) + 1000, text });
+        }
+
         /// <summary>
         /// Runs act; each message box that opens meanwhile is answered with the next of answers
         /// ("OK", "Yes", "No"), each other dialog is handled by dialog. Returns the messages shown.

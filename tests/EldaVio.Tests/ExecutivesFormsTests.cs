@@ -37,23 +37,6 @@ namespace EldaVio.Tests
         }
 
         #region Helpers
-        private static void Click(object form, string handler, EventArgs args = null)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, args ?? EventArgs.Empty });
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-        }
-
-        /// <summary>The card FormMain opens for a record of the section (node).</summary>
-        private static FormDetail CardOf(string node, CMDDATMessageSpooler message, CMDGUIFormMode mode)
-        {
-            return (FormDetail)typeof(FormMain).GetMethod("Card", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { CMDCommon.TreeViewCardGet(node), message, mode, Convert.ToInt32(node) + 1000, "Sezione " + node });
-        }
-
         private static CMDDATMessageSpooler Load(int id)
         {
             CMDDATMessageSpooler message = new CMDDATMessageSpooler();
@@ -111,7 +94,7 @@ namespace EldaVio.Tests
             string cognome = Unique("Bianchi");
             CMDDATMessageSpooler published = NewExecutive(cognome);
             CMDDATMessageSpooler child = Load(published.Id);
-            using (FormDetail form = CardOf("8", child, CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>("8", child, CMDGUIFormMode.Edit, "Sezione 8"))
             {
                 Assert.Equal(cognome, Field<TextBox>(form, "txtCognome").Text);
                 Assert.Equal(string.Format("{0:c2}", 120000m), Field<TextBox>(form, "txtCompensoFisso").Text);
@@ -125,7 +108,7 @@ namespace EldaVio.Tests
             Assert.Equal("Direttore generale", Load(published.Id).Subject);
 
             // The draft, opened from the section's list, is published over its father.
-            using (FormDetail form = CardOf("8", Load(child.Id), CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>("8", Load(child.Id), CMDGUIFormMode.Edit, "Sezione 8"))
                 Assert.Equal(new[] { "Record Pubblicato con successo." }, Answering(() => Click(form, "btnPubblica_Click"), new[] { "OK" }));
             Assert.False(new CMDDATMessageSpooler().Load(child.Id));
             CMDDATMessageSpooler father = Load(published.Id);
@@ -134,7 +117,7 @@ namespace EldaVio.Tests
             Assert.Equal(child.MSDId, father.MSDId);
 
             // Cessato dall'incarico: the service moves it to the ceased executives' section.
-            using (FormDetail form = CardOf("8", father, CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>("8", father, CMDGUIFormMode.Edit, "Sezione 8"))
             {
                 List<string> shown = Answering(() => Click(form, "btnCessato_Click"), new[] { "Yes", "OK" });
                 Assert.Equal("Confermi il passaggio al ramo dei cessati ?", shown[0]);
@@ -147,7 +130,7 @@ namespace EldaVio.Tests
         public void Dirigenti_Anteprima_OpensATemporaryClone_DeletedWhenTheCardCloses()
         {
             CMDDATMessageSpooler published = NewExecutive(Unique("Verdi"));
-            FormDetail form = CardOf("8", Load(published.Id), CMDGUIFormMode.Edit);
+            FormDetail form = CardOf<FormDetail>("8", Load(published.Id), CMDGUIFormMode.Edit, "Sezione 8");
             form.Show();
             string opened = Opened(() => Click(form, "btnOnSitePreview_Click"));
             CMDDATMessageSpooler clone = Field<CMDDATMessageSpooler>(form, "m_EntityClone");
@@ -166,7 +149,7 @@ namespace EldaVio.Tests
             string beneficiario = Unique("Delta ");
             CMDDATMessageSpooler published = NewPayment(beneficiario);
             CMDDATMessageSpooler child = Load(published.Id);
-            using (FormDetail form = CardOf("9", child, CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>("9", child, CMDGUIFormMode.Edit, "Sezione 9"))
             {
                 Assert.Equal(string.Format("{0:c2}", 1500.5m), Field<TextBox>(form, "txtImporto").Text);
                 Field<TextBox>(form, "TxtTipologia").Text = "Manutenzione";
@@ -178,14 +161,14 @@ namespace EldaVio.Tests
             Assert.Equal(1500.5m, (decimal)payment["importo"]);
             Assert.Equal("Manutenzione", payment["tipologia"]);
 
-            using (FormDetail form = CardOf("9", Load(child.Id), CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>("9", Load(child.Id), CMDGUIFormMode.Edit, "Sezione 9"))
                 Assert.Equal(new[] { "Record Pubblicato con successo." }, Answering(() => Click(form, "btnPubblica_Click"), new[] { "OK" }));
             Assert.False(new CMDDATMessageSpooler().Load(child.Id));
             CMDDATMessageSpooler father = Load(published.Id);
             Assert.Equal("1009", father.TypeCode);
             Assert.Equal("Manutenzione", father.Subject);
 
-            using (FormDetail form = CardOf("9", father, CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>("9", father, CMDGUIFormMode.Edit, "Sezione 9"))
                 Assert.Equal("http://127.0.0.1/news?id=" + father.Id + "&page=9", Opened(() => Click(form, "btnOnSitePreview_Click")));
         }
 
@@ -198,7 +181,7 @@ namespace EldaVio.Tests
             string file = Path.Combine(Path.GetTempPath(), Unique("incarico") + ".pdf");
             File.WriteAllBytes(file, new byte[] { 4, 5, 6 });
 
-            using (FormDetail form = CardOf(node, message, CMDGUIFormMode.Edit))
+            using (FormDetail form = CardOf<FormDetail>(node, message, CMDGUIFormMode.Edit, "Sezione " + node))
             {
                 form.Show();
                 // Allega: the attachment browser on the record; there the file is added as its

@@ -9,6 +9,7 @@ using PDTLibrary.Model;
 using TCS.Desk.Code.Enums;
 using TCS.Desk.Data;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -51,16 +52,6 @@ namespace EldaVio.Tests
                 Mail = cf.ToLower() + "@localhost", TipoStatoIscrizione = stato, TipoProfessione = 1 };
             Assert.True(anp.Save(), anp.LastError);
             return anp;
-        }
-
-        private static object Campo(object form, string name)
-        {
-            return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         private static string[] Righe(TCS.Desk.UI.Forms.FormBrowser browser, int colonna)
@@ -114,9 +105,9 @@ namespace EldaVio.Tests
                 Assert.Equal(new[] { "Bianchi", "Rossi" }, Righe(browser, 4).OrderBy(x => x));
                 Assert.Equal("Confermato", browser.ListResult.Items.Cast<ListViewItem>().Single(i => i.Text == bianchi.Id.ToString()).SubItems[6].Text);
 
-                TextBox cognome = (TextBox)Campo(browser, "txtCognome");
-                TextBox cf = (TextBox)Campo(browser, "txtCodiceFiscale");
-                ComboBox stato = (ComboBox)Campo(browser, "cbTipoStatoIscrizione");
+                TextBox cognome = Field<TextBox>(browser, "txtCognome");
+                TextBox cf = Field<TextBox>(browser, "txtCodiceFiscale");
+                ComboBox stato = Field<ComboBox>(browser, "cbTipoStatoIscrizione");
 
                 cognome.Text = "ross";
                 Click(browser, "btnSearch_Click");
@@ -218,14 +209,14 @@ namespace EldaVio.Tests
             using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
             {
                 Assert.True(desk.trovato);
-                TextBox cf = (TextBox)Campo(desk, "txtCodiceFiscale");
+                TextBox cf = Field<TextBox>(desk, "txtCodiceFiscale");
                 cf.Text = "ZZZZZZ99Z99Z999Z";
                 Click(desk, "btnSearch_Click");
                 Assert.Empty(desk.ListResult.Items);
                 Assert.Equal("", cf.Text);
 
                 // With no status chosen the desk lists every status.
-                ((ComboBox)Campo(desk, "cbTipoStatoIscrizione")).SelectedIndex = -1;
+                (Field<ComboBox>(desk, "cbTipoStatoIscrizione")).SelectedIndex = -1;
                 Click(desk, "btnSearch_Click");
                 Assert.Equal(2, desk.ListResult.Items.Count);
             }
@@ -254,7 +245,7 @@ namespace EldaVio.Tests
 
             using (FormUserPresenzeInSala sala = new FormUserPresenzeInSala(corso.Id, CMDGUIFormMode.ENTERING))
             {
-                ComboBox tipo = (ComboBox)Campo(sala, "CBTipoRicerca");
+                ComboBox tipo = Field<ComboBox>(sala, "CBTipoRicerca");
                 Assert.Equal(3, sala.ListResult.Items.Count);            // Ingressi: the acceptance and the two entries
                 tipo.SelectedItem = "Lista Timbrature";
                 Assert.Equal(4, sala.ListResult.Items.Count);
@@ -306,7 +297,7 @@ namespace EldaVio.Tests
             CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
             using (FormANPBrowser browser = Browser(corso, s1, rossi))
             {
-                Dialogs.Answering(() => ((ToolStripButton)Campo(browser, "tsbInsert")).PerformClick(), new string[0], f =>
+                Dialogs.Answering(() => (Field<ToolStripButton>(browser, "tsbInsert")).PerformClick(), new string[0], f =>
                 {
                     FormANP card = (FormANP)f;
                     card.txtCognome.Text = "Gialli";
@@ -321,7 +312,7 @@ namespace EldaVio.Tests
                 browser.ListResult.SelectedItems.Clear();
                 Riga(browser, rossi.Id).Selected = true;
 
-                Dialogs.Answering(() => ((ToolStripMenuItem)Campo(browser, "gestionePartecipanteToolStripMenuItem")).PerformClick(), new string[0], f =>
+                Dialogs.Answering(() => (Field<ToolStripMenuItem>(browser, "gestionePartecipanteToolStripMenuItem")).PerformClick(), new string[0], f =>
                 {
                     FormANP card = (FormANP)f;
                     Assert.Equal("Rossi", card.txtCognome.Text);
@@ -344,7 +335,7 @@ namespace EldaVio.Tests
             using (FormANPBrowser browser = Browser(corso, s1, rossi))
             {
                 Riga(browser, rossi.Id).Checked = Riga(browser, bianchi.Id).Checked = true;
-                ComboBox nuovo = (ComboBox)Campo(browser, "cbTipoStatoIscrizioneEdit");
+                ComboBox nuovo = Field<ComboBox>(browser, "cbTipoStatoIscrizioneEdit");
                 System.Collections.Generic.List<string> messaggi = Dialogs.Answering(
                     () => nuovo.SelectedItem = nuovo.Items.Cast<CMDENUGenericCode>().Single(i => i.Code == "3"), new[] { "Yes" });
 
@@ -375,11 +366,11 @@ namespace EldaVio.Tests
                 Riga(browser, bianchi.Id).Checked = true;
                 System.Collections.Generic.List<string> messaggi = Dialogs.Answering(() =>
                 {
-                    ((ToolStripMenuItem)Campo(browser, "partecipazione_All_Single")).PerformClick();          // the selected row, to both
-                    ((ToolStripMenuItem)Campo(browser, "partecipazione_User_Multi")).PerformClick();          // pre-registration, checked rows
-                    ((ToolStripMenuItem)Campo(browser, "partecipazione_Segreteria_Multi")).PerformClick();    // pre-registration to the S.O.
-                    ((ToolStripMenuItem)Campo(browser, "annullamento_ConRichiamo_Multi")).PerformClick();     // cancellation of the selected row
-                    ((ToolStripMenuItem)Campo(browser, "annullamento_SenzaRichiamo_Single")).PerformClick();  // cancellation of the checked rows
+                    (Field<ToolStripMenuItem>(browser, "partecipazione_All_Single")).PerformClick();          // the selected row, to both
+                    (Field<ToolStripMenuItem>(browser, "partecipazione_User_Multi")).PerformClick();          // pre-registration, checked rows
+                    (Field<ToolStripMenuItem>(browser, "partecipazione_Segreteria_Multi")).PerformClick();    // pre-registration to the S.O.
+                    (Field<ToolStripMenuItem>(browser, "annullamento_ConRichiamo_Multi")).PerformClick();     // cancellation of the selected row
+                    (Field<ToolStripMenuItem>(browser, "annullamento_SenzaRichiamo_Single")).PerformClick();  // cancellation of the checked rows
                 }, new string[0]);
                 Assert.Equal(5, messaggi.Count(m => m.StartsWith("Operazione co")));
             }
@@ -408,9 +399,9 @@ namespace EldaVio.Tests
                 Riga(browser, rossi.Id).Checked = Riga(browser, bianchi.Id).Checked = true;
                 messaggi = Dialogs.Answering(() =>
                 {
-                    ((ToolStripMenuItem)Campo(browser, "invioAttestatoToolStripMenuItem")).PerformClick();
-                    ((ToolStripMenuItem)Campo(browser, "invioAttestatoDiPartecipazioneToolStripMenuItem")).PerformClick();
-                    ((ToolStripButton)Campo(browser, "tsbAttestati")).PerformClick();
+                    (Field<ToolStripMenuItem>(browser, "invioAttestatoToolStripMenuItem")).PerformClick();
+                    (Field<ToolStripMenuItem>(browser, "invioAttestatoDiPartecipazioneToolStripMenuItem")).PerformClick();
+                    (Field<ToolStripButton>(browser, "tsbAttestati")).PerformClick();
                 }, new string[0]);
             }
             // Notifica Avvenuto Invio is checked: each outcome has its own message.
@@ -440,7 +431,7 @@ namespace EldaVio.Tests
             CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
             using (FormANPBrowser browser = Browser(corso, s1, rossi))
             {
-                Dialogs.Answering(() => ((ToolStripMenuItem)Campo(browser, "presenzeToolStripMenuItem")).PerformClick(), new string[0], f =>
+                Dialogs.Answering(() => (Field<ToolStripMenuItem>(browser, "presenzeToolStripMenuItem")).PerformClick(), new string[0], f =>
                 {
                     FormUserPresenzeCorso presenze = (FormUserPresenzeCorso)f;
                     presenze.btnIngresso.PerformClick();
@@ -463,13 +454,13 @@ namespace EldaVio.Tests
 
             Riga(browser, rossi.Id).Checked = true;
             System.Collections.Generic.List<string> messaggi = null;
-            Dialogs.Answering(() => ((ToolStripMenuItem)Campo(browser, "copiaAlCorsoToolStripMenuItem")).PerformClick(), new string[0], f =>
+            Dialogs.Answering(() => (Field<ToolStripMenuItem>(browser, "copiaAlCorsoToolStripMenuItem")).PerformClick(), new string[0], f =>
             {
                 if (messaggi != null) return;
                 FormSO so = (FormSO)f;
                 so.ListResult.SelectedItems.Clear();
                 Riga(so, altro.Id).Selected = true;
-                messaggi = Dialogs.Answering(() => ((ToolStripButton)Campo(so, "tsbSelezionaPerCopia")).PerformClick(), new[] { "Yes", "OK" });
+                messaggi = Dialogs.Answering(() => (Field<ToolStripButton>(so, "tsbSelezionaPerCopia")).PerformClick(), new[] { "Yes", "OK" });
             });
             Assert.StartsWith("ATTENZIONE!  Si è sicuri di voler spostare il partecipante: RossiAnna nel corso: '" + altro.Titolo, messaggi[0]);
             Assert.Equal("Il Partecipante: Rossi Anna è stato aggiunto al corso: '" + altro.Titolo + "'.", messaggi[1]);
@@ -488,15 +479,15 @@ namespace EldaVio.Tests
             CMDANP bianchi = NuovoPartecipante(corso, s1, "Bianchi");
             using (FormANPBrowser browser = Browser(corso, s1, rossi))
             {
-                ((ToolStripMenuItem)Campo(browser, "copiaToolStripMenuItem")).PerformClick();
+                (Field<ToolStripMenuItem>(browser, "copiaToolStripMenuItem")).PerformClick();
                 Assert.Contains(bianchi.CodiceFiscale, Clipboard.GetText());
                 Assert.Contains(rossi.CodiceFiscale, Clipboard.GetText());
-                ((ToolStripMenuItem)Campo(browser, "copiaRigaToolStripMenuItem")).PerformClick();
+                (Field<ToolStripMenuItem>(browser, "copiaRigaToolStripMenuItem")).PerformClick();
                 Assert.StartsWith(rossi.Id + "\t" + corso.Id + "\t" + s1.Id + "\tAnna\tRossi\t" + rossi.CodiceFiscale + "\tIscritto\t", Clipboard.GetText());
 
-                ((ToolStripMenuItem)Campo(browser, "stampaBagdeToolStripMenuItem")).PerformClick();
+                (Field<ToolStripMenuItem>(browser, "stampaBagdeToolStripMenuItem")).PerformClick();
                 using (FormSmartCardMELRETIXBadge badge = Application.OpenForms.OfType<FormSmartCardMELRETIXBadge>().Single())
-                    Assert.Equal("CF: " + rossi.CodiceFiscale, ((Label)Campo(badge, "lblCodiceFiscale")).Text);
+                    Assert.Equal("CF: " + rossi.CodiceFiscale, (Field<Label>(badge, "lblCodiceFiscale")).Text);
 
                 // A participant with an issued card gets the card's own form.
                 CMDDATUserCard carta = new CMDDATUserCard { Nome = "Anna", Cognome = "Bianchi", CodiceFiscale = bianchi.CodiceFiscale, LuogoNascita = "Bari",
@@ -504,9 +495,9 @@ namespace EldaVio.Tests
                 Assert.True(carta.Save(), carta.LastError);
                 browser.ListResult.SelectedItems.Clear();
                 Riga(browser, bianchi.Id).Selected = true;
-                ((ToolStripMenuItem)Campo(browser, "stampaBagdeToolStripMenuItem")).PerformClick();
+                (Field<ToolStripMenuItem>(browser, "stampaBagdeToolStripMenuItem")).PerformClick();
                 using (FormSmartCardMELRETIX scheda = Application.OpenForms.OfType<FormSmartCardMELRETIX>().Single())
-                    Assert.Equal(carta.Id, ((CMDDATUserCard)Campo(scheda, "m_UserCard")).Id);
+                    Assert.Equal(carta.Id, (Field<CMDDATUserCard>(scheda, "m_UserCard")).Id);
             }
         }
 
@@ -554,13 +545,13 @@ namespace EldaVio.Tests
             using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
             {
                 desk.Show();
-                TextBox cf = (TextBox)Campo(desk, "txtCodiceFiscale");
+                TextBox cf = Field<TextBox>(desk, "txtCodiceFiscale");
                 MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
                 messaggi = Dialogs.Answering(() =>
                 {
                     foreach (string bottone in new[] { "BTNAccettazione", "BTNIngresso", "BTNUscita", "BTNUscita" })
                     {
-                        ((Button)Campo(desk, bottone)).PerformClick();
+                        (Field<Button>(desk, bottone)).PerformClick();
                         cf.Text = rossi.CodiceFiscale.ToLower();
                         keyPress.Invoke(cf, new object[] { new KeyPressEventArgs('\r') });
                     }
@@ -568,7 +559,7 @@ namespace EldaVio.Tests
                 {
                     FormAccessoCorsi accesso = (FormAccessoCorsi)f;
                     if (!accesso.Visible) return;
-                    pagine.Add(((Label)Campo(accesso, "lblOperazione")).Text.Split(' ')[0] + " " + ((LinkLabel)Campo(accesso, "lnkPagina")).Text);
+                    pagine.Add((Field<Label>(accesso, "lblOperazione")).Text.Split(' ')[0] + " " + (Field<LinkLabel>(accesso, "lnkPagina")).Text);
                     accesso.BtnOk.PerformClick();
                 });
                 Assert.Equal("", cf.Text);
@@ -604,7 +595,7 @@ namespace EldaVio.Tests
             using (FormTsRequest form = new FormTsRequest { idcorso = idCorso })
             {
                 form.Show();
-                ((TextBox)Campo(form, "tbCodFisc")).Text = digitato;
+                (Field<TextBox>(form, "tbCodFisc")).Text = digitato;
                 messaggi = Dialogs.Answering(() => Click(form, "BtnOk_Click"), new string[0], f =>
                 {
                     FormANPSO so = f as FormANPSO;

@@ -11,6 +11,7 @@ using EldaVio.Browser;
 using PDTLibrary.Data;
 using PDTLibrary.Utils;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -31,11 +32,6 @@ namespace EldaVio.Tests
         private static object Private(object form, string name)
         {
             return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>The file, read as the import reads the one picked in its dialog.</summary>

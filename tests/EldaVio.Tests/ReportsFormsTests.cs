@@ -25,23 +25,6 @@ namespace EldaVio.Tests
     public class ReportsFormsTests
     {
         #region Helpers
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-        }
-
-        /// <summary>The card FormMain opens for a record of the section (node).</summary>
-        private static T CardOf<T>(string node, CMDDATMessageSpooler message, CMDGUIFormMode mode, string text)
-        {
-            return (T)typeof(FormMain).GetMethod("Card", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { CMDCommon.TreeViewCardGet(node), message, mode, Convert.ToInt32(node) + 1000, text });
-        }
-
         private static string NewCig()
         {
             return "R" + Guid.NewGuid().ToString("N").Substring(0, 9).ToUpper();

@@ -13,28 +13,13 @@ using TCS.Desk.Code.Enums;
 using TCS.Desk.Data;
 using TCS.Desk.UI.Forms;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
     public class SiteFormsTests
     {
         #region Helpers
-        private static T Field<T>(object form, string name)
-        {
-            for (Type t = form.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(form);
-            }
-            throw new MissingFieldException(form.GetType().Name, name);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>The message the card shows beside the control it refuses.</summary>
         private static string ErrorOf(FormDetail card, Control control)
         {

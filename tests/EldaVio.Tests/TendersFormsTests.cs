@@ -12,6 +12,7 @@ using PDTLibrary.Model;
 using PDTLibrary.PDTWS;
 using TCS.Desk.Code.Enums;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -34,24 +35,9 @@ namespace EldaVio.Tests
         }
 
         #region Helpers
-        private static T Field<T>(object form, string name)
-        {
-            for (Type t = form.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(form);
-            }
-            throw new MissingFieldException(form.GetType().Name, name);
-        }
-
         private static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            Call(form, handler, null, EventArgs.Empty);
         }
 
         private static string NewCig()

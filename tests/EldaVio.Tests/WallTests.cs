@@ -45,16 +45,6 @@ namespace EldaVio.Tests
             return s;
         }
 
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>Runs the events for up to ms milliseconds, until done.</summary>
         private static void Pump(int ms, Func<bool> done)
         {
