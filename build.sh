@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev cups printer-driver-cups-pdf"
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-web4.0-cil libmono-sqlite4.0-cil xvfb xauth python3-pyftpdlib gcc libc6-dev cups printer-driver-cups-pdf locales"
 
 install_packages() {
   local missing=""
@@ -39,6 +39,15 @@ printer() {
   lpstat -d 2>/dev/null | grep -q ": PDF$" || lpadmin -d PDF
 }
 
+# The Italian locale (start sets LANG=it_IT.UTF-8): without it, Mono's X11 keyboard code ends the
+# program when an accented letter is typed. It is generated when missing.
+locale_it() {
+  locale -a 2>/dev/null | grep -qix "it_IT.utf8" && return
+  sed -i 's/^# *it_IT.UTF-8 UTF-8/it_IT.UTF-8 UTF-8/' /etc/locale.gen
+  grep -q "^it_IT.UTF-8 UTF-8" /etc/locale.gen || echo "it_IT.UTF-8 UTF-8" >> /etc/locale.gen
+  locale-gen
+}
+
 # The files the program downloads (UrlDownload* settings, file:///tmp/eldavio/...): the
 # server's templates, stood in by stubs/Templates.
 templates() {
@@ -64,6 +73,7 @@ case "${1:-}" in
     install_packages
     native
     printer
+    locale_it
     templates
     drive_c tests/EldaVio.Tests/bin/Debug/net48
     export MONO_IOMAP=all
@@ -85,6 +95,7 @@ case "${1:-}" in
     build
     native
     printer
+    locale_it
     # The program reads and writes amounts and dates the Italian way ("€ 1.234,50"); Mono has it-IT built in.
     export LANG=it_IT.UTF-8
     templates

@@ -736,7 +736,7 @@ namespace EldaVio
 
             // A click on the "Elimina" column deletes the attachment. A click on any other cell
             // downloads and opens it.
-            if (dgAllegati.SelectedCells[0].Value.ToString() == "Elimina")
+            if (dgAllegati.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "Elimina")
             {
                 var gg = CMDCommon.TreeviewGrantGet(Program.Operator.UserName, Convert.ToInt32(nodo));
 
@@ -762,7 +762,7 @@ namespace EldaVio
                         m_lastSearch.PictureName = "";
                         for (int i = 0; i < sdd.Length; i++)
                         {
-                            if (dgAllegati.Rows[dgAllegati.CurrentCell.RowIndex].Cells[1].Value.ToString() != sdd[i])
+                            if (dgAllegati.Rows[e.RowIndex].Cells[1].Value.ToString() != sdd[i])
                             {
 
                                 m_lastSearch.PictureName += sdd[i] + "|";
@@ -779,7 +779,7 @@ namespace EldaVio
                     // The attachment row is deleted only after the message has been saved.
                     if (m_lastSearch.Save())
                     {
-                        p.AllegatiDelete(Convert.ToInt32(dgAllegati.Rows[dgAllegati.CurrentCell.RowIndex].Cells[2].Value));
+                        p.AllegatiDelete(Convert.ToInt32(dgAllegati.Rows[e.RowIndex].Cells[2].Value));
                         MessageBox.Show("Allegato eliminato con successo.", "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         DataTable dtt = new DataTable();

@@ -1494,7 +1494,7 @@ namespace EldaVio
 			CMDCATWebService ws = new CMDCATWebService();
 			// Only column 0 ("Azione") holds "Elimina", so the delete path runs only for clicks in
 			// that column; any other cell opens the attachment.
-			if (dgAllegati.SelectedCells[0].Value.ToString() == "Elimina")
+			if (dgAllegati.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "Elimina")
 			{
                 DataTable GrantTreeViewTable = CMDCommon.TreeviewGrantGet(Program.Operator.UserName,Convert.ToInt32(nodo));
 
@@ -1518,7 +1518,7 @@ namespace EldaVio
 					 
 					  	for (int appoggiodoc= 0 ; appoggiodoc < AppoggioDocName.Length; appoggiodoc ++)
 					  	{
-					   		if(dgAllegati.Rows[dgAllegati.CurrentCell.RowIndex].Cells[1].Value.ToString() != AppoggioDocName[appoggiodoc])
+					   		if(dgAllegati.Rows[e.RowIndex].Cells[1].Value.ToString() != AppoggioDocName[appoggiodoc])
 					   		{
 						    	m_lastSearch.PictureName =AppoggioDocName[appoggiodoc]  + "|";
 					    	}
@@ -1533,7 +1533,7 @@ namespace EldaVio
 					{
 						// Cells[2] is the hidden Id column of the grid built with the five columns
 						// below.
-						ws.AllegatiDelete(Convert.ToInt32(dgAllegati.Rows[dgAllegati.CurrentCell.RowIndex].Cells[2].Value));
+						ws.AllegatiDelete(Convert.ToInt32(dgAllegati.Rows[e.RowIndex].Cells[2].Value));
 						MessageBox.Show("Allegato eliminato con successo.", "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			
 						DataTable dt = new DataTable();

@@ -525,7 +525,7 @@ namespace EldaVio
             CMDCATWebService ws = new CMDCATWebService();
             // Clicking the "Elimina" action cell deletes the attachment. Clicking any other cell
             // downloads and opens it.
-            if (dgAllegati.SelectedCells[0].Value.ToString() == "Elimina")
+            if (dgAllegati.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == "Elimina")
             {
                 if (MessageBox.Show("Confermi la cancellazione dell'allegato ?", "Attenzione", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
@@ -544,7 +544,7 @@ namespace EldaVio
                         {
                             // This compares against column 1, the attachment description shown in
                             // the grid.
-                            if (dgAllegati.Rows[dgAllegati.CurrentCell.RowIndex].Cells[1].Value.ToString() != st_Allegati[i])
+                            if (dgAllegati.Rows[e.RowIndex].Cells[1].Value.ToString() != st_Allegati[i])
                             {
                                 m_lastSearch.PictureName += st_Allegati[i] + "|";
                             }
@@ -559,7 +559,7 @@ namespace EldaVio
                     {
                         // The server-side attachment is deleted only after the entity save
                         // succeeds. Column 2 is the hidden attachment Id.
-                        ws.AllegatiDelete(Convert.ToInt32(dgAllegati.Rows[dgAllegati.CurrentCell.RowIndex].Cells[2].Value));
+                        ws.AllegatiDelete(Convert.ToInt32(dgAllegati.Rows[e.RowIndex].Cells[2].Value));
                         MessageBox.Show("Allegato eliminato con successo.", "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         System.Data.DataTable dt = new System.Data.DataTable();

@@ -433,8 +433,7 @@ namespace EldaVio
 
 		private void FormSmartCard_Load(object sender, EventArgs e)
 		{
-			// Frames arrive on the capture thread and set wcpCam.Image directly, which this
-			// setting allows.
+			// Frames arrive on the capture thread; cam_newFrame hands each to the form's thread.
 			Control.CheckForIllegalCrossThreadCalls = false;
 			WebCam = new AForge.Video.DirectShow.FilterInfoCollection(AForge.Video.DirectShow.FilterCategory.VideoInputDevice);
 			this.webcams = new ListBox();
@@ -486,7 +485,13 @@ namespace EldaVio
 			// The frame is cloned because AForge reuses the frame bitmap after the handler
 			// returns.
 			Bitmap video = (Bitmap)eventsArgs.Frame.Clone();
-			wcpCam.Image = video;
+			// The frame arrives on the camera's thread; the picture box is set on the form's, and
+			// a frame that comes while the form has no window (not yet, or no more) is dropped.
+			try
+			{
+				wcpCam.BeginInvoke(new Action(() => wcpCam.Image = video));
+			}
+			catch (InvalidOperationException) { }
 		}
 
 		private void btnChangeWeb_Click(object sender, EventArgs e)

@@ -193,9 +193,11 @@ namespace EldaVio
 
 
                     FormANPSO sa = new FormANPSO(idcorso, f);
-                    // The form is hidden, not closed, before the enrolment form opens modally.
+                    // The form is hidden while the enrolment form is open and closed after it: under
+                    // Mono, hiding it alone leaves the desk disabled for the next tax code.
                     Hide();
                     sa.ShowDialog();
+                    Close();
 
 
                 }

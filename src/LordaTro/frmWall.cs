@@ -306,11 +306,15 @@ namespace LordaTro
 
             for (int i = 0; i < pr.Count(); i++)
             {
-                if (pr[i].ProcessName.ToLower().Contains("winword"))
+                try
                 {
-                    hWnd = pr[i].Handle;
-                    i = pr.Count();
+                    if (pr[i].ProcessName.ToLower().Contains("winword"))
+                    {
+                        hWnd = pr[i].Handle;
+                        i = pr.Count();
+                    }
                 }
+                catch (InvalidOperationException) { } // the process has exited since the list was read
             }
             PnlSlide.Visible = true;
             resize_control();
@@ -327,10 +331,14 @@ namespace LordaTro
             Process[] eliminar = Process.GetProcesses();
             for (int x = 0; x < eliminar.Count(); x++)
             {
-                if (eliminar[x].ProcessName.ToLower().Contains(nombre))
+                try
                 {
-                    eliminar[x].Kill();
+                    if (eliminar[x].ProcessName.ToLower().Contains(nombre))
+                    {
+                        eliminar[x].Kill();
+                    }
                 }
+                catch (InvalidOperationException) { } // the process has exited since the list was read
             }
         }
 

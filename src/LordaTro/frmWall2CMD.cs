@@ -377,11 +377,15 @@ namespace LordaTro
             // The loop ends on the first match by pushing i past the end.
             for (int i = 0; i < procList.Count(); i++)
             {
-                if (procList[i].ProcessName.ToLower().Contains("winword"))
+                try
                 {
-                    hWnd = procList[i].Handle;
-                    i = procList.Count();
+                    if (procList[i].ProcessName.ToLower().Contains("winword"))
+                    {
+                        hWnd = procList[i].Handle;
+                        i = procList.Count();
+                    }
                 }
+                catch (InvalidOperationException) { } // the process has exited since the list was read
             }
 
             PnlSlide.Visible = true;
@@ -404,10 +408,14 @@ namespace LordaTro
             Process[] procList = Process.GetProcesses();
             for (int i = 0; i < procList.Count(); i++)
             {
-                if (procList[i].ProcessName.ToLower().Contains(nombre))
+                try
                 {
-                    procList[i].Kill();
+                    if (procList[i].ProcessName.ToLower().Contains(nombre))
+                    {
+                        procList[i].Kill();
+                    }
                 }
+                catch (InvalidOperationException) { } // the process has exited since the list was read
             }
         }
 

@@ -175,11 +175,13 @@ namespace EldaVio.Tests
         [Theory]
         [InlineData("8", "dgAllegati_CellClick")]
         [InlineData("9", "dgAllegati_CellContentClick")]
-        public void Allega_AddsAnAttachment_ThatOpensFromTheGridAndIsDeleted(string node, string cellHandler)
+        public void Allega_AddsAttachments_TheClickedOneOpensFromTheGridAndIsDeleted(string node, string cellHandler)
         {
             CMDDATMessageSpooler message = node == "8" ? NewExecutive(Unique("Neri")) : NewPayment(Unique("Epsilon "));
             string file = Path.Combine(Path.GetTempPath(), Unique("incarico") + ".pdf");
             File.WriteAllBytes(file, new byte[] { 4, 5, 6 });
+            string other = Path.Combine(Path.GetTempPath(), Unique("nomina") + ".pdf");
+            File.WriteAllBytes(other, new byte[] { 7 });
 
             using (FormDetail form = CardOf<FormDetail>(node, message, CMDGUIFormMode.Edit, "Sezione " + node))
             {
@@ -198,25 +200,27 @@ namespace EldaVio.Tests
                     CMDATTAttachment item = new CMDATTAttachment { ReferenceCode = browser.SelectedId.ToString(), FileName = Path.GetFileName(file),
                         Attachment = File.ReadAllBytes(file), Description = "Atto di incarico", MSDId = Convert.ToInt32(browser.Msdid) };
                     Assert.True(item.Save(), item.GetLastError);
+                    CMDATTAttachment nomina = new CMDATTAttachment { ReferenceCode = item.ReferenceCode, FileName = Path.GetFileName(other),
+                        Attachment = File.ReadAllBytes(other), Description = "Atto di nomina", MSDId = item.MSDId };
+                    Assert.True(nomina.Save(), nomina.GetLastError);
                     browser.Close();
                 });
                 Assert.Empty(shown);
                 DataGridView grid = Field<DataGridView>(form, "dgAllegati");
                 Assert.Equal("Atto di incarico", grid.Rows[0].Cells[1].Value);
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "Atto di nomina").Index;
+                Assert.NotEqual(0, row);
 
-                // A click on the name opens the file, fetched from the spool into c:\pdt.
-                grid.CurrentCell = grid.Rows[0].Cells[1];
+                // A click on a name opens that file, fetched from the spool into c:\pdt (whatever cell was selected before).
                 string opened = null;
-                Assert.Empty(Answering(() => opened = Opened(() => Click(form, cellHandler, new DataGridViewCellEventArgs(1, 0))), new string[0]));
-                Assert.EndsWith(Path.GetFileName(file), opened);
-                Assert.Equal(new byte[] { 4, 5, 6 }, File.ReadAllBytes(opened));
+                Assert.Empty(Answering(() => opened = Opened(() => Click(form, cellHandler, new DataGridViewCellEventArgs(1, row))), new string[0]));
+                Assert.EndsWith(Path.GetFileName(other), opened);
+                Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(opened));
 
-                // A click on "Elimina" deletes it once confirmed.
-                grid.CurrentCell = grid.Rows[0].Cells[0];
-                shown = Answering(() => Click(form, cellHandler, new DataGridViewCellEventArgs(0, 0)), new[] { "Yes", "OK" });
+                // A click on "Elimina" deletes that row's attachment once confirmed.
+                shown = Answering(() => Click(form, cellHandler, new DataGridViewCellEventArgs(0, row)), new[] { "Yes", "OK" });
                 Assert.Equal(new[] { "Confermi la cancellazione dell'allegato ?", "Allegato eliminato con successo." }, shown);
-                Assert.Empty(new CMDCATWebService().AllegatiGet(0, message.Id, 0, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
-                Assert.Equal("", Load(message.Id).PictureName);
+                Assert.Equal(new object[] { "Atto di incarico" }, new CMDCATWebService().AllegatiGet(0, message.Id, 0, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows.Cast<DataRow>().Select(r => r["AllDescription"]));
             }
         }
     }

@@ -635,6 +635,57 @@ namespace EldaVio.Tests
         }
 
         [Fact]
+        public void Desk_Registrazione_ClosesItsRequestAfterTheCard_AndTheDeskTakesTheNextTaxCode()
+        {
+            CMDACS s1, s2;
+            CMDANC corso = NuovoCorso(out s1, out s2);
+            CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
+            NuovoPartecipante(corso, s1, "Verdi");
+            Tessera(null, null);
+            bool digitato = false, salvato = false, rimastaAperta = false;
+            using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
+            {
+                desk.Show();
+                Dialogs.Answering(() => (Field<Button>(desk, "BtnRegister")).PerformClick(), new string[0], f =>
+                {
+                    FormTsRequest richiesta = f as FormTsRequest;
+                    FormANPSO so = f as FormANPSO;
+                    if (richiesta != null && salvato)
+                    {
+                        // Hidden, and still modal: the desk behind it takes nothing.
+                        rimastaAperta = true;
+                        richiesta.Close();
+                    }
+                    else if (richiesta != null && !digitato)
+                    {
+                        digitato = true;
+                        (Field<TextBox>(richiesta, "tbCodFisc")).Text = "BNCMRA85M52F205J";
+                        richiesta.BeginInvoke(new Action((Field<Button>(richiesta, "BtnOk")).PerformClick));
+                    }
+                    else if (so != null && !salvato)
+                    {
+                        salvato = true;
+                        so.txtCognome.Text = "BIANCHI";
+                        so.txtNome.Text = "MARIA";
+                        so.txtMail.Text = "registrato@localhost";
+                        so.buttonOk.PerformClick();
+                    }
+                });
+                Assert.True(salvato);
+                Assert.False(rimastaAperta);
+                Assert.True(desk.Enabled);
+
+                (Field<Button>(desk, "BTNAccettazione")).PerformClick();
+                TextBox cf = Field<TextBox>(desk, "txtCodiceFiscale");
+                cf.Text = rossi.CodiceFiscale;
+                MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+                Dialogs.Answering(() => keyPress.Invoke(cf, new object[] { new KeyPressEventArgs('\r') }), new string[0], f => ((FormAccessoCorsi)f).BtnOk.PerformClick());
+            }
+            Assert.Equal(1, DbHelper.GetTable("SELECT Id FROM CMDANP WHERE IdCorso = @p0 AND CodiceFiscale = @p1", corso.Id, "BNCMRA85M52F205J").Rows.Count);
+            Assert.Equal(new object[] { "A" }, DbHelper.GetTable("SELECT Operazione FROM CMDANPAccessi WHERE IdAnp = @p0", rossi.Id).Rows.Cast<DataRow>().Select(r => r[0]));
+        }
+
+        [Fact]
         public void Registration_ATypedCodeWithoutCardIsDecoded_AWrongOrDifferingCodeIsRefused()
         {
             CMDACS s1, s2;

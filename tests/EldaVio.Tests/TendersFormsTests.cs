@@ -528,9 +528,7 @@ namespace EldaVio.Tests
                 DataGridView grid = Field<DataGridView>(card, "dgAllegati");
                 Assert.Equal("Contratto", grid.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
 
-                grid.CurrentCell = grid.Rows[0].Cells[1];
                 Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(1, 0)), new string[0]);
-                grid.CurrentCell = grid.Rows[0].Cells[0];
                 List<string> shown = Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(0, 0)), new[] { "Yes" });
                 Assert.Equal("Allegato eliminato con successo.", shown.Last());
                 Assert.Empty(new CMDCATWebService().AllegatiGet(0, tender.Id, tender.MSDId, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
