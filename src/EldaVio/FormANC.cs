@@ -30,6 +30,7 @@ namespace EldaVio
         internal ComboBox cbTipoEvento;
         internal ComboBox cbProvider;
         internal CheckBox chkIsEcm;
+        internal CheckBox chkIsCertificateDownloadable;
         internal TextBox txtEmail;
         internal TextBox txtNote;
         internal Button buttonOk;
@@ -84,6 +85,7 @@ namespace EldaVio
             cbTipoEvento.SelectedIndex = CMDENUGenericId.Bindings.FindIndexById(cbTipoEvento.Items, m_Entity.TipoEvento);
             cbProvider.SelectedIndex = Math.Max(0, CMDENUGenericId.Bindings.FindIndexById(cbProvider.Items, m_Entity.TipoProvider));
             chkIsEcm.Checked = m_Entity.IsEcm == true;
+            chkIsCertificateDownloadable.Checked = m_Entity.IsCertificateDownloadable == true;
             txtEmail.Text = m_Entity.Email;
             txtNote.Text = m_Entity.Note;
         }
@@ -103,6 +105,7 @@ namespace EldaVio
             m_Entity.TipoEvento = ((CMDENUGenericId)cbTipoEvento.SelectedItem).Id;
             m_Entity.TipoProvider = ((CMDENUGenericId)cbProvider.SelectedItem).Id;
             m_Entity.IsEcm = chkIsEcm.Checked;
+            m_Entity.IsCertificateDownloadable = chkIsCertificateDownloadable.Checked;
             m_Entity.Email = txtEmail.Text.Trim();
             m_Entity.Note = txtNote.Text.Trim();
         }
@@ -161,6 +164,7 @@ namespace EldaVio
             this.dtDataInizio = new DateTimePicker();
             this.dtDataFine = new DateTimePicker();
             this.chkIsEcm = new CheckBox();
+            this.chkIsCertificateDownloadable = new CheckBox();
             this.SuspendLayout();
             // 
             // fields
@@ -188,6 +192,11 @@ namespace EldaVio
             this.chkIsEcm.Text = "Corso ECM";
             this.chkIsEcm.AutoSize = true;
             this.AddRow(string.Empty, this.chkIsEcm);
+            // beside "Corso ECM": the course issues participation certificates
+            this.chkIsCertificateDownloadable.Text = "Rilascia attestato";
+            this.chkIsCertificateDownloadable.AutoSize = true;
+            this.chkIsCertificateDownloadable.Location = new Point(this.chkIsEcm.Left + 120, this.chkIsEcm.Top);
+            this.Controls.Add(this.chkIsCertificateDownloadable);
             this.txtEmail = this.AddField("Email");
             this.txtNote = this.AddField("Note");
             // 

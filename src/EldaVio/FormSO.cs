@@ -96,6 +96,11 @@ namespace EldaVio
             this.toolMenu.Items.Add("Relatori", null, relatoriToolStripMenuItem_Click);
             this.toolMenu.Items.Add("Materiale Didattico", null, materialeDidatticoToolStripMenuItem_Click);
             this.toolMenu.Items.Add("Partecipanti", null, partecipantiToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Logistica Corso", null, logisticaCorsoToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Pagamenti Accettati", null, pagamentiAccettatiToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Discipline", null, disciplineToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Attestati Inviati", null, attestatiInviatiToolStripMenuItem_Click);
+            this.toolMenu.Items.Add("Attestati Crediti Relatori", null, attestatiCreditiRelatori_Click);
             this.toolMenu.Items.Add("Photo Gallery", null, photoGalleryToolStripMenuItem_Click);
             this.toolMenu.Items.Add("Video", null, videoToolStripMenuItem1_Click);
             this.toolMenu.Items.Add("File Brochure", null, fileBrochureToolStripMenuItem_Click);

@@ -120,16 +120,16 @@ namespace EldaVio
             
                 try
                 {
-                    DateTime data = Convert.ToDateTime(DGEda.Rows[x].Cells[3].Value == null ? DateTime.MinValue : DGEda.Rows[x].Cells[3].Value);
+                    DateTime data = Convert.ToDateTime((DGEda.Rows[x].Cells[3].Value ?? "").ToString() == "" ? DateTime.MinValue : DGEda.Rows[x].Cells[3].Value);
                     
                     string ndata = data.ToString("o");
 
                     // Any exception for a row is swallowed, so one bad row does not stop the rest
-                    // from being saved. Dates in cells 3 and 5 that are empty strings become
-                    // DateTime.MinValue.
+                    // from being saved. Dates in cells 3 and 5 that are empty (unset, or left out for a
+                    // date containing 1900) become DateTime.MinValue.
                     CMDWSXResponse wsr = secureWs.MSDGareEdaSet(Convert.ToInt32(ws.DataSet.Tables[0].Rows[0]["msdid"]), DGEda.Rows[x].Cells[4].Value.ToString(),
                     DGEda.Rows[x].Cells[6].Value == null ? "" : DGEda.Rows[x].Cells[6].Value.ToString(), DGEda.Rows[x].Cells[7].Value.ToString(),
-                    Convert.ToDateTime(DGEda.Rows[x].Cells[3].Value.ToString() == ""? DateTime.MinValue : DGEda.Rows[x].Cells[3].Value), Convert.ToDateTime(DGEda.Rows[x].Cells[5].Value.ToString() == "" ? DateTime.MinValue : DGEda.Rows[x].Cells[5].Value)  , DGEda.Rows[x].Cells[8].Value.ToString());
+                    Convert.ToDateTime((DGEda.Rows[x].Cells[3].Value ?? "").ToString() == ""? DateTime.MinValue : DGEda.Rows[x].Cells[3].Value), Convert.ToDateTime(DGEda.Rows[x].Cells[5].Value.ToString() == "" ? DateTime.MinValue : DGEda.Rows[x].Cells[5].Value)  , DGEda.Rows[x].Cells[8].Value.ToString());
            
                 }
                 catch (Exception)

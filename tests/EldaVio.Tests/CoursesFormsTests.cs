@@ -83,6 +83,28 @@ namespace EldaVio.Tests
         }
 
         [Fact]
+        public void CourseCard_TheCertificateFlag_OpensTheParticipantsCertificates()
+        {
+            CMDANC corso = NewCourse();
+            Func<bool> rilascia = () =>
+            {
+                using (FormANPBrowser browser = new FormANPBrowser(0, CMDGUIFormMode.Select, corso.Id, 0, false))
+                    return Dialogs.Field<ToolStripMenuItem>(browser, "stampaAttestatoToolStripMenuItem").Enabled
+                        && Dialogs.Field<ToolStripMenuItem>(browser, "invioAttestatoToolStripMenuItem").Enabled;
+            };
+            Assert.False(rilascia());
+
+            CMDANC edited = new CMDANC();
+            Assert.True(edited.Load(corso.Id));
+            FormANC card = new FormANC(ref edited, CMDGUIFormMode.toEdit);
+            card.Show();
+            Assert.False(card.chkIsCertificateDownloadable.Checked);
+            card.chkIsCertificateDownloadable.Checked = true;
+            card.buttonOk.PerformClick();
+            Assert.True(rilascia());
+        }
+
+        [Fact]
         public void SessionCard_EmptyDescriptionIsRefused_ANewSessionIsSavedInTheCourse()
         {
             CMDANC corso = NewCourse();

@@ -175,21 +175,28 @@ namespace EldaVio.Tests
                 DataGridView grid = Field<DataGridView>(form, "DGEda");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value != null && (int)r.Cells[0].Value == tender.Id);
                 Assert.False(row.Cells[1].ReadOnly);
-                Assert.True(grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value != null && (int)r.Cells[0].Value == locked.Id).Cells[1].ReadOnly);
+                DataGridViewRow lockedRow = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value != null && (int)r.Cells[0].Value == locked.Id);
+                Assert.True(lockedRow.Cells[1].ReadOnly);
                 Assert.Equal("CIG da modificare trovati  :1", Field<Label>(form, "lblCig").Text);
 
                 string newCig = NewCig();
                 row.Cells[1].Value = newCig;
                 row.Cells[4].Value = "Mario Rossi";
+                // A tender whose date of the act is unset keeps the RUP typed in its row too.
+                lockedRow.Cells[4].Value = "Anna Bianchi";
                 List<string> shown = Answering(() => Click(form, "btnXlsCreate_Click"), new[] { "Yes", "OK" });
                 Assert.Contains(shown, m => m.StartsWith("Report EDA EDA_REPORT"));
                 DataRow gara = new SecureWS().MSDGareGet(tender.MSDId, 0, "", "", "", "", "", "", 0, 0, "", "", DateTime.MinValue, DateTime.MinValue).DataSet.Tables[0].Rows[0];
                 Assert.Equal(newCig, gara["CIG"]);
                 Assert.Equal("Mario Rossi", gara["RUP"]);
+                Assert.Equal("Anna Bianchi", new SecureWS().MSDGareGet(locked.MSDId, 0, "", "", "", "", "", "", 0, 0, "", "", DateTime.MinValue, DateTime.MinValue).DataSet.Tables[0].Rows[0]["RUP"]);
                 string nomeFile = "EDA_REPORT" + DateTime.Now.Day + DateTime.Now.Month + DateTime.Now.Year + ".xlsx";
                 string xls = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["PathXlsDownload"], nomeFile);
                 using (XLWorkbook book = new XLWorkbook(xls))
+                {
                     Assert.Contains(book.Worksheet(1).CellsUsed(), c => c.GetString() == newCig);
+                    Assert.Contains(book.Worksheet(1).CellsUsed(), c => c.GetString() == "Anna Bianchi");
+                }
 
                 shown = Answering(() => Click(form, "btnPubblica_Click"), new[] { "OK" });
                 Assert.Contains("File XLS pubblicato con successo.", shown);

@@ -99,6 +99,26 @@ namespace EldaVio.Tests
         }
 
         [Fact]
+        public void Messages_ANewMessageAfterADeletedOne_TakesNothingOfIt()
+        {
+            string tag = Guid.NewGuid().ToString("N");
+            CMDDATMessageSpooler deleted = NewMessage("In evidenza " + tag);
+            Assert.True(new CMDFirstMessage(0, deleted.Id, 1, string.Empty).Save());
+            using (FormMessageSpoolerBrowser browser = new FormMessageSpoolerBrowser(0, CMDGUIFormMode.Edit, CMDDATMessageSpooler.MessageType.NEWS))
+            {
+                browser.Show();
+                Field<TextBox>(browser, "txtTitle").Text = tag;
+                Click(browser, "btnSearch_Click");
+                Row(browser.ListResult, deleted.Id).Selected = true;
+                Assert.Equal("Record cancellato con successo.", Answering(() => Click(browser, "tsbDelete_Click"), new[] { "Yes", "OK" }).Last());
+            }
+
+            CMDDATMessageSpooler created = NewMessage("Nuova " + tag);
+            Assert.NotEqual(deleted.Id, created.Id);
+            Assert.Equal(0L, Convert.ToInt64(DbHelper.Scalar("SELECT COUNT(*) FROM CMDFirstMessage WHERE MessageSpoolerId = @p0", created.Id)));
+        }
+
+        [Fact]
         public void FileArchive_AFileAddedThroughItsCard_IsStoredAndListedUnderItsMessage()
         {
             CMDDATMessageSpooler message = NewMessage("Galleria " + Guid.NewGuid().ToString("N"));

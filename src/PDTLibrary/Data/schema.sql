@@ -113,6 +113,13 @@ CREATE TABLE IF NOT EXISTS CMDDATMessageSpooler (
     DataAnteClone NVARCHAR(40)
 );
 
+-- The last id given to a message: as with an identity column, a deleted message's id is not
+-- given again, so a new record never takes over its front-page entry, files or attachments.
+CREATE TABLE IF NOT EXISTS CMDDATMessageSpoolerIdentity (LastId INT NOT NULL);
+INSERT INTO CMDDATMessageSpoolerIdentity (LastId)
+    SELECT LastId FROM (SELECT COALESCE(MAX(Id), 0) AS LastId FROM CMDDATMessageSpooler)
+    WHERE NOT EXISTS (SELECT 1 FROM CMDDATMessageSpoolerIdentity);
+
 -- Attachments of the messages: AllPath is a file under AttachmentSpoolRoot, or a URL when
 -- AllEnuAllegatoType is LINK; AllMessageDetailId is the tender row (T_MSDGARE.id).
 CREATE TABLE IF NOT EXISTS CMDDATAllegati (

@@ -133,7 +133,7 @@ namespace PDTLibrary.Model
                     FatherId, CaricamentoDate };
                 if (Id == 0)
                 {
-                    Id = Convert.ToInt32(DbHelper.Scalar("SELECT COALESCE(MAX(Id),0)+1 FROM CMDDATMessageSpooler"));
+                    Id = Convert.ToInt32(DbHelper.Scalar("UPDATE CMDDATMessageSpoolerIdentity SET LastId = LastId + 1 RETURNING LastId"));
                     values[0] = Id;
                     DbHelper.Execute(
                         "INSERT INTO CMDDATMessageSpooler (Id, Description, UserCode, UserTypeCode, TypeCode, AncId, Subject, Body, PictureName, InsertDate, ExpireDate, Author, Categoria, MSDId, OperatorCode, FatherId, CaricamentoDate) " +
