@@ -642,7 +642,7 @@ namespace EldaVio.Tests
             CMDANP rossi = NuovoPartecipante(corso, s1, "Rossi");
             NuovoPartecipante(corso, s1, "Verdi");
             Tessera(null, null);
-            bool digitato = false, salvato = false, rimastaAperta = false;
+            bool digitato = false, salvato = false;
             using (FormANPUBrowser desk = new FormANPUBrowser(0, CMDGUIFormMode.toView, corso.Id, 0, true))
             {
                 desk.Show();
@@ -650,13 +650,7 @@ namespace EldaVio.Tests
                 {
                     FormTsRequest richiesta = f as FormTsRequest;
                     FormANPSO so = f as FormANPSO;
-                    if (richiesta != null && salvato)
-                    {
-                        // Hidden, and still modal: the desk behind it takes nothing.
-                        rimastaAperta = true;
-                        richiesta.Close();
-                    }
-                    else if (richiesta != null && !digitato)
+                    if (richiesta != null && !digitato)
                     {
                         digitato = true;
                         (Field<TextBox>(richiesta, "tbCodFisc")).Text = "BNCMRA85M52F205J";
@@ -672,7 +666,7 @@ namespace EldaVio.Tests
                     }
                 });
                 Assert.True(salvato);
-                Assert.False(rimastaAperta);
+                // Under Mono a request that is only hidden leaves the desk disabled.
                 Assert.True(desk.Enabled);
 
                 (Field<Button>(desk, "BTNAccettazione")).PerformClick();
