@@ -29,6 +29,12 @@ namespace EldaVio.Tests
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, args ?? EventArgs.Empty });
         }
 
+        /// <summary>Runs the form's method of that name with these arguments.</summary>
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
         /// <summary>The card FormMain opens for a record of the section (node).</summary>
         public static T CardOf<T>(string node, PDTLibrary.Model.CMDDATMessageSpooler message, TCS.Desk.Code.Enums.CMDGUIFormMode mode, string text)
         {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
@@ -10,6 +9,7 @@ using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
 using TCS.Pdf.Utils;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -54,16 +54,6 @@ namespace EldaVio.Tests
             return path;
         }
 
-        private static T Campo<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        private static void Clic(Form form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void StampaCertificato_SplitsThePageOfTheTypedTaxCode_AndOpensIt()
         {
@@ -76,9 +66,9 @@ namespace EldaVio.Tests
 
             using (FormECMCertificates form = new FormECMCertificates())
             {
-                Campo<TextBox>(form, "txtFileName").Text = pdf;
-                Campo<TextBox>(form, "txtCF").Text = cf[1];
-                Clic(form, "buttonPrintCertificate_Click");
+                Field<TextBox>(form, "txtFileName").Text = pdf;
+                Field<TextBox>(form, "txtCF").Text = cf[1];
+                Click(form, "buttonPrintCertificate_Click");
             }
 
             // The opener records the file it was given (stubs/Opener/xdg-open), a moment later.

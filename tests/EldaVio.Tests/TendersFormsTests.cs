@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PDTLibrary.Data;
@@ -35,11 +34,6 @@ namespace EldaVio.Tests
         }
 
         #region Helpers
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
         private static string NewCig()
         {
             return "F" + Guid.NewGuid().ToString("N").Substring(0, 9).ToUpper();

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PDTLibrary.Model;
@@ -12,6 +11,7 @@ using TCS.Desk.Code.Enums;
 using TCS.Desk.Data;
 using TCS.Lib.Utils;
 using Xunit;
+using static EldaVio.Tests.Dialogs;
 
 namespace EldaVio.Tests
 {
@@ -26,18 +26,6 @@ namespace EldaVio.Tests
     {
         #region Aiuti
         private static string NuovoCF() { return Guid.NewGuid().ToString("N").Substring(0, 16).ToUpper(); }
-
-        private static T Campo<T>(object form, string nome)
-        {
-            return (T)form.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        /// <summary>Runs a handler (sender null) or a method without parameters of the form.</summary>
-        private static void Chiama(object form, string metodo)
-        {
-            MethodInfo m = form.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            m.Invoke(form, m.GetParameters().Length == 0 ? new object[0] : new object[] { null, EventArgs.Empty });
-        }
 
         private static CMDDATUser NuovoUtente(string cognome, string medici, string odontoiatri, int tipo, string provincia, int stato)
         {
@@ -102,30 +90,30 @@ namespace EldaVio.Tests
             using (FormUserManager form = new FormUserManager(0, CMDGUIFormMode.Edit))
             {
                 form.Show();
-                ComboBox stato = Campo<ComboBox>(form, "cbStatusId");
+                ComboBox stato = Field<ComboBox>(form, "cbStatusId");
                 stato.SelectedIndex = 0;
                 switch (filtro)
                 {
-                    case "txtFiscalCode": Campo<TextBox>(form, filtro).Text = a.CodiceFiscale; break;
+                    case "txtFiscalCode": Field<TextBox>(form, filtro).Text = a.CodiceFiscale; break;
                     // The box beside "Numero Iscrizione Medico" filters the doctors' register.
-                    case "txtNumeroOdo": Campo<TextBox>(form, filtro).Text = a.IscrizioneOrdineMediciNum; break;
-                    case "txtNumeroMed": Campo<TextBox>(form, filtro).Text = a.IscrizioneOrdineOdontoiatriNum; break;
-                    case "txtCognome": Campo<TextBox>(form, filtro).Text = "mbra" + suffisso; break;
+                    case "txtNumeroOdo": Field<TextBox>(form, filtro).Text = a.IscrizioneOrdineMediciNum; break;
+                    case "txtNumeroMed": Field<TextBox>(form, filtro).Text = a.IscrizioneOrdineOdontoiatriNum; break;
+                    case "txtCognome": Field<TextBox>(form, filtro).Text = "mbra" + suffisso; break;
                     case "cbTipo":
-                        ComboBox tipo = Campo<ComboBox>(form, filtro);
+                        ComboBox tipo = Field<ComboBox>(form, filtro);
                         tipo.SelectedIndex = CMDENUGenericId.Bindings.FindIndexById(tipo.Items, 2);
                         break;
                     case "cbProvincia":
-                        ComboBox provincia = Campo<ComboBox>(form, filtro);
+                        ComboBox provincia = Field<ComboBox>(form, filtro);
                         provincia.SelectedItem = provincia.Items.Cast<CMDENUGenericCode>().First(p => p.Code == "LE");
                         break;
                     case "cbStatusId": stato.SelectedIndex = CMDENUGenericId.Bindings.FindIndexById(stato.Items, 3); break;
                 }
-                Chiama(form, "btnSearch_Click");
+                Click(form, "btnSearch_Click");
 
-                Assert.True(Elencato(form, a.Id), Campo<ToolStripStatusLabel>(form, "LBLAnpsInfo").Text);
+                Assert.True(Elencato(form, a.Id), Field<ToolStripStatusLabel>(form, "LBLAnpsInfo").Text);
                 Assert.False(Elencato(form, b.Id));
-                Assert.EndsWith(" Risultati Filtrati!", Campo<ToolStripStatusLabel>(form, "LBLAnpsInfo").Text);
+                Assert.EndsWith(" Risultati Filtrati!", Field<ToolStripStatusLabel>(form, "LBLAnpsInfo").Text);
             }
         }
 
@@ -135,12 +123,12 @@ namespace EldaVio.Tests
             CMDDATUser user = NuovoUtente("Scelto", "", "", 1, "BA", 1);
             FormUserManager form = new FormUserManager(0, CMDGUIFormMode.IMPORTSELECT);
             form.Show();
-            Assert.True(Campo<ToolStripButton>(form, "tsbSelect").Visible);
-            Campo<TextBox>(form, "txtFiscalCode").Text = user.CodiceFiscale;
-            Chiama(form, "btnSearch_Click");
+            Assert.True(Field<ToolStripButton>(form, "tsbSelect").Visible);
+            Field<TextBox>(form, "txtFiscalCode").Text = user.CodiceFiscale;
+            Click(form, "btnSearch_Click");
             form.ListResult.Items[0].Selected = true;
 
-            Chiama(form, "tsbSelect_Click");
+            Click(form, "tsbSelect_Click");
 
             // FormECMCertificates waits for OK and reads SelectedId.
             Assert.Equal(CMDGUIFormResult.OK, form.Result);
@@ -155,14 +143,14 @@ namespace EldaVio.Tests
             using (FormUserManager form = new FormUserManager(0, CMDGUIFormMode.Edit))
             {
                 form.Show();
-                Campo<TextBox>(form, "txtFiscalCode").Text = user.CodiceFiscale;
-                Chiama(form, "btnSearch_Click");
+                Field<TextBox>(form, "txtFiscalCode").Text = user.CodiceFiscale;
+                Click(form, "btnSearch_Click");
                 form.ListResult.Items[0].Selected = true;
 
-                Chiama(form, "CopyListViewToClipboard");
+                Click(form, "CopyListViewToClipboard");
                 Assert.Contains(user.CodiceFiscale, Clipboard.GetText());
 
-                Chiama(form, "copiaRigaToolStripMenuItem_Click");
+                Click(form, "copiaRigaToolStripMenuItem_Click");
                 Assert.StartsWith(user.Id + "\t" + user.CodiceFiscale + "\tMedico\tIn attesa\t", Clipboard.GetText());
             }
         }
@@ -177,13 +165,13 @@ namespace EldaVio.Tests
             using (FormUserCard form = new FormUserCard(ref card, CMDGUIFormMode.Edit, card.Id))
             {
                 form.Show();
-                Assert.Equal(new Size(120, 160), Campo<PictureBox>(form, "pcbFoto").Image.Size);
-                ComboBox stato = Campo<ComboBox>(form, "cbStato");
+                Assert.Equal(new Size(120, 160), Field<PictureBox>(form, "pcbFoto").Image.Size);
+                ComboBox stato = Field<ComboBox>(form, "cbStato");
                 Assert.Equal("Emessa", stato.Text);
 
-                Campo<TextBox>(form, "txtCognome").Text = "Azzurri ";
+                Field<TextBox>(form, "txtCognome").Text = "Azzurri ";
                 stato.SelectedIndex = (int)CMDENUTipoStatoUserCard.Cessata - 1;
-                Chiama(form, "ControlsToData");
+                Call(form, "ControlsToData");
             }
 
             // Loading the card stamped no date; choosing Cessata stamped the cessation.
@@ -210,11 +198,11 @@ namespace EldaVio.Tests
             using (FormSmartCard form = new FormSmartCard(card, CMDGUIFormMode.Read, card.Id))
             {
                 form.Show();
-                PictureBox cam = Campo<PictureBox>(form, "wcpCam");
+                PictureBox cam = Field<PictureBox>(form, "wcpCam");
                 if (conFoto)
                 {
                     Assert.Equal(new Size(120, 160), cam.BackgroundImage.Size);
-                    Assert.False(Campo<TCS.Desk.Media.WebCam>(form, "webcam").IsRecording);
+                    Assert.False(Field<TCS.Desk.Media.WebCam>(form, "webcam").IsRecording);
                 }
                 else
                 {
@@ -237,21 +225,21 @@ namespace EldaVio.Tests
             using (FormSmartCardMELRETIX form = new FormSmartCardMELRETIX(card, CMDGUIFormMode.Read, card.Id))
             {
                 form.Show();
-                Assert.Equal("Blu Maria", Campo<Label>(form, "lblNominativo").Text);
-                Assert.Equal("CF: " + card.CodiceFiscale, Campo<Label>(form, "lblCodiceFiscale").Text);
-                Assert.Equal("il 02/04/1975", Campo<Label>(form, "lblDataNascita").Text);
-                Assert.NotNull(Campo<PictureBox>(form, "barCode").Image);
-                Assert.Equal(albo1, Campo<Panel>(form, "pnlAlboMedico").Visible);
-                Assert.Equal(albo2, Campo<Panel>(form, "pnlAlboOdontoiatra").Visible);
+                Assert.Equal("Blu Maria", Field<Label>(form, "lblNominativo").Text);
+                Assert.Equal("CF: " + card.CodiceFiscale, Field<Label>(form, "lblCodiceFiscale").Text);
+                Assert.Equal("il 02/04/1975", Field<Label>(form, "lblDataNascita").Text);
+                Assert.NotNull(Field<PictureBox>(form, "barCode").Image);
+                Assert.Equal(albo1, Field<Panel>(form, "pnlAlboMedico").Visible);
+                Assert.Equal(albo2, Field<Panel>(form, "pnlAlboOdontoiatra").Visible);
                 if (albo1)
-                    Assert.Equal("Albo Medici N. 09045", Campo<Label>(form, "lblNumeroMedico").Text);
+                    Assert.Equal("Albo Medici N. 09045", Field<Label>(form, "lblNumeroMedico").Text);
                 if (albo2)
-                    Assert.Equal("Albo Odontoiatri N. 01234", Campo<Label>(form, "lblNumeroOdontoiatra").Text);
+                    Assert.Equal("Albo Odontoiatri N. 01234", Field<Label>(form, "lblNumeroOdontoiatra").Text);
 
                 // Visualizza Fronte hides the photo and the details.
-                Chiama(form, "btnShowFront_Click");
-                Assert.False(Campo<PictureBox>(form, "wcpCam").Visible);
-                Assert.False(Campo<Panel>(form, "pnlDetails").Visible);
+                Click(form, "btnShowFront_Click");
+                Assert.False(Field<PictureBox>(form, "wcpCam").Visible);
+                Assert.False(Field<Panel>(form, "pnlDetails").Visible);
                 form.Close();
             }
         }
@@ -269,8 +257,8 @@ namespace EldaVio.Tests
             using (FormSmartCardMELRETIXBadge form = new FormSmartCardMELRETIXBadge(card, CMDGUIFormMode.Read, 0))
             {
                 form.Show();
-                Assert.Equal("Provincia : BA", Campo<Label>(form, "lblDataIscrizioneAlboMedico").Text);
-                Chiama(form, "buttonPrint_Click");
+                Assert.Equal("Provincia : BA", Field<Label>(form, "lblDataIscrizioneAlboMedico").Text);
+                Click(form, "buttonPrint_Click");
                 form.Close();
             }
 
