@@ -3,6 +3,7 @@ using GS.Apdu;
 using GS.PCSC;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 using GS.SCard.Const;
 namespace CNSReader
 {
@@ -50,6 +51,8 @@ namespace CNSReader
             }
 
             pcsc.Connect(lettore);
+            try
+            {
             // Blocks until a card is inserted in the connected reader.
             pcsc.SCard.WaitForCardPresent();
 
@@ -112,11 +115,11 @@ namespace CNSReader
                 this.ComuneNascita = datiUtente[10].ToString();
                 this.ComuneResidenza = datiUtente[13].ToString();
                 // The first two digits, the next two and the rest are joined with dashes, so
-                // 01022030 becomes 01-02-2030; which part is read as day or month follows the
-                // current culture.
-                this.DataEmissione =Convert.ToDateTime(datiUtente[1].ToString().Substring(0, 2) + "-" + datiUtente[1].ToString().Substring(2, 2) + "-" + datiUtente[1].ToString().Substring(4));
-                this.DataNascita = Convert.ToDateTime(datiUtente[5].ToString().Substring(0, 2) + "-" + datiUtente[5].ToString().Substring(2, 2) + "-" + datiUtente[5].ToString().Substring(4));
-                this.DataScadenza = Convert.ToDateTime(datiUtente[2].ToString().Substring(0, 2) + "-" + datiUtente[2].ToString().Substring(2, 2) + "-" + datiUtente[2].ToString().Substring(4));
+                // 01022030 becomes 01-02-2030; the parts are read as day, month and year
+                // whatever the current culture.
+                this.DataEmissione =Convert.ToDateTime(datiUtente[1].ToString().Substring(0, 2) + "-" + datiUtente[1].ToString().Substring(2, 2) + "-" + datiUtente[1].ToString().Substring(4), new CultureInfo("it-IT"));
+                this.DataNascita = Convert.ToDateTime(datiUtente[5].ToString().Substring(0, 2) + "-" + datiUtente[5].ToString().Substring(2, 2) + "-" + datiUtente[5].ToString().Substring(4), new CultureInfo("it-IT"));
+                this.DataScadenza = Convert.ToDateTime(datiUtente[2].ToString().Substring(0, 2) + "-" + datiUtente[2].ToString().Substring(2, 2) + "-" + datiUtente[2].ToString().Substring(4), new CultureInfo("it-IT"));
 
                 this.EstremiNascita = datiUtente[12].ToString();
                 this.Indirizzo = datiUtente[14].ToString();
@@ -127,9 +130,13 @@ namespace CNSReader
                 this.Statura = datiUtente[7].ToString();
                 this.ValidaEspatri = datiUtente[15].ToString();
 
+                return datiUtente.ToArray();
+            }
+            }
+            finally
+            {
                 // Unpower switches the card off as the reader is released.
                 pcsc.Disconnect(SCARD_DISCONNECT.Unpower);
-                return datiUtente.ToArray();
             }
         }
 
