@@ -226,6 +226,7 @@ namespace EldaVio
             ACS.Save();
 
             MessageBox.Show("La sessione " + ACS.Descrizione + " è on Air", "Attivazione Sessione");
+            Search(true);
         }
 
         private void disattivaSessioneToolStripMenuItem_Click(object sender, EventArgs e)
@@ -234,6 +235,7 @@ namespace EldaVio
             ACS.Load(ListResult_SelectedRowId);
             ACS.IsOnAir = 0;
             ACS.Save();
+            Search(true);
         }
 
         private void allegatiToolStripMenuItem_Click(object sender, EventArgs e)
