@@ -967,11 +967,13 @@ namespace EldaVio
         }
 
         /// <summary>
-        /// Opens attendance entry for the selected participant. Corso is dereferenced directly, so
-        /// a course must be set.
+        /// Opens attendance entry for the selected participant. A course must be set; without one
+        /// it returns without any message.
         /// </summary>
         private void presenzeToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (Corso == null)
+                return;
             int idcorso = Corso.Id;
             int ianpId = this.ListResult_SelectedRowId;
 
