@@ -962,6 +962,7 @@ namespace EldaVio
 
         private void presenzeToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (Corso == null) return;
             CMDGUIFormResult result;
             int idCorso = Corso.Id;
             int idCorsoUser = ListResult_SelectedRowId;
@@ -1062,9 +1063,11 @@ namespace EldaVio
         }
         private void BtnRegister_Click(object sender, EventArgs e)
         {
-            FormTsRequest Frm = new FormTsRequest();
-            Frm.idcorso = Corso.Id;
-            Frm.ShowDialog();
+            using (FormTsRequest Frm = new FormTsRequest())
+            {
+                Frm.idcorso = Corso.Id;
+                Frm.ShowDialog();
+            }
             this.txtCodiceFiscale.Focus();
 
         }
