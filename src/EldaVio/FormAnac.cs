@@ -160,6 +160,9 @@ namespace EldaVio
             }
             catch { }
 
+            btnXmlCreate.Enabled = false;
+            try
+            {
             using (XmlWriter writer = XmlWriter.Create(ConfigurationManager.AppSettings["PathDownload"] + "\\" + CMDCommon.Getkey("AttachmentFileName") + this.txtPeriodo.Text + ".xml", XmlWriterSetting))
             {
                 writer.WriteStartDocument();
@@ -253,14 +256,15 @@ namespace EldaVio
                         // A row with a non-empty ruolo opens a group; a later row with empty ruolo
                         // or MANDANTE closes the open group first, so consecutive MANDATARIA rows
                         // followed by MANDANTE rows share one raggruppamento element.
-                        if ((drD["ruolo"].ToString() == "" || drD["ruolo"].ToString().ToUpper().Trim() == "MANDANTE") && Raggruppam == "S")
+                        if ((drD["ruolo"].ToString() == "" && Raggruppam2 == "ATI") || (drD["ruolo"].ToString().ToUpper().Trim() == "MANDANTE" && Raggruppam == "S"))
                         {
                             writer.WriteEndElement();
                             Raggruppam = "";
+                            Raggruppam2 = "";
                         }
                         if (drD["ruolo"].ToString() != "")
                         {
-                            if (Raggruppam == "") writer.WriteStartElement("raggruppamento");
+                            if (Raggruppam2 == "") { writer.WriteStartElement("raggruppamento"); Raggruppam2 = "ATI"; }
                             writer.WriteStartElement("membro");
                             // Values of length 26 or 11 after trimming go out as codiceFiscale;
                             // every other length, including empty, is written as
@@ -311,8 +315,8 @@ namespace EldaVio
                     // and this call closes that group instead, so the extra WriteEndElement below
                     // is what closes partecipanti.
                     writer.WriteEndElement();
-                    // Raggruppam2 becomes "ATI" only when a MANDANTE row was written; without a
-                    // MANDANTE the group opened by a MANDATARIA row is not closed here.
+                    // Raggruppam2 is "ATI" while a group opened by a MANDANTE or MANDATARIA row
+                    // is still open; that group is closed here.
                     if (Raggruppam2 == "ATI")
                     {
                         writer.WriteEndElement();
@@ -328,14 +332,15 @@ namespace EldaVio
                     writer.WriteStartElement("aggiudicatari");
                     foreach (DataRow drD in dtDetail.Rows)
                     {
-                        if ((drD["ruolo"].ToString() == "" || drD["ruolo"].ToString().ToUpper().Trim() == "MANDANTE") && Raggruppam == "S")
+                        if ((drD["ruolo"].ToString() == "" && Raggruppam2 == "ATI") || (drD["ruolo"].ToString().ToUpper().Trim() == "MANDANTE" && Raggruppam == "S"))
                         {
                             writer.WriteEndElement();
                             Raggruppam = "";
+                            Raggruppam2 = "";
                         }
                         if (drD["ruolo"].ToString() != "")
                         {
-                            if (Raggruppam == "") writer.WriteStartElement("aggiudicatarioRaggruppamento");
+                            if (Raggruppam2 == "") { writer.WriteStartElement("aggiudicatarioRaggruppamento"); Raggruppam2 = "ATI"; }
                             writer.WriteStartElement("membro");
                             switch (drD["cfpiva"].ToString().Trim().Length)
                             {
@@ -379,7 +384,7 @@ namespace EldaVio
                             writer.WriteEndElement();
                         }
                     }
-                    // Closes the aggiudicatarioRaggruppamento left open by the last MANDANTE
+                    // Closes the aggiudicatarioRaggruppamento still open after the last group row
                     // before aggiudicatari itself is closed on the following line.
                     if (Raggruppam2 == "ATI")
                     {
@@ -424,6 +429,8 @@ namespace EldaVio
                 writer.WriteEndElement(); // </legge190:pubblicazione>
                 writer.WriteEndDocument();
             }
+            }
+            finally { btnXmlCreate.Enabled = true; }
             Cursor.Current = Cursors.Default;
 
             MessageBox.Show("Xml Anac creato con successo");
@@ -479,12 +486,11 @@ namespace EldaVio
             string fileAnacName = dtIns.Value.ToFileTime().ToString() + "_SSS_" + CMDCommon.Getkey("AttachmentFileName") + this.txtPeriodo.Text + ".xml";
             string Path = System.Configuration.ConfigurationManager.AppSettings["PathDownload"];
 
-            // Appends the file name to the URL box. Pressing Publish twice appends it again, and
-            // the XML built afterwards would carry the doubled URL in urlFile.
-            this.txtDescrizione.Text += "/" + CMDCommon.Getkey("AttachmentFileName") + this.txtPeriodo.Text + ".xml";
+            // Builds the published URL from the URL box and the file name; the box keeps the base URL.
+            string urlBody = this.txtDescrizione.Text + "/" + CMDCommon.Getkey("AttachmentFileName") + this.txtPeriodo.Text + ".xml";
 
             mSpooler.Id = MSDId;
-            mSpooler.Body = txtDescrizione.Text;
+            mSpooler.Body = urlBody;
             mSpooler.Description = "Anno " + this.txtPeriodo.Text;
             mSpooler.TypeCode = "1113";
             mSpooler.Subject = "Adempimenti dati ANAC legge 190/2012 art. 1 comma 32. URL di pubblicazione del file XML";

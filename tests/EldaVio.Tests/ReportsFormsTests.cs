@@ -85,6 +85,7 @@ namespace EldaVio.Tests
             CMDDATMessageSpooler lot = NewTender("1005", NewCig(), new DateTime(year, 3, 1), 5000m, "AFFIDAMENTO DIRETTO");
             ws.DettagliSet(0, lot.MSDId, "Alfa srl", 0, 0, 0, "01234567890", "", "", 1);
             ws.DettagliSet(0, lot.MSDId, "Beta spa", 0, 0, 1, "09876543210", "", "", 1);
+            ws.DettagliSet(0, lot.MSDId, "Gamma srl", 0, 0, 0, "11223344556", "MANDATARIA", "ATI Gamma", 1);
             ws.PagamentiSet(0, lot.MSDId, "Acconto", 1200.5m, new DateTime(year, 4, 1), "operatore", "Beta spa", "Acconto", new DateTime(year, 4, 1));
             CMDDATMessageSpooler odd = NewTender("1006", NewCig(), new DateTime(year, 5, 1), 7000m, "PROCEDURA INVENTATA");
 
@@ -109,6 +110,8 @@ namespace EldaVio.Tests
                 XElement first = lotti.Single(l => (string)l.Element("cig") == lot.Description);
                 Assert.Equal("23-AFFIDAMENTO DIRETTO", (string)first.Element("sceltaContraente"));
                 Assert.Equal(new[] { "Alfa srl", "Beta spa" }, first.Element("partecipanti").Elements("partecipante").Select(p => (string)p.Element("ragioneSociale")));
+                // A MANDATARIA without MANDANTE is a group of its own, closed inside partecipanti.
+                Assert.Equal("Gamma srl", (string)first.Element("partecipanti").Element("raggruppamento").Element("membro").Element("ragioneSociale"));
                 Assert.Equal("Beta spa", (string)first.Element("aggiudicatari").Element("aggiudicatario").Element("ragioneSociale"));
                 Assert.Equal("1200.50", (string)first.Element("importoSommeLiquidate"));
                 Assert.Equal("01-PROCEDURA APERTA", (string)lotti.Single(l => (string)l.Element("cig") == odd.Description).Element("sceltaContraente"));
