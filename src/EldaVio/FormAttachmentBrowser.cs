@@ -160,10 +160,10 @@ namespace EldaVio
             {
                 PDTLibrary.PDTWS.CMDCATWebService serviceAT = new PDTLibrary.PDTWS.CMDCATWebService();
                 string[] words = lvResult.SelectedItems.ToString().Split('-');
-                // Zeros, empty strings and DateTime.MinValue leave those filters unset. The lookup
-                // then matches on the removed row's path alone, and the first matching row's Id is
-                // deleted on the service. This runs only after the save has succeeded.
-                DataTable dtAllegati = serviceAT.AllegatiGet(0, 0, 0, "", "", item.Text, System.DateTime.MinValue).DataSet.Tables[0];
+                // Empty strings and DateTime.MinValue leave those filters unset. The lookup matches
+                // on this record, the type code in Msdid and the removed row's path, and the first
+                // matching row's Id is deleted on the service. This runs only after the save has succeeded.
+                DataTable dtAllegati = serviceAT.AllegatiGet(0, m_SelectedId, Convert.ToInt32(Msdid), "", "", item.Text, System.DateTime.MinValue).DataSet.Tables[0];
                 serviceAT.AllegatiDelete(Convert.ToInt32(dtAllegati.Rows[0]["Id"]));
                 MessageBox.Show("Attachment scollegato con successo.", "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -182,7 +182,7 @@ namespace EldaVio
         }
         private void tsbSelect_Click(object sender, EventArgs e)
         {
-            m_SelectedId = int.Parse(lvResult.SelectedItems[0].SubItems[0].Text);
+            m_SelectedId = Convert.ToInt32(lvResult.SelectedItems[0].Tag);
             m_Result = CMDGUIFormResult.Result;
             this.Close();
         }
@@ -236,6 +236,7 @@ namespace EldaVio
                 {
                     ListViewItem i = new ListViewItem();
                     i.Text = r["allpath"].ToString();
+                    i.Tag = r["id"];
                     lvResult.Items.Add(i);
                 }
                 // Selecting the first row raises SelectedIndexChanged, which enables the unlink
@@ -291,9 +292,9 @@ namespace EldaVio
             {
                 PDTLibrary.PDTWS.CMDCATWebService serviceAT = new PDTLibrary.PDTWS.CMDCATWebService();
                 string[] words = lvResult.SelectedItems.ToString().Split('-');
-                // Unlike unlink, this lookup also filters by the type code in Msdid. The first
-                // row's "id" identifies the attachment being edited.
-                DataTable dtAllegati = serviceAT.AllegatiGet(0, 0, Convert.ToInt32(Msdid), "", "", item.Text, System.DateTime.MinValue).DataSet.Tables[0];
+                // Like unlink, this lookup filters by this record and the type code in Msdid. The
+                // first row's "id" identifies the attachment being edited.
+                DataTable dtAllegati = serviceAT.AllegatiGet(0, m_SelectedId, Convert.ToInt32(Msdid), "", "", item.Text, System.DateTime.MinValue).DataSet.Tables[0];
                 FormAttachmentUpdate fnew = new FormAttachmentUpdate(ref attachment, CMDGUIFormMode.Insert, CMDDATTipoAllegati.CMD, dtAllegati.Rows[0]["id"].ToString());
                 fnew.ShowDialog();
             }

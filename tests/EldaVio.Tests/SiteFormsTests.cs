@@ -161,6 +161,27 @@ namespace EldaVio.Tests
         }
 
         [Fact]
+        public void Attachments_UnlinkRemovesThisRecordsRow_NotAnotherRecordsWithTheSamePath()
+        {
+            CMDDATMessageSpooler other = NewMessage("Altrui " + Guid.NewGuid().ToString("N"));
+            CMDDATMessageSpooler message = NewMessage("Scollega " + Guid.NewGuid().ToString("N"));
+            string path = Guid.NewGuid().ToString("N") + "_bando.pdf";
+            CMDCATWebService ws = new CMDCATWebService();
+            ws.AllegatiSet(0, other.Id, 0, "LINK", "Bando", path, DateTime.Now, "operatore");
+            ws.AllegatiSet(0, message.Id, 0, "LINK", "Bando", path, DateTime.Now, "operatore");
+
+            using (FormAttachmentBrowser browser = new FormAttachmentBrowser(message.Id, CMDGUIFormMode.Insert, 0))
+            {
+                browser.Show();
+                Field<ListView>(browser, "lvResult").Items[0].Selected = true;
+                Assert.Equal(new[] { "Attenzione: eseguire lo scollegamento dell'attachment?", "Attachment scollegato con successo." },
+                    Answering(() => Click(browser, "tsbUnlink_Click"), new[] { "Yes", "OK" }));
+            }
+            Assert.Empty(ws.AllegatiGet(0, message.Id, 0, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
+            Assert.Single(ws.AllegatiGet(0, other.Id, 0, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
+        }
+
+        [Fact]
         public void Attachments_AddedThroughTheCard_LandInTheSpoolAndTheList_AndAreUpdated()
         {
             CMDDATMessageSpooler message = NewMessage("Allegati " + Guid.NewGuid().ToString("N"));
