@@ -261,8 +261,17 @@ namespace EldaVio
                     // DTDs are refused and no resolver is set, so the file cannot pull in external
                     // entities.
                     XmlReaderSettings xmlSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-                    using (XmlReader xmlReader = XmlReader.Create(filename, xmlSettings))
-                        importedDataSet.ReadXml(xmlReader);
+                    try
+                    {
+                        using (XmlReader xmlReader = XmlReader.Create(filename, xmlSettings))
+                            importedDataSet.ReadXml(xmlReader);
+                    }
+                    catch (Exception ex)
+                    {
+                        importedDataSet = null;
+                        MessageBox.Show(ex.Message);
+                        return;
+                    }
                     // The inferred schema is shown so the imported table names can be checked
                     // against the server's.
                     this.textBox1.Text = importedDataSet.GetXmlSchema();
@@ -289,6 +298,8 @@ namespace EldaVio
                     resp = ws.IATablesSchemaGet(string.Empty);
 
                 this.lvDbTablesName.Items.Clear();
+                if (!this.ShowError(resp.ConvertResponse()))
+                    return;
                 // The schema reply lists the server tables in its first table, one per row, under
                 // "TableName".
                 this.dbTablesName = resp.DataSet.Tables[0].Rows.OfType<DataRow>().Select<DataRow, string>(dr => dr["TableName"].ToString()).OrderBy(dr => dr);
@@ -318,6 +329,8 @@ namespace EldaVio
                 base.ShowError(ws.ProcedureExecute("IAXCMDPreProcessing", "6000").ConvertResponse());
             using (SecureWS ws = new SecureWS())
                 resp = ws.IATablesGet(false, 0);
+            if (!base.ShowError(resp.ConvertResponse()))
+                return;
             // This marks the server table's rows as added, changed or deleted against the import.
             // It matches on the current and previous tax code and uses the DeletedOn column for
             // deletions.
@@ -335,8 +348,9 @@ namespace EldaVio
                 using (SecureWS ws = new SecureWS())
                 {
                     // The queued members are sent first, then the server data is reloaded. If the
-                    // reload fails, the method stops before the data comparison.
-                    ws.IADataSet(dsQueued, true, false, false);
+                    // send or the reload fails, the method stops before the data comparison.
+                    if (!base.ShowError(ws.IADataSet(dsQueued, true, false, false).ConvertResponse()))
+                        return;
                     TCS.Data.WS.Helpers.CMDWSXResponse getRes = ws.IATablesGet(true, 0).ConvertResponse();
                     if (!base.ShowError(getRes))
                         return;
