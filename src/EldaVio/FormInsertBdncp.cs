@@ -75,11 +75,11 @@ namespace EldaVio
             string connectionString = $"Provider=Microsoft.ACE.OLEDB.12.0;Data Source={pathFile};Extended Properties='Excel 12.0;HDR=no'";
 
             // HDR=no names the columns F1, F2 and so on. The DataRow indexer matches names
-            // case-insensitively, so "F4" and "f6" both resolve. This read is outside the try, so
-            // its errors are not caught below.
-            DataTable dt = GetDataTable("SELECT * from [PA33$] where f2 is not null and f3 is not null", connectionString);
+            // case-insensitively, so "F4" and "f6" both resolve. This read is inside the try, so
+            // its errors are caught below.
             try
             {
+                DataTable dt = GetDataTable("SELECT * from [PA33$] where f2 is not null and f3 is not null", connectionString);
                 foreach (DataRow row in dt.Rows)
                 {
                     // Keeps the window responsive during long imports.
@@ -216,6 +216,7 @@ namespace EldaVio
                     {
                         PDTLibrary.Model.CMDDATMessageSpooler ms = new PDTLibrary.Model.CMDDATMessageSpooler();
                         dse2 = Ws.MessageSpoolerDuplicateGet(0, txtCIG.Text, (Convert.ToInt32(rel["node_PK"]) + 1000).ToString(), txtDescription.Text, "", "");
+                        bool trovato = false;
                         if (dse2.DataSet.Tables[0].Rows.Count > 0)
                         {
                             foreach (DataRow rw2 in dse2.DataSet.Tables[0].Rows)
@@ -225,11 +226,12 @@ namespace EldaVio
                                 if (Convert.ToInt32(rw2["TypeCode"]) == Convert.ToInt32(rel["node_PK"]) + 1000)
                                 {
                                     ms.Load(Convert.ToInt32(rw2["id"]));
+                                    trovato = true;
                                     break;
                                 }
                             }
                         }
-                        else
+                        if (!trovato)
                         {
                             ms.Body = "-";
                             ms.Description = "CIG:" + txtCIG.Text;
@@ -330,11 +332,12 @@ namespace EldaVio
                 dse2 = Ws.MessageSpoolerSet(this.ID, "CIG:" + txtCIG.Text + " - Determina", 0, "", 0, typeCodeManifestazione, "Avvisi e Bandi", txtDescription.Text, "", DateTime.MinValue, 0, "", typeCode2Manifestazione, dtIns.Value, MsdId, Program.Operator.UserName, 0, DateTime.MinValue);
                 dse = Ws.AllegatiSet(0, this.ID, this.MsdId, "LINK", "Link BDNCP", linkBdncp, Convert.ToDateTime(DateTime.Now), Program.Operator.UserName);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Attenzione");
+                return;
             }
-            // Reached whenever the try block did not return on a duplicate, including when it
-            // threw.
+            // Reached only when the try block completed without returning on a duplicate.
             MessageBox.Show("Creazione scheda in trasparenza effettuata correttamente");
             this.btnAdd.Enabled = true;
             this.dg_refresh();
