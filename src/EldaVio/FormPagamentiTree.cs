@@ -318,6 +318,17 @@ namespace EldaVio
 
         private void buttonOkSave_Click(object sender, EventArgs e)
         {
+            // The euro sign and dots are removed as thousands separators before parsing with the
+            // current culture. With a comma as the decimal separator, "€ 1.234,50" becomes
+            // "1234,50", which gives 1234.50. An amount that does not parse is refused before
+            // anything is saved.
+            decimal importo;
+            if (!Decimal.TryParse(txtImporto.Text.Replace("€", "").Replace(".", "").Trim(), out importo))
+            {
+                MessageBox.Show("Inserire un importo valido", "Attenzione", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
             PDTLibrary.Data.SecureWS ws = new PDTLibrary.Data.SecureWS();
             // The history entry is written before ControlsToData, so it carries the Id the record
             // had when the form opened.
@@ -348,19 +359,6 @@ namespace EldaVio
                 else
                     MSDId = 0;
 
-                decimal importo = (decimal)1;
-                try
-                {
-                    // The euro sign and dots are removed as thousands separators before parsing
-                    // with the current culture. With a comma as the decimal separator, "€
-                    // 1.234,50" becomes "1234,50", which gives 1234.50. If parsing fails, importo
-                    // stays 1.
-                    importo = Convert.ToDecimal(txtImporto.Text.Replace("€", "").Replace(".", "").Trim());
-                }
-                catch
-                {
-                }
-                
                 CMDWSXResponse msd = ws.PagamentiSet(MSDId, m_Entity.Id, TxtTipologia.Text, importo, dtIns.Value, Program.Operator.UserName, txtBeneficiario.Text, TxtTipologia.Text, dtPagamento.Value);
                 DataTable dt = ws.PagamentiGet(MSDId, m_Entity.Id, DateTime.MinValue, "", "", DateTime.MinValue).DataSet.Tables[0];
 
@@ -398,7 +396,7 @@ namespace EldaVio
 
                 // A draft stays open so it can be published next. Any other type closes the form
                 // after saving.
-                if (((CMDENUGenericCode)cbTypeCode.SelectedItem).Code == "1999")
+                if (m_Entity.TypeCode == "1999")
                 {
                     btnPubblica.Enabled = true;
                 }
@@ -467,6 +465,7 @@ namespace EldaVio
         {
             ControlsToData();
             int Id = 0;
+            DataTable dtTemp = null;
             // Publishing acts only on drafts, which are the records with a non-empty Categoria.
             // The real type is restored into TypeCode and Categoria is cleared.
             if (m_Entity.Categoria.Length > 0)
@@ -478,7 +477,7 @@ namespace EldaVio
                 {
                     // The father row is read before Id and FatherId are swapped, so its Msdid can
                     // be deleted below.
-                    DataTable dtTemp = CMDCommon.MessageSpoolerGet(m_Entity.FatherId, "", 0, "", 0, "", "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, "");
+                    dtTemp = CMDCommon.MessageSpoolerGet(m_Entity.FatherId, "", 0, "", 0, "", "", "", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, "");
                     Id = m_Entity.Id;
                     // The draft's data is saved over its father's Id. The draft row itself is
                     // removed after its attachments have been moved.
@@ -495,17 +494,21 @@ namespace EldaVio
                         CMDWSXResponse allegato = ws.AllegatiSet(Convert.ToInt32(row["id"]), m_Entity.Id, Convert.ToInt32((row["allmessagedetailid"].ToString() == "" ? "0" : row["allmessagedetailid"])), row["allenuallegatotype"].ToString(), row["alldescription"].ToString(), row["allpath"].ToString(), (DateTime)row["allPubblicationDate"], Program.Operator.UserName);
                     }
 
-                    if (m_Entity.MSDId > 0)
-                        CMDCommon.msdDelete(Convert.ToInt32(dtTemp.Rows[0]["Msdid"]));
-
-                    CMDDATMessageSpooler spooler = new CMDDATMessageSpooler();
-                    // This deletes the draft row by the Id saved before the swap.
-                    spooler.Delete(Id);
                 }
 
                 string error;
                 if (m_Entity.Save(out error))
                 {
+                    if (Id > 0)
+                    {
+                        if (m_Entity.MSDId > 0)
+                            CMDCommon.msdDelete(Convert.ToInt32(dtTemp.Rows[0]["Msdid"]));
+
+                        CMDDATMessageSpooler spooler = new CMDDATMessageSpooler();
+                        // This deletes the draft row by the Id saved before the swap.
+                        spooler.Delete(Id);
+                    }
+
                     MessageBox.Show("Record Pubblicato con successo.", "Informazione", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     btnAttach.Enabled = true;

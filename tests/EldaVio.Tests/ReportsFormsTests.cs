@@ -337,6 +337,10 @@ namespace EldaVio.Tests
                 string beneficiario = "Gamma " + Guid.NewGuid().ToString("N").Substring(0, 6);
                 Field<TextBox>(form, "txtBeneficiario").Text = beneficiario;
                 Field<TextBox>(form, "TxtTipologia").Text = "Consulenza";
+                // Salva refuses an amount that is not a number, and nothing is saved.
+                Field<TextBox>(form, "txtImporto").Text = "mille";
+                Assert.Equal(new[] { "Inserire un importo valido" }, Answering(() => Click(form, "buttonOkSave_Click"), new[] { "OK" }));
+                Assert.Equal(0, message.Id);
                 Field<TextBox>(form, "txtImporto").Text = "1500,5";
                 Click(form, "txtImporto_Leave");
                 Assert.Equal(string.Format("{0:c2}", 1500.5m), Field<TextBox>(form, "txtImporto").Text);
