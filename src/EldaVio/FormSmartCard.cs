@@ -129,6 +129,7 @@ namespace EldaVio
                         {
                             m_UserCard.Photo = photoAttachment.FileName;
                             m_UserCard.HasPhoto = true;
+                            m_UserCard_Photo = null;
                         }
                     }
 
