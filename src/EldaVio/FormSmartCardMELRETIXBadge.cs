@@ -258,7 +258,7 @@ namespace EldaVio
                 if (!ckbShowPhoto.Checked)
                     wcpCam.Visible = false;
                 //se è attiva e non visualizzo foto spegnila
-                if (cam.IsRunning)
+                if (cam != null && cam.IsRunning)
                     cam.Stop();
 
 
@@ -318,17 +318,25 @@ namespace EldaVio
         {
             try
             {
-                // The device at index 0 is reopened with the stored resolution index; any failure
-                // is swallowed and leaves the preview off.
+                // The selected device is reopened with a resolution index computed for it; any
+                // failure is logged and leaves the preview off.
                 cam.Stop();
-                cam = new VideoCaptureDevice(WebCam[0].MonikerString);
+                cam.NewFrame -= new NewFrameEventHandler(cam_newFrame);
+                cam = new VideoCaptureDevice(WebCam[webcams.SelectedIndex].MonikerString);
 
+                IndexResolution = 0;
+                for (int x = 0; (x < cam.VideoCapabilities.Length - 1); x++)
+                {
+                    if (cam.VideoCapabilities[x].FrameSize.Width == 640)
+                        IndexResolution = x;
+                }
                 cam.VideoResolution = cam.VideoCapabilities[IndexResolution];
                 cam.NewFrame += new NewFrameEventHandler(cam_newFrame);
                 cam.Start();
             }
-            catch
+            catch (Exception ex)
             {
+                TCS.Desk.Code.Utils.LogUtils.Instance.ReportError(ex);
             }
         }
         private string getNatoNata(string codFiscal)
@@ -424,8 +432,8 @@ namespace EldaVio
 
         private void FormSmartCard_Load(object sender, EventArgs e)
         {
-            // Frames arrive on the capture thread and are assigned to the preview directly; this
-            // turns off the cross-thread check that would otherwise throw.
+            // Frames arrive on the capture thread and are handed to the UI thread before being
+            // shown; this turns off the cross-thread check.
             Control.CheckForIllegalCrossThreadCalls = false;
             t.Interval = 5000;
             t.Tick += new EventHandler(timer_Tick);
@@ -482,7 +490,21 @@ namespace EldaVio
             // The frame is cloned because the capture library reuses the frame bitmap after the
             // handler returns.
             Bitmap imageReference = (Bitmap)eventsArgs.Frame.Clone();
-            wcpCam.Image = (System.Drawing.Image)imageReference;
+            // A frame that comes while the form has no window (not yet, or no more) is dropped.
+            try
+            {
+                wcpCam.BeginInvoke(new MethodInvoker(delegate
+                {
+                    System.Drawing.Image oldImage = wcpCam.Image;
+                    wcpCam.Image = (System.Drawing.Image)imageReference;
+                    if (oldImage != null)
+                        oldImage.Dispose();
+                }));
+            }
+            catch (InvalidOperationException)
+            {
+                imageReference.Dispose();
+            }
 
         }
         private void timer_Tick(object sender, EventArgs e)
