@@ -28,9 +28,9 @@ namespace EldaVio
             string codFisc = "";
 
             // A one-element result from LeggiDatiUtente is taken as a reader message rather than
-            // card data; it is shown and dati is cleared, so the card-data branch further down can
-            // never use it.
-            if (dati != null && dati.Length == 1)
+            // card data; with nothing typed it is shown and dati is cleared. The card-data branch
+            // further down needs more than one element, so it can never use such a message.
+            if (dati != null && dati.Length == 1 && tbCodFisc.Text.Trim() == "")
             {
                 //Nessuna tessera inserita nel lettore
                 MyMessageBox.Show(dati[0], "Attenzione");
@@ -158,7 +158,7 @@ namespace EldaVio
                         // Card fields are read by fixed position, so the array must keep the
                         // reader's layout: surname at 3, name at 4, birth date at 5, sex at 6, tax
                         // code at 8, birth place at 10, address at 14.
-                        if (dati != null && dati.Length != 0)
+                        if (dati != null && dati.Length > 1)
                         {
                             f.Cognome = dati[3];
                             f.Nome = dati[4];
