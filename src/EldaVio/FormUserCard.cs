@@ -34,6 +34,7 @@ namespace EldaVio
         /// gives their controls.
         /// </summary>
         private bool controlsState = false;
+        private bool m_ControlsToDataFailed = false;
 
         #endregion Fields
 
@@ -82,8 +83,8 @@ namespace EldaVio
 
         protected override void ControlsToData()
         {
-            // Any exception is only logged here. buttonOk_Click_1 then goes on to Save with
-            // whatever fields were copied before the failure.
+            // Any exception is only logged here. buttonOk_Click_1 then does not call Save.
+            m_ControlsToDataFailed = false;
             try
             {
                 m_UserCard.TipoCarta = Convert.ToInt32((cbTipoCarta.SelectedItem as CMDENUGenericId).Id);
@@ -128,6 +129,7 @@ namespace EldaVio
             }
             catch (Exception e)
             {
+                m_ControlsToDataFailed = true;
                 LogUtils.Instance.ReportError(e);
             }
         }
@@ -289,6 +291,9 @@ namespace EldaVio
             else
                 return;
 
+            if (m_ControlsToDataFailed)
+                return;
+
             string avvertimenti;
             if (m_UserCard.Save(out avvertimenti))
             {
@@ -385,6 +390,13 @@ namespace EldaVio
                         MessageBoxIcon.Error);
 
                 
+                try
+                {
+                    if (m_UserCard.Photo.Length == 0)
+                    {
+                        pcbFoto.Image = this.BackgroundImage;
+                        return;
+                    }
                 SecureWS ws = new SecureWS();
                 // This builds the same path as in DataToControls, using whatever Photo holds after
                 // the branch above.
@@ -395,6 +407,11 @@ namespace EldaVio
                 using (MemoryStream ms = new MemoryStream(buffer))
                 {
                     pcbFoto.Image = System.Drawing.Image.FromStream(ms);
+                }
+                }
+                catch (Exception ex)
+                {
+                    LogUtils.Instance.ReportError(ex);
                 }
             }
         }
