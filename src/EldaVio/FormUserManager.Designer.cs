@@ -264,7 +264,7 @@ namespace EldaVio
             // 
             // txtNumeroMed
             // 
-            this.txtNumeroMed.Location = new System.Drawing.Point(629, 46);
+            this.txtNumeroMed.Location = new System.Drawing.Point(857, 46);
             this.txtNumeroMed.MaxLength = 16;
             this.txtNumeroMed.Name = "txtNumeroMed";
             this.txtNumeroMed.Size = new System.Drawing.Size(80, 21);
@@ -281,7 +281,7 @@ namespace EldaVio
             // 
             // txtNumeroOdo
             // 
-            this.txtNumeroOdo.Location = new System.Drawing.Point(857, 46);
+            this.txtNumeroOdo.Location = new System.Drawing.Point(629, 46);
             this.txtNumeroOdo.MaxLength = 16;
             this.txtNumeroOdo.Name = "txtNumeroOdo";
             this.txtNumeroOdo.Size = new System.Drawing.Size(78, 21);
