@@ -55,11 +55,10 @@ templates() {
   cp stubs/Templates/* /tmp/eldavio/templates/
 }
 
-# The Riepilogo workbook is opened at c:\pdt\xls\<name>: MONO_IOMAP maps its backslashes but not
-# the drive, so in the working folder c:/pdt/xls is the download folder (PathXlsDownload).
+# The attachment grids write the file they open under c:\pdt\: the backslashes are folder
+# separators here but the drive is not, so in the working folder c:/pdt is that folder.
 drive_c() {
   mkdir -p "$1/download" "$1/c:/pdt"
-  ln -sfn ../../download "$1/c:/pdt/xls"
   # Presenze.pdf and the printed pages are written on the user's desktop, as on a desktop machine.
   mkdir -p "$HOME/Desktop"
 }

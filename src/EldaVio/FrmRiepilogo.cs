@@ -50,6 +50,8 @@ namespace EldaVio
             string URLpath = CMDCommon.Getkey("UrlDownloadXlsTemplate");
             string[] sPath = CMDCommon.Getkey("UrlDownloadXlsTemplate").ToString().Split('/');
             nomeFile = sPath[sPath.Length - 1];
+            try
+            {
                 // The template is downloaded only when no file of that name is in the folder yet,
                 // so an existing local copy is always reused as it is.
                 if (!System.IO.File.Exists(path + "\\" + nomeFile))
@@ -62,11 +64,6 @@ namespace EldaVio
                     weblocalclient.DownloadFile(CMDCommon.Getkey("UrlDownloadXlsTemplate"), path + "\\" + nomeFile);
 
                 }
-            
-            
-            try
-            {
-                
             }
             catch (Exception ex)
             {
@@ -139,7 +136,10 @@ namespace EldaVio
 
             // No rows for the period means nothing is written and the buttons stay as they were.
             if (dt == null || dt.Rows.Count == 0)
+            {
+                xlApp.Quit();
                 return;
+            }
 
             DataRow drStruttura = dt.Rows[dt.Rows.Count - 1];
             DataTable dtRes = new DataTable();
@@ -162,12 +162,16 @@ namespace EldaVio
             
 
 
-            // get_xls must run before Open because it sets nomeFile and makes sure the template
-            // file exists.
+            // get_xls must run before Open because it sets nomeFile and downloads the template
+            // when it is missing.
+            try
+            {
             get_xls();
+            if (!System.IO.File.Exists(System.IO.Path.Combine(System.Configuration.ConfigurationManager.AppSettings["PathXlsDownload"], nomeFile)))
+                return;
 
 
-            xlWork = xlApp.Workbooks.Open("c:\\pdt\\xls\\" + nomeFile, Type.Missing, Type.Missing,
+            xlWork = xlApp.Workbooks.Open(System.Configuration.ConfigurationManager.AppSettings["PathXlsDownload"] + "\\" + nomeFile, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing); // passing all needed values to open the excel file ...
@@ -207,6 +211,11 @@ namespace EldaVio
             xlWork.Save();
             if (xlWork != null)
                 xlWork.Close(Type.Missing, Type.Missing, Type.Missing);
+            }
+            finally
+            {
+                xlApp.Quit();
+            }
 
 
             Cursor.Current = Cursors.Default;
@@ -243,11 +252,11 @@ namespace EldaVio
             CMDCATWebService PageWebService = new CMDCATWebService();
             
 
-            // An earlier spooler entry is looked up by its description text and type code "1007".
-            DataTable dtSpooler = CMDCommon.MessageSpoolerGet(0, "Riepilogo Contratti Anno "+ txtPeriodo.Text +"Aggiornati a " + DateTime.Now.ToLongDateString(), 0, "", 0, "1007", "","", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, "");
+            // An earlier spooler entry is looked up by its description text and type code "1127".
+            DataTable dtSpooler = CMDCommon.MessageSpoolerGet(0, "Riepilogo Contratti Anno "+ txtPeriodo.Text +" Aggiornati a " + DateTime.Now.ToLongDateString(), 0, "", 0, "1127", "","", "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, 0, "", "", 0, "");
             // The match compares descriptions exactly, so it only hits an entry from the same
             // period and the same day.
-            if (dtSpooler != null && dtSpooler.Rows.Count > 0 && dtSpooler.Rows[0]["description"].ToString() == "Riepilogo Contratti Anno " + txtPeriodo.Text + "Aggiornati a " + DateTime.Now.ToLongDateString())
+            if (dtSpooler != null && dtSpooler.Rows.Count > 0 && dtSpooler.Rows[0]["description"].ToString() == "Riepilogo Contratti Anno " + txtPeriodo.Text + " Aggiornati a " + DateTime.Now.ToLongDateString())
             {
                 if (System.Windows.Forms.MessageBox.Show("Attenzione per il periodo inserito è stato già prodotto il file XLS. Vuoi ricrearlo ?", "Avviso", System.Windows.Forms.MessageBoxButtons.YesNo) == DialogResult.No)
                     return;
