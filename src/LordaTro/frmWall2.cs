@@ -65,6 +65,7 @@ namespace LordaTro
         {
             InitializeComponent();
             IdCorso = corso;
+            gcorso = corso;
 
             CMDANC c = new CMDANC();
             c.Load(corso);
@@ -76,12 +77,16 @@ namespace LordaTro
                 {
                     if (MessageBox.Show("Vuoi attivare una sessione ?", "Attivazione Sessione", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        CMDACS cACS = new CMDACS();
+                        DataTable sessioni = CMDCommon.ACSGet(-1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 0, -1);
                         // Row 0 of the unfiltered session list is the one put on air; with no
-                        // session at all for the course, Rows[0] throws.
-                        cACS.Load(Convert.ToInt32(CMDCommon.ACSGet(-1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 0, -1).Rows[0]["Id"]));
-                        cACS.IsOnAir = 1;
-                        cACS.Save();
+                        // session at all for the course, nothing is put on air.
+                        if (sessioni.Rows.Count > 0)
+                        {
+                            CMDACS cACS = new CMDACS();
+                            cACS.Load(Convert.ToInt32(sessioni.Rows[0]["Id"]));
+                            cACS.IsOnAir = 1;
+                            cACS.Save();
+                        }
                     }
                 }
             }
@@ -181,14 +186,15 @@ namespace LordaTro
             catch { }
 
             // Unlike the machine-wide keys above, this one is not wrapped in try, and Close runs
-            // even when the key is missing.
+            // only when the key exists.
             Key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer\\Main\\FeatureControl\\FEATURE_BROWSER_EMULATION", true);
 
 
             if (Key != null)
                 Key.SetValue(Process.GetCurrentProcess().ProcessName + ".exe", setValue, RegistryValueKind.DWord);
 
-            Key.Close();
+            if (Key != null)
+                Key.Close();
 
         }
 
