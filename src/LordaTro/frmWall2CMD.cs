@@ -89,10 +89,14 @@ namespace LordaTro
                         //Attiva Session
                         CMDACS _acs = new CMDACS();
                         // Rows[0] of the query with 0 in that position is activated. If that query
-                        // returns no rows, this throws.
-                        _acs.Load(Convert.ToInt32(CMDCommon.ACSGet(-1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 0, -1).Rows[0]["Id"]));
-                        _acs.IsOnAir = 1;
-                        _acs.Save();
+                        // returns no rows, nothing is activated.
+                        DataTable _sessioni = CMDCommon.ACSGet(-1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1, 0, -1);
+                        if (_sessioni.Rows.Count > 0)
+                        {
+                            _acs.Load(Convert.ToInt32(_sessioni.Rows[0]["Id"]));
+                            _acs.IsOnAir = 1;
+                            _acs.Save();
+                        }
                     }
                 }
             }
@@ -111,6 +115,7 @@ namespace LordaTro
                 MessageBox.Show("Attenzione per aprire il Wall è necessario individuare la sessione Attiva, ripetere l'operazione");
                 this.Result = TCS.Desk.Code.Enums.CMDGUIFormResult.Cancel;
                 this.Close();
+                return;
             }
             else
             {
