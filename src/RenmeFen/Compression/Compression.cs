@@ -235,6 +235,8 @@ namespace RenmeFen.Compression
                                     if (resto<256)
                                         buffer = new byte[resto];
                                     int l = s.Read(buffer, 0, resto > buffer.Length?256:resto);
+                                    if (l <= 0)
+                                        throw new EndOfStreamException();
                                     buffer.CopyTo(_zip_file, offset);
                                     offset += l;
                                     resto -= l;
@@ -284,8 +286,9 @@ namespace RenmeFen.Compression
 			errMessage = "";
 			#region copy nuovo mdb
 			string name = FileFrom;
-			ZipOutputStream s = new ZipOutputStream(System.IO.File.Create(FileTo));
-			System.IO.FileStream f = System.IO.File.OpenRead(name);
+			using (ZipOutputStream s = new ZipOutputStream(System.IO.File.Create(FileTo)))
+			using (System.IO.FileStream f = System.IO.File.OpenRead(name))
+			{
 			byte[] data = new byte[f.Length];
 			f.Read(data,0,data.Length);
 			ZipEntry entry = new ZipEntry("VideoCatalogoDF.mdb");
@@ -295,6 +298,7 @@ namespace RenmeFen.Compression
 			s.Finish();
 			s.Close();
 			return true;
+			}
 			#endregion
 		}
 		catch (Exception ex)
