@@ -49,11 +49,15 @@ namespace LordaTro
                  {
                      if (MessageBox.Show("Vuoi attivare una sessione ?", "Attivazione Sessione", MessageBoxButtons.YesNo) == DialogResult.Yes)
                      {
-                         CMDACS ox = new CMDACS();
-                         ox.Load(System.Convert.ToInt32(CMDCommon.ACSGet(
-                             -1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "",-1,0,-1).Rows[0]["Id"]));
-                         ox.IsOnAir = 1;
-                         ox.Save();
+                         DataTable sessioni = CMDCommon.ACSGet(
+                             -1, corso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "",-1,0,-1);
+                         if (sessioni.Rows.Count > 0)
+                         {
+                             CMDACS ox = new CMDACS();
+                             ox.Load(System.Convert.ToInt32(sessioni.Rows[0]["Id"]));
+                             ox.IsOnAir = 1;
+                             ox.Save();
+                         }
                      }
                  }
              }

@@ -142,6 +142,11 @@ namespace EldaVio.Tests
             CMDANC saved = new CMDANC();
             Assert.True(saved.Load(corso.Id));
             Assert.Equal(10, saved.TipoStato);
+
+            // An active course with no session at all: the wall says so as well.
+            shown = OpenWall(NewCourse(10), new[] { "Yes", "OK" }, w => { opened = true; w.Close(); });
+            Assert.Equal(new[] { "Vuoi attivare una sessione ?", "Attenzione per aprire il Wall è necessario individuare la sessione Attiva, ripetere l'operazione" }, shown);
+            Assert.False(opened);
         }
 
         [Fact]
