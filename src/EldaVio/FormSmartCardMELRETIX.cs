@@ -286,7 +286,7 @@ namespace EldaVio
 				if (!ckbShowPhoto.Checked)
 					this.wcpCam.Visible = false;
 
-				if (cam.IsRunning)
+				if (cam != null && cam.IsRunning)
 					cam.Stop();
 			}
 
@@ -342,9 +342,8 @@ namespace EldaVio
 			try
 			{
 				cam.Stop();
-				// This always opens the first listed device with the resolution index found for
-				// the device last picked.
-				cam = new AForge.Video.DirectShow.VideoCaptureDevice(WebCam[0].MonikerString);
+				// The device last picked is reopened with the resolution index found for it.
+				cam = new AForge.Video.DirectShow.VideoCaptureDevice(WebCam[webcams.SelectedIndex].MonikerString);
 				cam.VideoResolution = cam.VideoCapabilities[IndexResolution];
 
 				cam.NewFrame += new AForge.Video.NewFrameEventHandler(cam_newFrame);
@@ -489,7 +488,13 @@ namespace EldaVio
 			// a frame that comes while the form has no window (not yet, or no more) is dropped.
 			try
 			{
-				wcpCam.BeginInvoke(new Action(() => wcpCam.Image = video));
+				wcpCam.BeginInvoke(new Action(() =>
+				{
+					Image old = wcpCam.Image;
+					wcpCam.Image = video;
+					if (old != null)
+						old.Dispose();
+				}));
 			}
 			catch (InvalidOperationException) { }
 		}
