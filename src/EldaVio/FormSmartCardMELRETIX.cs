@@ -352,16 +352,15 @@ namespace EldaVio
 			catch { }
 		}
 		/// <summary>
-		/// Returns "nato" when the fiscal code cannot be read or is flagged not valid, otherwise
-		/// "nata".
+		/// Returns "nato" when the fiscal code cannot be read or is a man's, otherwise "nata".
 		/// </summary>
 		private string getNatoNata(string codFiscal)
 		{
 			DateTime dtNascita;
 			string strCodComune;
-			bool isNonValido;
+			bool isMaschio;
 
-			if (!CodiceFiscale.GetInfos(codFiscal, out dtNascita, out strCodComune, out isNonValido) || isNonValido)
+			if (!CodiceFiscale.GetInfos(codFiscal, out dtNascita, out strCodComune, out isMaschio) || isMaschio)
 				return "nato";
 
 			return "nata";

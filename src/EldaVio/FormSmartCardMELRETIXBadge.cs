@@ -342,11 +342,11 @@ namespace EldaVio
         private string getNatoNata(string codFiscal)
         {
             DateTime dNas;
-            String Sesso;
-            Boolean ErroreCalcolato;
-            // Returns "nata" only when the tax code parses without error and the check reports no
-            // error; anything else falls back to "nato".
-            return (TCS.Lib.Data.Validation.CodiceFiscale.GetInfos(codFiscal, out dNas, out Sesso, out ErroreCalcolato) && !ErroreCalcolato ? "nata" : "nato");
+            String codComune;
+            Boolean isMaschio;
+            // Returns "nata" only when the tax code is valid and is a woman's; anything else falls
+            // back to "nato".
+            return (TCS.Lib.Data.Validation.CodiceFiscale.GetInfos(codFiscal, out dNas, out codComune, out isMaschio) && !isMaschio ? "nata" : "nato");
 
         }
         private void DataToControls()
