@@ -460,9 +460,9 @@ namespace LordaTro
 
             FormACSBrowser fu = new FormACSBrowser(0, Convert.ToInt32(this.IdCorso), CMDGUIFormMode.FM_SELECT);
             fu.ShowDialog();
-            DataTable pdtd = CMDCommon.ACSGet(
+            DataTable sessioniOnAir = CMDCommon.ACSGet(
                 -1, this.IdCorso, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "", -1,1,-1);
-            if (pdtd.Rows.Count == 0)
+            if (sessioniOnAir.Rows.Count == 0)
             {
                 MessageBox.Show("Attenzione per aprire il Wall è necessario individuare la sessione Attiva, ripetere l'operazione");
                 fu = new FormACSBrowser(0, Convert.ToInt32(this.IdCorso), CMDGUIFormMode.FM_SELECT);
@@ -470,14 +470,14 @@ namespace LordaTro
             }
             else
             {
-                IdSession = Convert.ToInt32(pdtd.Rows[0]["id"]);
+                IdSession = Convert.ToInt32(sessioniOnAir.Rows[0]["id"]);
                 loadSession(IdSession);
             }
         }
 
         private void loadSession(int idSession)
         {
-            DataTable bratafen = CMDCommon.ACSGet(
+            DataTable sessione = CMDCommon.ACSGet(
                 idSession, 0, "", DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, DateTime.MinValue, -1, -1, "", "",-1,1,-1);
 
             CMDANC a = new CMDANC();
@@ -502,17 +502,17 @@ namespace LordaTro
             {
                 webSlido.Navigate(new Uri("about:blank"));
             }
-            LBLSessionTitle.Text = bratafen.Rows[0]["Descrizione"].ToString();
-            if (bratafen.Rows[0]["Attachments"] != DBNull.Value)
+            LBLSessionTitle.Text = sessione.Rows[0]["Descrizione"].ToString();
+            if (sessione.Rows[0]["Attachments"] != DBNull.Value)
             {
-                SessionTime = Convert.ToInt32(Convert.ToDateTime(bratafen.Rows[0]["DataFine"]).Subtract(Convert.ToDateTime(bratafen.Rows[0]["DataInizio"])).TotalMinutes);
-                string ds = "Corsi\\" + bratafen.Rows[0]["IdCorso"].ToString() + "\\Sessione_" + bratafen.Rows[0]["Id"].ToString() + "\\Materiale";
-                PDTLibrary.PDTWS.CMDCATWebService BRATAFENWebService = new PDTLibrary.PDTWS.CMDCATWebService();
-                string _spoolpath = BRATAFENWebService.GetConfig("AttachmentSpoolRoot") + ds + @"\" + bratafen.Rows[0]["Attachments"].ToString();
-                byte[] datax = BRATAFENWebService.UTLGetByteFromServer(_spoolpath);
+                SessionTime = Convert.ToInt32(Convert.ToDateTime(sessione.Rows[0]["DataFine"]).Subtract(Convert.ToDateTime(sessione.Rows[0]["DataInizio"])).TotalMinutes);
+                string ds = "Corsi\\" + sessione.Rows[0]["IdCorso"].ToString() + "\\Sessione_" + sessione.Rows[0]["Id"].ToString() + "\\Materiale";
+                PDTLibrary.PDTWS.CMDCATWebService webService = new PDTLibrary.PDTWS.CMDCATWebService();
+                string _spoolpath = webService.GetConfig("AttachmentSpoolRoot") + ds + @"\" + sessione.Rows[0]["Attachments"].ToString();
+                byte[] datax = webService.UTLGetByteFromServer(_spoolpath);
                 if (datax != null && datax.Length > 0)
                 {
-                    string _downloadPath = Environment.CurrentDirectory + @"\" + bratafen.Rows[0]["Attachments"].ToString();
+                    string _downloadPath = Environment.CurrentDirectory + @"\" + sessione.Rows[0]["Attachments"].ToString();
                     if (!File.Exists(_downloadPath))
                         File.WriteAllBytes(_downloadPath, datax);
                     string ss = _downloadPath;
