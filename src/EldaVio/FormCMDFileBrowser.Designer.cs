@@ -50,7 +50,7 @@ namespace EldaVio
             this.cbFileType = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.LBLGalnelinInfo = new System.Windows.Forms.ToolStripStatusLabel();
+            this.LBLAnpsInfo = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolBar.SuspendLayout();
             this.contextMenuStrip1.SuspendLayout();
             this.statusStrip1.SuspendLayout();
@@ -226,18 +226,18 @@ namespace EldaVio
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.LBLGalnelinInfo});
+            this.LBLAnpsInfo});
             this.statusStrip1.Location = new System.Drawing.Point(0, 451);
             this.statusStrip1.Name = "statusStrip1";
             this.statusStrip1.Size = new System.Drawing.Size(792, 22);
             this.statusStrip1.TabIndex = 47;
             this.statusStrip1.Text = "statusStrip1";
             // 
-            // LBLGalnelinInfo
+            // LBLAnpsInfo
             // 
-            this.LBLGalnelinInfo.Name = "LBLGalnelinInfo";
-            this.LBLGalnelinInfo.Size = new System.Drawing.Size(118, 17);
-            this.LBLGalnelinInfo.Text = "toolStripStatusLabel1";
+            this.LBLAnpsInfo.Name = "LBLAnpsInfo";
+            this.LBLAnpsInfo.Size = new System.Drawing.Size(118, 17);
+            this.LBLAnpsInfo.Text = "toolStripStatusLabel1";
             // 
             // FormCMDFileBrowser
             // 
@@ -286,7 +286,7 @@ namespace EldaVio
         private System.Windows.Forms.Label label1;
 
         private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.ToolStripStatusLabel LBLGalnelinInfo;
+        private System.Windows.Forms.ToolStripStatusLabel LBLAnpsInfo;
         private System.Windows.Forms.ToolStripMenuItem allegaLinkYouTubeToolStripMenuItem;
 
 

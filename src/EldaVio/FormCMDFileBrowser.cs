@@ -345,7 +345,7 @@ namespace EldaVio
 
                 // Non ho il pager ma visualizzo
                 // comunque il numero di risultati filtrati
-                this.LBLGalnelinInfo.Text = this.lvResult.Items.Count + " Risultati Filtrati!";
+                this.LBLAnpsInfo.Text = this.lvResult.Items.Count + " Risultati Filtrati!";
             }
             catch (Exception ex)
             {
