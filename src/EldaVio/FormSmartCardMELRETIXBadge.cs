@@ -496,7 +496,7 @@ namespace EldaVio
                 wcpCam.BeginInvoke(new MethodInvoker(delegate
                 {
                     System.Drawing.Image oldImage = wcpCam.Image;
-                    wcpCam.Image = (System.Drawing.Image)imageReference;
+                    wcpCam.Image = imageReference;
                     if (oldImage != null)
                         oldImage.Dispose();
                 }));
