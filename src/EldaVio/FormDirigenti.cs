@@ -740,8 +740,9 @@ namespace EldaVio
             {
                 var gg = CMDCommon.TreeviewGrantGet(Program.Operator.UserName, Convert.ToInt32(nodo));
 
-                // Only an empty grant table blocks the delete. A null result lets it go ahead.
-                if (gg != null && gg.Rows.Count == 0)
+                // Without Grant_node on this node the delete is refused, as FormDirigenti_Load
+                // disables the card.
+                if (!(gg != null && gg.Rows.Count > 0 && (bool)gg.Rows[0]["Grant_node"]))
                 {
                     MessageBox.Show("Opzione non abilitata in modalità visualizzazione");
                     return;

@@ -217,6 +217,15 @@ namespace EldaVio.Tests
                 Assert.EndsWith(Path.GetFileName(other), opened);
                 Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(opened));
 
+                // An operator whose grant on the executives' section is off only views: Elimina deletes nothing.
+                if (node == "8")
+                {
+                    DbHelper.Execute("UPDATE CMDDATTreeviewGrant SET Grant_node = 0 WHERE UserName = 'operatore' AND Node = 8");
+                    try { shown = Answering(() => Click(form, cellHandler, new DataGridViewCellEventArgs(0, row)), new[] { "OK" }); }
+                    finally { DbHelper.Execute("UPDATE CMDDATTreeviewGrant SET Grant_node = 1 WHERE UserName = 'operatore' AND Node = 8"); }
+                    Assert.Equal(new[] { "Opzione non abilitata in modalità visualizzazione" }, shown);
+                }
+
                 // A click on "Elimina" deletes that row's attachment once confirmed.
                 shown = Answering(() => Click(form, cellHandler, new DataGridViewCellEventArgs(0, row)), new[] { "Yes", "OK" });
                 Assert.Equal(new[] { "Confermi la cancellazione dell'allegato ?", "Allegato eliminato con successo." }, shown);
