@@ -225,7 +225,7 @@ namespace EldaVio
                     txtStruttura.Text = dt.Rows[0]["StrutturaProponente"].ToString();
                     txtCFStruttura.Text = dt.Rows[0]["CFStrutturaProponente"].ToString();
                     try{ dtInizioEffettivo.Value = Convert.ToDateTime(dt.Rows[0]["InizioEffettivo"]);  }catch { }
-                    try { dtUltimazione.Value = Convert.ToDateTime(dt.Rows[0]["InizioEffettivo"]); }catch { }
+                    try { dtUltimazione.Value = Convert.ToDateTime(dt.Rows[0]["DataUltimazione"]); }catch { }
                     txtBando.Text = dt.Rows[0]["OggettoBando"].ToString();
                     dtIns.Value = m_Entity.InsertDate;
                     // A DateTimePicker throws when Value lies outside MinDate and MaxDate, as
@@ -1154,7 +1154,8 @@ namespace EldaVio
                                // All attachments of that entry are removed before the single LINK
                                // is added, so publishing the same record again leaves one link
                                // rather than several.
-                               response1 = bulletinBoardws.AllegatiDelete(id);
+                               foreach (DataRow allegato in bulletinBoardws.AllegatiGet(0, id, 0, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows)
+                                   response1 = bulletinBoardws.AllegatiDelete(Convert.ToInt32(allegato["Id"]));
 
                                temis1 = bulletinBoardws.Temis_URLSchedaGet("", m_Entity.Id);
                                bulletinBoardws.AllegatiSet(0,id,0,"LINK","CLICCARE QUI PER LA DOCUMENTAZIONE",temis1, DateTime.Now, Program.Operator.UserName);
@@ -1194,6 +1195,8 @@ namespace EldaVio
                                 }
                                 else
                                 {
+                                    // A new entry for this node, not the one saved or loaded before.
+                                    CMDMessage = new CMDDATMessageSpooler();
                                     CMDMessage.Body = "-";
                                     CMDMessage.Description = m_Entity.Subject;
                                     CMDMessage.Subject = m_Entity.Subject;
@@ -1257,7 +1260,8 @@ namespace EldaVio
                             }
                             else
                             {
-
+                                // A new entry for this node, not the one saved or loaded before.
+                                TemisCMDMessage = new CMDDATMessageSpooler();
                                 TemisCMDMessage.Body = "-";
                                 TemisCMDMessage.Description = m_Entity.Subject;
                                 TemisCMDMessage.Subject = attoEditing.Description;
@@ -1481,7 +1485,7 @@ namespace EldaVio
 					
 				}
 				
-				if (totalPagato > Convert.ToDecimal(txtImpAggiudicazione.Text.Replace("€", "").Replace(".", "").Trim()) )
+				if (totalPagato > Convert.ToDecimal(txtImpAggiudicazione.Text.Replace("€", "").Replace(".", "").Trim())  + Convert.ToDecimal(txtImpSpeseExtra.Text.Replace("€", "").Replace(".", "").Trim()))
 				{
 					MessageBox.Show("Attenzione la somma degli importi dei pagamenti inseriti è superiore all'importo di aggiudicazione");
 				}
@@ -1498,9 +1502,9 @@ namespace EldaVio
 			{
                 DataTable GrantTreeViewTable = CMDCommon.TreeviewGrantGet(Program.Operator.UserName,Convert.ToInt32(nodo));
 
-                // An operator with no grant row for this node gets the view-only message and
+                // An operator without Grant_node on this node gets the view-only message and
                 // nothing is deleted.
-                if (GrantTreeViewTable != null && GrantTreeViewTable.Rows.Count == 0)
+                if (!(GrantTreeViewTable != null && GrantTreeViewTable.Rows.Count > 0 && (bool)GrantTreeViewTable.Rows[0]["Grant_node"]))
                 {
 
                     MessageBox.Show("Opzione non abilitata in modalità visualizzazione");
@@ -1704,7 +1708,7 @@ namespace EldaVio
                         foreach (DataRow row in response.DataSet.Tables[0].Rows)
                         {
 
-                            CMDWSXResponse response2 = ws.PagamentiSet(0, (int)response.DataSet.Tables[0].Rows[0]["id"], row["descrizione"].ToString(), Convert.ToDecimal(row["importo"]), Convert.ToDateTime(row["PubblicationDate"]), Program.Operator.UserName, row["beneficiario"].ToString(),"", row["datapagamento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["datapagamento"]));
+                            CMDWSXResponse response2 = ws.PagamentiSet(0, m_Entity.MSDId, row["descrizione"].ToString(), Convert.ToDecimal(row["importo"]), Convert.ToDateTime(row["PubblicationDate"]), Program.Operator.UserName, row["beneficiario"].ToString(),"", row["datapagamento"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(row["datapagamento"]));
 
                         }
 

@@ -160,9 +160,14 @@ namespace EldaVio.Tests
             ws.PagamentiSet(0, tender.MSDId, "Acconto", 100m, DateTime.Today, "operatore", "Alfa srl", "", DateTime.MinValue);
             ws.PagamentiSet(0, tender.MSDId, "Saldo", 250.5m, DateTime.Today, "operatore", "Alfa srl", "", DateTime.MinValue);
 
+            DbHelper.Execute("UPDATE T_MSDGARE SET InizioEffettivo = @p0 WHERE id = @p1", new DateTime(2026, 3, 2), tender.MSDId);
+
             using (FormGare card = new FormGare(tender, CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
             {
                 Assert.Equal(12345.5m.ToString("c2"), Field<TextBox>(card, "txtImpAggiudicazione").Text);
+                // A start date without an end date leaves the end unset.
+                Assert.Equal(new DateTime(2026, 3, 2), Field<DateTimePicker>(card, "dtInizioEffettivo").Value.Date);
+                Assert.Equal(new DateTime(1900, 1, 1), Field<DateTimePicker>(card, "dtUltimazione").Value.Date);
                 Assert.Equal(350.5m.ToString("c2"), Field<TextBox>(card, "txtImpLiquidato").Text);
                 Assert.Equal(tender.Description, Field<TextBox>(card, "txtCIG").Text);
                 DataGridView participants = Field<DataGridView>(card, "dgDettagli");
@@ -362,8 +367,35 @@ namespace EldaVio.Tests
                 Assert.Equal("Attenzione la somma degli importi dei pagamenti inseriti è superiore all'importo di aggiudicazione", shown[1]);
                 Assert.Equal(600m.ToString("c2"), Field<TextBox>(card, "txtImpLiquidato").Text);
                 Assert.Equal(2, Field<DataGridView>(card, "dgPagamenti").Rows.Count);
+
+                // Editing a payment measures the sum against the award plus the extra costs, as adding one does.
+                Field<TextBox>(card, "txtImpSpeseExtra").Text = 200m.ToString("c2");
+                Assert.Empty(Answering(() => Click(card, "dgPagamenti_CellDoubleClick", new DataGridViewCellEventArgs(3, 0)), new string[0], Once(f => Click(f, "buttonOk_Click"))));
+                Assert.Equal(1100m.ToString("c2"), Field<TextBox>(card, "txtImpLiquidato").Text);
             }
             Assert.Equal(new[] { 500m, 600m }, CMDCommon.PagamentiGet(0, tender.MSDId, DateTime.MinValue, "", "", DateTime.MinValue).Rows.Cast<DataRow>().Select(r => (decimal)r["importo"]).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void FormGare_Aggiorna_GivesADraftWithoutATenderRowItsOwn_WithItsFathersPayments()
+        {
+            string cig = NewCig();
+            CMDDATMessageSpooler tender = PublishedTender(cig, 20000m);
+            SecureWS ws = new SecureWS();
+            ws.PagamentiSet(0, tender.MSDId, "Acconto", 100m, DateTime.Today, "operatore", "Alfa srl", "", DateTime.MinValue);
+            CMDDATMessageSpooler draft = new CMDDATMessageSpooler { TypeCode = "1999", Categoria = "1005", FatherId = tender.Id, Description = cig, Subject = tender.Subject, Body = tender.Body };
+            draft.InsertDate = draft.CaricamentoDate = DateTime.Today;
+            Assert.True(draft.Save(), draft.LastError);
+
+            using (FormGare card = new FormGare(Loaded(draft.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+            {
+                Field<TextBox>(card, "txtBando").Text = tender.Subject;
+                Field<ComboBox>(card, "cbProceduraScelta").Text = tender.Body;
+                Press(card, "btnAffidamento_Click", new string[0]);
+            }
+            draft = Loaded(draft.Id);
+            Assert.NotEqual(0, draft.MSDId);
+            Assert.Equal(100m, (decimal)ws.PagamentiGet(0, draft.MSDId, DateTime.MinValue, "", "", DateTime.MinValue).DataSet.Tables[0].Rows.Cast<DataRow>().Single()["importo"]);
         }
 
         [Fact]
@@ -423,6 +455,36 @@ namespace EldaVio.Tests
             Assert.Equal("1005", published.TypeCode);
             Assert.Equal("", published.Categoria);
             Assert.Equal("1062", Loaded(atto.Id).TypeCode);
+        }
+
+        [Fact]
+        public void FormGare_Pubblica_PutsTheTenderInBandiDiGaraAndInManifestazioni_EachEntryWithOneLink()
+        {
+            string cig = NewCig();
+            CMDDATMessageSpooler tender = new CMDDATMessageSpooler();
+            using (FormGare card = new FormGare(tender, CMDGUIFormMode.Insert, 1005, "Affidamenti Diretti"))
+            {
+                Field<TextBox>(card, "txtCIG").Text = cig;
+                Field<TextBox>(card, "txtBando").Text = "SERVIZIO MENSA " + cig;
+                Field<ComboBox>(card, "cbProceduraScelta").Text = "PROCEDURA APERTA";
+                Field<TextBox>(card, "txtImpAggiudicazione").Text = 20000m.ToString("c2");
+                Press(card, "buttonOkSave_Click", new string[0]);
+            }
+            DraftAct(cig, tender.Subject, tender.InsertDate);
+            // The bandi di gara entry of an earlier publication, with its link.
+            CMDCATWebService ws = new CMDCATWebService();
+            CMDDATMessageSpooler bando = new CMDDATMessageSpooler { TypeCode = "2020", Description = tender.Subject, Subject = tender.Subject, Body = "-" };
+            bando.InsertDate = bando.CaricamentoDate = bando.ExpireDate = DateTime.Today;
+            Assert.True(bando.Save(), bando.LastError);
+            ws.AllegatiSet(0, bando.Id, 0, "LINK", "CLICCARE QUI PER LA DOCUMENTAZIONE", "http://127.0.0.1/vecchio", DateTime.Today, "operatore");
+
+            using (FormGare card = new FormGare(Loaded(tender.Id), CMDGUIFormMode.Edit, 1005, "Affidamenti Diretti"))
+                Press(card, "btnPubblica_Click", new[] { "OK", "Yes", "OK", "Yes", "OK" });
+
+            Assert.Equal("2020", Loaded(bando.Id).TypeCode);
+            Assert.Single(ws.AllegatiGet(0, bando.Id, 0, "LINK", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
+            DataRow manifestazione = ws.MessageSpoolerDuplicateGet(0, tender.Subject, "1082", tender.Subject, "", "").DataSet.Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Single(ws.AllegatiGet(0, (int)manifestazione["id"], 0, "LINK", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
         }
 
         [Fact]
@@ -523,7 +585,13 @@ namespace EldaVio.Tests
                 Assert.Equal("Contratto", grid.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
 
                 Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(1, 0)), new string[0]);
-                List<string> shown = Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(0, 0)), new[] { "Yes" });
+                // An operator whose grant on the section is off only views: Elimina deletes nothing.
+                DbHelper.Execute("UPDATE CMDDATTreeviewGrant SET Grant_node = 0 WHERE UserName = 'operatore' AND Node = 5");
+                List<string> shown;
+                try { shown = Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(0, 0)), new[] { "OK" }); }
+                finally { DbHelper.Execute("UPDATE CMDDATTreeviewGrant SET Grant_node = 1 WHERE UserName = 'operatore' AND Node = 5"); }
+                Assert.Equal(new[] { "Opzione non abilitata in modalità visualizzazione" }, shown);
+                shown = Dialogs.Answering(() => Call(card, "dgAllegati_CellClick", null, new DataGridViewCellEventArgs(0, 0)), new[] { "Yes" });
                 Assert.Equal("Allegato eliminato con successo.", shown.Last());
                 Assert.Empty(new CMDCATWebService().AllegatiGet(0, tender.Id, tender.MSDId, "", "", "", DateTime.MinValue).DataSet.Tables[0].Rows);
             }
