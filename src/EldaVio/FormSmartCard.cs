@@ -121,7 +121,7 @@ namespace EldaVio
                     {
                         CMDATTAttachment photoAttachment = new CMDATTAttachment(CMDDATTipoAllegati.CMDAllegati_Tipo12, string.Empty, string.Empty, CMDDATReferenceAllegato.CMDAllegati_Rif8, ((TCS.Data.Model.CMDBaseId)(this.m_UserCard)).Id.ToString());
                         photoAttachment.Attachment = this.wcpCam.Image.GetBytesFromImage(ImageFormat.Jpeg);
-                        photoAttachment.FileName = this.m_UserCard.Cognome + ".jpg";
+                        photoAttachment.FileName = this.m_UserCard.CodiceFiscale + ".jpg";
                         // Photo and HasPhoto are updated only after a successful upload, so a
                         // failed upload leaves the card record as it was and skips the save below.
                         done = photoAttachment.Save();
@@ -372,15 +372,14 @@ namespace EldaVio
                 if (m_UserCard.IsMedico)
                 {
                     // Only the last five characters of the register number are shown, so "0009045"
-                    // prints as "09045". A value shorter than five characters throws, and the
-                    // catch reports it, leaving the later labels with their designer text.
-                    this.lblNumeroMedico.Text = "Albo Medici N. " + m_UserCard.NumeroIscrizioneMedico.Substring(m_UserCard.NumeroIscrizioneMedico.Length - 5);
+                    // prints as "09045"; a shorter value is shown whole.
+                    this.lblNumeroMedico.Text = "Albo Medici N. " + m_UserCard.NumeroIscrizioneMedico.Substring(Math.Max(0, m_UserCard.NumeroIscrizioneMedico.Length - 5));
                     this.lblDataIscrizioneAlboMedico.Text = "dal " + m_UserCard.DataIscrizioneAlboMedico.ToString(dataFormat);
                 }
 
                 if (m_UserCard.IsOdontoiatra)
                 {
-                    this.lblNumeroOdontoiatra.Text = "Albo Odontoiatri N. " + m_UserCard.NumeroIscrizioneOdontoiatra.Substring(m_UserCard.NumeroIscrizioneOdontoiatra.Length - 5);
+                    this.lblNumeroOdontoiatra.Text = "Albo Odontoiatri N. " + m_UserCard.NumeroIscrizioneOdontoiatra.Substring(Math.Max(0, m_UserCard.NumeroIscrizioneOdontoiatra.Length - 5));
                     this.lblDataIscrizioneAlboOdontoiatra.Text = "dal " + m_UserCard.DataIscrizioneAlboOdontoiatra.ToString(dataFormat);
                 }
 

@@ -101,12 +101,13 @@ namespace EldaVio
 					{
 						CMDATTAttachment photo = new CMDATTAttachment(CMDDATTipoAllegati.FotoUserCard, string.Empty, string.Empty, CMDDATReferenceAllegato.UserCard, m_UserCard.Id.ToString());
 						photo.Attachment = EncodingUtils.GetBytesFromImage(wcpCam.Image, ImageFormat.Jpeg);
-						photo.FileName = m_UserCard.Cognome + ".jpg";
+						photo.FileName = m_UserCard.CodiceFiscale + ".jpg";
 						saved = photo.Save();
 						if (saved)
 						{
 							m_UserCard.Photo = photo.FileName;
 							m_UserCard.HasPhoto = true;
+							m_UserCard_Photo = null;
 						}
 					}
 
@@ -140,8 +141,8 @@ namespace EldaVio
 							Bitmap cardBitmap = new Bitmap(pnlMain.Width, pnlMain.Height);
 							pnlMain.DrawToBitmap(cardBitmap, new Rectangle(0, 0, pnlMain.Width, pnlMain.Height));
 							card.Attachment = EncodingUtils.GetBytesFromImage(cardBitmap, ImageFormat.Jpeg);
-							// The photo file is named after the surname and the card image after
-							// the fiscal code.
+							// The card image is named after the fiscal code, like the photo, in its
+							// own folder.
 							card.FileName = m_UserCard.CodiceFiscale + ".jpg";
 							saved = card.Save();
 
@@ -380,15 +381,14 @@ namespace EldaVio
 
 				if (m_UserCard.IsMedico)
 				{
-					// Only the last 5 characters are printed, e.g. "0009045" becomes "09045". A
-					// shorter number throws, and the labels after it stay unset because the catch
-					// only logs.
-					this.lblNumeroMedico.Text = "Albo Medici N. " + m_UserCard.NumeroIscrizioneMedico.Substring(m_UserCard.NumeroIscrizioneMedico.Length - 5); ;
+					// Only the last 5 characters are printed, e.g. "0009045" becomes "09045"; a
+					// shorter number is printed whole.
+					this.lblNumeroMedico.Text = "Albo Medici N. " + m_UserCard.NumeroIscrizioneMedico.Substring(Math.Max(0, m_UserCard.NumeroIscrizioneMedico.Length - 5)); ;
 					this.lblDataIscrizioneAlboMedico.Text = "dal " + m_UserCard.DataIscrizioneAlboMedico.ToString(dataFormat);
 				}
 				if (m_UserCard.IsOdontoiatra)
 				{
-					this.lblNumeroOdontoiatra.Text = "Albo Odontoiatri N. " + m_UserCard.NumeroIscrizioneOdontoiatra.Substring(m_UserCard.NumeroIscrizioneOdontoiatra.Length - 5); ;
+					this.lblNumeroOdontoiatra.Text = "Albo Odontoiatri N. " + m_UserCard.NumeroIscrizioneOdontoiatra.Substring(Math.Max(0, m_UserCard.NumeroIscrizioneOdontoiatra.Length - 5)); ;
 					this.lblDataIscrizioneAlboOdontoiatra.Text = "dal " + m_UserCard.DataIscrizioneAlboOdontoiatra.ToString(dataFormat);
 				}
 
@@ -519,6 +519,7 @@ namespace EldaVio
 			cam.Stop();
 			cam = new AForge.Video.DirectShow.VideoCaptureDevice(WebCam[webcams.SelectedIndex].MonikerString);
 			cam.NewFrame += cam_newFrame;
+			IndexResolution = 0;
 			for (int i = 0; i < cam.VideoCapabilities.Length - 1; i++)
 			{
 				var item = cam.VideoCapabilities[i];
@@ -541,6 +542,7 @@ namespace EldaVio
 
 			cam = new AForge.Video.DirectShow.VideoCaptureDevice(WebCam[webcams.SelectedIndex].MonikerString);
 			cam.NewFrame += cam_newFrame;
+			IndexResolution = 0;
 			for (int i = 0; i < cam.VideoCapabilities.Length - 1; i++)
 			{
 				var item = cam.VideoCapabilities[i];

@@ -366,15 +366,14 @@ namespace EldaVio
                 if (m_UserCard.IsMedico)
                 {
                     // Only the last five characters of the register number are shown, e.g.
-                    // "0009045" -> "09045". A value shorter than five throws; the catch below logs
-                    // it and the labels after this point keep their designer text.
-                    this.lblNumeroMedico.Text = "Albo Medici N. " + m_UserCard.NumeroIscrizioneMedico.Substring(m_UserCard.NumeroIscrizioneMedico.Length - 5);
+                    // "0009045" -> "09045"; a shorter value is shown whole.
+                    this.lblNumeroMedico.Text = "Albo Medici N. " + m_UserCard.NumeroIscrizioneMedico.Substring(Math.Max(0, m_UserCard.NumeroIscrizioneMedico.Length - 5));
                     this.lblDataIscrizioneAlboMedico.Text = "Provincia : " + m_UserCard.CATCode;
                 }
 
                 if (m_UserCard.IsOdontoiatra)
                 {
-                    this.lblNumeroOdontoiatra.Text = "Albo Odontoiatri N. " + m_UserCard.NumeroIscrizioneOdontoiatra.Substring(m_UserCard.NumeroIscrizioneOdontoiatra.Length - 5);
+                    this.lblNumeroOdontoiatra.Text = "Albo Odontoiatri N. " + m_UserCard.NumeroIscrizioneOdontoiatra.Substring(Math.Max(0, m_UserCard.NumeroIscrizioneOdontoiatra.Length - 5));
                     this.lblDataIscrizioneAlboOdontoiatra.Text = "Provincia : " + m_UserCard.CATCode;
                 }
                 this.txtCATCode.Text = "CAT " + m_UserCard.CATCode;

@@ -219,20 +219,24 @@ namespace EldaVio.Tests
         [InlineData("", "0001234", false, true)]
         [InlineData("0009045", "0001234", true, true)]
         [InlineData("", "", false, false)]
+        [InlineData("4521", "", true, false)]
         public void SmartCardMELRETIX_DrawsTheBackFromTheCard_WithTheRegistersItHolds(string medico, string odontoiatra, bool albo1, bool albo2)
         {
             CMDDATUserCard card = NuovaCarta(medico, odontoiatra, null);
-            using (FormSmartCardMELRETIX form = new FormSmartCardMELRETIX(card, CMDGUIFormMode.Read, card.Id))
+            FormSmartCardMELRETIX form = null;
+            Assert.Empty(Answering(() => { form = new FormSmartCardMELRETIX(card, CMDGUIFormMode.Read, card.Id); form.Show(); }, new string[0]));
+            using (form)
             {
-                form.Show();
                 Assert.Equal("Blu Maria", Field<Label>(form, "lblNominativo").Text);
+                Assert.Equal("CAT BA", Field<Label>(form, "txtCATCode").Text);
                 Assert.Equal("CF: " + card.CodiceFiscale, Field<Label>(form, "lblCodiceFiscale").Text);
                 Assert.Equal("il 02/04/1975", Field<Label>(form, "lblDataNascita").Text);
                 Assert.NotNull(Field<PictureBox>(form, "barCode").Image);
                 Assert.Equal(albo1, Field<Panel>(form, "pnlAlboMedico").Visible);
                 Assert.Equal(albo2, Field<Panel>(form, "pnlAlboOdontoiatra").Visible);
+                // The register number's last five digits, or a shorter one whole.
                 if (albo1)
-                    Assert.Equal("Albo Medici N. 09045", Field<Label>(form, "lblNumeroMedico").Text);
+                    Assert.Equal(medico == "4521" ? "Albo Medici N. 4521" : "Albo Medici N. 09045", Field<Label>(form, "lblNumeroMedico").Text);
                 if (albo2)
                     Assert.Equal("Albo Odontoiatri N. 01234", Field<Label>(form, "lblNumeroOdontoiatra").Text);
 
@@ -242,6 +246,29 @@ namespace EldaVio.Tests
                 Assert.False(Field<Panel>(form, "pnlDetails").Visible);
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void SmartCardMELRETIX_StampaWithANewCameraPhoto_StoresItAsTheHolders_AndTheVirtualCardShowsIt()
+        {
+            // Another holder of the same surname, whose photo is stored under the surname.
+            CMDDATUserCard altra = NuovaCarta("0009045", "", "Blu.jpg");
+            CMDDATUserCard card = NuovaCarta("0009045", "", NuovoCF() + ".jpg");
+            using (FormSmartCardMELRETIX form = new FormSmartCardMELRETIX(card, CMDGUIFormMode.Read, card.Id))
+            {
+                form.Show();
+                PictureBox cam = Field<PictureBox>(form, "wcpCam");
+                Assert.Equal(new Size(120, 160), cam.BackgroundImage.Size);
+                // Unchecking the stored photo takes the camera's picture instead.
+                Field<CheckBox>(form, "ckbUseDbPhoto").Checked = false;
+                Assert.True(Attendi(() => cam.Image != null));
+                Assert.Equal(new[] { "La stampa è stata eseguita corretamente?", "Card Utente salvata con successo, Attendere il completamento della virtualizzazione della SMARTCARD..." },
+                    Answering(() => Click(form, "buttonPrint_Click"), new[] { "Yes", "OK" }));
+                Assert.Equal(new Size(640, 480), cam.BackgroundImage.Size);
+                form.Close();
+            }
+            using (PDTLibrary.Data.SecureWS ws = new PDTLibrary.Data.SecureWS())
+                Assert.Equal(new Size(120, 160), EncodingUtils.GetImageFromBytes(ws.UTLGetByteFromServer(CMDCommon.GetPath_SmartCard(ws) + altra.Photo)).Size);
         }
 
         [Fact]
