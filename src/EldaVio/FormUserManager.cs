@@ -76,7 +76,7 @@ namespace EldaVio {
 																    new ListViewColumnBinder("TipoUtente_Descrizione","Tipo Utente"),
 																    new ListViewColumnBinder("StatusId","Stato",(dSetValue)=>((CMDENUGeneric)listaTipoStatoUtente.First(ci=>ci.Id==Convert.ToInt32(dSetValue.ToString()))).Caption),
 		                                                            new ListViewColumnBinder("EmailEnabled","Riceve Notifiche"),
-																	new ListViewColumnBinder("Password"),
+																	new ListViewColumnBinder("Password",(dSetValue)=>"********"),
 																	new ListViewColumnBinder("Nome"),
 																	new ListViewColumnBinder("Cognome"),
 																	new ListViewColumnBinder("Sesso"),

@@ -152,6 +152,10 @@ namespace EldaVio.Tests
 
                 Click(form, "copiaRigaToolStripMenuItem_Click");
                 Assert.StartsWith(user.Id + "\t" + user.CodiceFiscale + "\tMedico\tIn attesa\t", Clipboard.GetText());
+                // The password is not shown, so neither copy holds it.
+                Assert.DoesNotContain("\tpw\t", Clipboard.GetText());
+                Click(form, "CopyListViewToClipboard");
+                Assert.DoesNotContain("\tpw\t", Clipboard.GetText());
             }
         }
         #endregion
