@@ -256,9 +256,9 @@ namespace EldaVio
             myFile.Load(ListResult_SelectedRowId);
             PDTLibrary.Model.CMDATTAttachment oldAttachment = new PDTLibrary.Model.CMDATTAttachment(PDTLibrary.Model.Types.CMDDATTipoAllegati.EsercitazioneViaggio, myFile.FilePath, string.Empty, PDTLibrary.Model.Types.CMDDATReferenceAllegato.MaterialeDidattico, lvResult.SelectedItems[0].SubItems[0].Text);
 
-            // When the selected type code is 8, the attachment also carries the file's ItemId as
-            // IdCorso. Convert.ToInt32 throws if the code is not numeric.
-            if (Convert.ToInt32(((TCS.Desk.Data.CMDENUGenericCode)cbFileType.SelectedItem).Code.ToString()) == 8)
+            // When the file is of type 8, the attachment also carries the file's ItemId as
+            // IdCorso.
+            if (myFile.FileType == 8)
                 oldAttachment.IdCorso = myFile.ItemId.ToString();
 
             FormAttachment frmAttach = new FormAttachment(ref oldAttachment, TCS.Desk.Code.Enums.CMDGUIFormMode.Insert, PDTLibrary.Model.Types.CMDDATTipoAllegati.EsercitazioneViaggio, "");

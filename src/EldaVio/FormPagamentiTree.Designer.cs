@@ -293,7 +293,7 @@ namespace EldaVio
             this.dtExpireDate.CalendarFont = new System.Drawing.Font("Tahoma", 8.25F);
             this.dtExpireDate.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.dtExpireDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.dtExpireDate.Location = new System.Drawing.Point(718, 7);
+            this.dtExpireDate.Location = new System.Drawing.Point(718, 36);
             this.dtExpireDate.Name = "dtExpireDate";
             this.dtExpireDate.Size = new System.Drawing.Size(80, 21);
             this.dtExpireDate.TabIndex = 2;
@@ -301,7 +301,7 @@ namespace EldaVio
             // label1
             // 
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(638, 12);
+            this.label1.Location = new System.Drawing.Point(638, 41);
             this.label1.Name = "label1";
             this.label1.Size = new System.Drawing.Size(47, 13);
             this.label1.TabIndex = 70;

@@ -143,7 +143,7 @@ namespace EldaVio
              CMDWSXResponse ws1 = secureWs.XlsEdaGet(10001, dtPeriodaDa.Value, dtPeriodaA.Value, false);
                 
                 // The generated file is downloaded only when the service reply does not contain
-                // "Nessun". Both buttons below are enabled either way.
+                // "Nessun"; only then is there a file to publish. Viewing is enabled either way.
                 if (!resp.Contains("Nessun"))
                 {
                     get_xls();
@@ -153,7 +153,7 @@ namespace EldaVio
             Cursor.Current = Cursors.Default;
 
             MessageBox.Show(resp);
-            btnPubblica.Enabled = true;
+            btnPubblica.Enabled = !resp.Contains("Nessun");
             btnPDFAnac.Enabled = true;
             Cursor.Current = Cursors.Default;
         }

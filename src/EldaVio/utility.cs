@@ -84,10 +84,9 @@ namespace EldaVio
                         int i = 0;
                         foreach (String FileAllegato in Allegati)
                         {
-                            MailAttachment fileallegato = new MailAttachment(FileAllegato);
                             try
                             {
-                                mailMessage_Pec.Attachments.Add(fileallegato);
+                                mailMessage_Pec.Attachments.Add(new MailAttachment(FileAllegato));
                             }
                             catch (Exception)
                             {

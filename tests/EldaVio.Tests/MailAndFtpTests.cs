@@ -18,7 +18,8 @@ namespace EldaVio.Tests
             string error = null;
             using (LocalServer sink = new LocalServer("-m smtpd -n -c DebuggingServer 127.0.0.1:2525", 2525))
             {
-                bool sent = utility.MandaMail("Corpo del messaggio", "mittente@localhost", "destinatario@localhost", "", "Oggetto " + usePEC, attachment, false, usePEC, ref error);
+                // The list's trailing separator leaves an empty entry, which is skipped.
+                bool sent = utility.MandaMail("Corpo del messaggio", "mittente@localhost", "destinatario@localhost", "", "Oggetto " + usePEC, attachment + ";", false, usePEC, ref error);
                 string output = sink.WaitFor("END MESSAGE");
 
                 Assert.True(sent, error);

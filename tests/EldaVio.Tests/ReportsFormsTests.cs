@@ -213,6 +213,12 @@ namespace EldaVio.Tests
                 // Visualizza Report: the workbook goes to the desktop's opener.
                 string opened = Opened(() => Click(form, "btnPDFAnac_Click"));
                 Assert.Equal(Path.GetFullPath(xls), Path.GetFullPath(opened.Substring("xdg-open ".Length)));
+
+                // A period without tenders gives no report, so there is nothing to publish.
+                Field<DateTimePicker>(form, "dtPeriodaDa").Value = Field<DateTimePicker>(form, "dtPeriodaA").Value = new DateTime(NewYear(), 6, 15);
+                shown = Answering(() => Click(form, "btnXlsCreate_Click"), new[] { "Yes", "OK" });
+                Assert.StartsWith("Nessun", shown.Last());
+                Assert.False(Field<Button>(form, "btnPubblica").Enabled);
             }
         }
 
@@ -327,6 +333,8 @@ namespace EldaVio.Tests
             {
             using (FormPagamentiTree form = CardOf<FormPagamentiTree>("9", message, CMDGUIFormMode.Insert, "Pagamenti"))
             {
+                // The expiry date stands clear of the publication date.
+                Assert.False(Field<DateTimePicker>(form, "dtIns").Bounds.IntersectsWith(Field<DateTimePicker>(form, "dtExpireDate").Bounds));
                 // Without beneficiary and amount the card does not close.
                 Click(form, "btnFormOk_Click");
                 Assert.NotEqual(CMDGUIFormResult.OK, form.Result);

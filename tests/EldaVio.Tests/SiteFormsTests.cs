@@ -147,6 +147,28 @@ namespace EldaVio.Tests
         }
 
         [Fact]
+        public void FileArchive_AllTypes_TeachingMaterialAttachedCarriesItsCourse()
+        {
+            int corso = new Random().Next(100000, 999999);
+            CMDFile item = new CMDFile { FilePath = Guid.NewGuid().ToString("N") + "_dispensa.pdf", FileType = 8, ItemId = corso };
+            Assert.True(item.Save(), item.LastError);
+            string file = TempFile("dispensa.pdf", new byte[] { 8 });
+
+            using (FormCMDFileBrowser browser = new FormCMDFileBrowser(null, corso, CMDGUIFormMode.Edit))
+            {
+                browser.Show();
+                Row(browser.ListResult, item.Id).Selected = true;
+                Answering(() => Field<ToolStripMenuItem>(browser, "fileMaterialeDidatticoToolStripMenuItem").PerformClick(), new[] { "OK" }, f =>
+                {
+                    FormAttachment attachment = f as FormAttachment;
+                    if (attachment != null)
+                        attachment.BeginInvoke(new Action(() => { attachment.txtFileName.Text = file; attachment.buttonOk.PerformClick(); }));
+                });
+            }
+            Assert.Equal(corso.ToString(), DbHelper.Scalar("SELECT IdCorso FROM CMDATTAttachment WHERE FileName = @p0", Path.GetFileName(file)));
+        }
+
+        [Fact]
         public void FirstPage_AMessageBroughtThere_IsListedWithItsTitle()
         {
             CMDDATMessageSpooler message = NewMessage("In evidenza " + Guid.NewGuid().ToString("N"));
