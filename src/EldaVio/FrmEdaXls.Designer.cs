@@ -46,6 +46,7 @@ namespace EldaVio
             // btnPubblica
             // 
             this.btnPubblica.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnPubblica.Enabled = false;
             this.btnPubblica.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             this.btnPubblica.Image = ((System.Drawing.Image)(resources.GetObject("btnPubblica.Image")));
             this.btnPubblica.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;

@@ -172,6 +172,8 @@ namespace EldaVio.Tests
 
             using (FrmEdaXls form = new FrmEdaXls())
             {
+                // Nothing is generated yet, so there is nothing to publish.
+                Assert.False(Field<Button>(form, "btnPubblica").Enabled);
                 Field<DateTimePicker>(form, "dtPeriodaDa").Value = day.AddDays(-1);
                 Field<DateTimePicker>(form, "dtPeriodaA").Value = day.AddDays(1);
                 Click(form, "btnControllo_Click");
